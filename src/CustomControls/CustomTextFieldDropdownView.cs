@@ -1,0 +1,90 @@
+using System;
+using UIKit;
+using Foundation;
+using CoreGraphics;
+using ObjCRuntime;
+using System.Drawing;
+using BraveRel.Core.Infra.Helpers;
+using MvvmCross.Core.Navigation;
+using MvvmCross.Platform;
+
+namespace BraveRel.iOS.CustomControls
+{
+
+    /// <summary>
+    /// Read-only field with a dropdown arrow on the right; the value is set only from code.
+    /// </summary>
+    [Register("CustomTextFieldDropdownView")]
+    public class CustomTextFieldDropdownView : UITextField
+    {
+        public CustomTextFieldDropdownView() : base()
+        {
+
+        }
+
+        public CustomTextFieldDropdownView(CGRect frame) : base(frame)
+        {
+            InitializeLabel();
+            CalendarIconView();
+        }
+
+        public CustomTextFieldDropdownView(IntPtr handle) : base(handle)
+        {
+            InitializeLabel();
+            CalendarIconView();
+        }
+
+        void InitializeLabel()
+        {
+            BorderStyle = UITextBorderStyle.Line;
+            Font = UIFont.SystemFontOfSize(11);
+
+
+            // Blocks all typing and pasting into the field.
+            ShouldChangeCharacters = ShouldChangeCharacters + delegate (UITextField textField, NSRange range, string replacementString)
+            {
+                return false;
+            };
+        }
+
+
+        private void CalendarIconView()
+        {
+            RightViewMode = UITextFieldViewMode.Always;
+            // This first frame is replaced a few lines below.
+            var rightView = new UIImageView(new RectangleF(-8, 0,10 , 5));
+            var rightImage = UIImage.FromBundle("dropdown_icon");
+            rightView.Image = rightImage;
+            rightView.ContentMode = UIViewContentMode.Center;
+            // Width is the field width minus 370, taken at creation, so the arrow area is empty
+            // unless the field is wider than 370 pt.
+            rightView.Frame = new CGRect(0, 0, this.Frame.Size.Width - 370, this.Frame.Size.Height);
+            RightView = rightView;
+        }
+
+
+        /// <summary>
+        /// Focus shows as a blue border and rest as gray, changing only when a layout pass runs.
+        /// </summary>
+        public override void LayoutSubviews()
+        {
+            Layer.BorderWidth = 0.5f;
+            Layer.CornerRadius = 4;
+            Layer.MasksToBounds = true;
+
+            if (IsFirstResponder)
+            {
+                Layer.BorderColor = UIColor.FromRGB(30, 135, 191).CGColor;
+
+            }
+            else
+            {
+                Layer.BorderColor = UIColor.FromRGB(166, 166, 166).CGColor;
+
+            }
+
+            base.LayoutSubviews();
+        }
+    }
+
+}
