@@ -75,13 +75,13 @@ namespace BraveRel.iOS
 
         private void Vehicle_No_TouchUpInside(object sender, EventArgs e)
         {
-            ViewModel.ElectricVechicleCharging = "Yes";
+            ViewModel.ElectricVechicleCharging = "No";
             this.UpdateRadioButton(this.Vehicle_No, this.Vehicle_Yes);
         }
 
         private void Vehicle_Yes_TouchUpInside(object sender, EventArgs e)
         {
-            ViewModel.ElectricVechicleCharging = "No";
+            ViewModel.ElectricVechicleCharging = "Yes";
             this.UpdateRadioButton(this.Vehicle_Yes, this.Vehicle_No);
         }
 

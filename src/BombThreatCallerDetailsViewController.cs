@@ -303,12 +303,15 @@ namespace BraveRel.iOS
             {
                 case "Caller Voice":
                     txt_CallerVoice.Text = strText;
+                    _vm.CallerVoice = strText;
                     break;
                 case "Background Sound":
                     txt_backgroundsound.Text = strText;
+                    _vm.BackgroundSounds = strText;
                     break;
                 case "Threat Language":
                     txt_threat_language.Text = strText;
+                    _vm.ThreatLanguage = strText;
                     break;
 
             }

@@ -31,7 +31,7 @@ namespace BraveRel.iOS
             {
                 ViewModel = Mvx.IocConstruct<BombThreatQuestionsToAskViewModel>();
             }
-            _vm = ViewModel;
+            _vm = (BombThreatQuestionsToAskViewModel)ViewModel;
 
             InitViews();
             InitBindings();

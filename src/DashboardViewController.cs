@@ -56,7 +56,7 @@ namespace BraveRel.iOS
             UISwipeGestureRecognizer rightGesture = new UISwipeGestureRecognizer(Swiped);
             rightGesture.Direction = UISwipeGestureRecognizerDirection.Right;
             UISwipeGestureRecognizer leftGesture = new UISwipeGestureRecognizer(Swiped);
-            rightGesture.Direction = UISwipeGestureRecognizerDirection.Left;
+            leftGesture.Direction = UISwipeGestureRecognizerDirection.Left;
             this.View.AddGestureRecognizer(rightGesture);
             this.View.AddGestureRecognizer(leftGesture);
             DismissMenuonTap();
@@ -127,6 +127,23 @@ namespace BraveRel.iOS
             }));
         }
 
+        void NavToHamburgerMenu(object sender, EventArgs e)
+        {
+            ShowHamburgerMenu(!isMenuVisible);
+        }
+
+        void Swiped(UISwipeGestureRecognizer recognizer)
+        {
+            ShowHamburgerMenu(recognizer.Direction == UISwipeGestureRecognizerDirection.Right);
+        }
+
+        void ShowHamburgerMenu(bool visible)
+        {
+            isMenuVisible = visible;
+            HamMenuBackgrondView.Hidden = !visible;
+            HamburgerMenuView.Hidden = !visible;
+        }
+
       
 
         public void CreateButton(string btnImage, string btnName, UIView btn)
@@ -140,7 +157,7 @@ namespace BraveRel.iOS
             cardView.BackgroundColor = UIColor.LightGray;
             var icon = new UIButton(new RectangleF(0, 10, (float)btn.Frame.Size.Width, kIconDimension + kIconDimension));
             icon.SetImage(UIImage.FromBundle(btnImage), UIControlState.Normal);
-            var label = new UILabel(new RectangleF(0, icon.Frame.X + icon.Frame.Height, (float)btn.Frame.Size.Width, kIconDimension));
+            var label = new UILabel(new RectangleF(0, (float)(icon.Frame.X + icon.Frame.Height), (float)btn.Frame.Size.Width, kIconDimension));
             label.Text = btnName;
             label.Lines = 0;
             label.TextAlignment = UITextAlignment.Center;

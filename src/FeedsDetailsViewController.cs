@@ -58,6 +58,8 @@ namespace BraveRel.iOS
 
         private void InitViews()
         {
+            homeButton = new UIBarButtonItem(UIImage.FromBundle("home_icon"), UIBarButtonItemStyle.Plain, null);
+            NavigationItem.RightBarButtonItem = homeButton;
             var bindingSet = this.CreateBindingSet<FeedsDetailsViewController, FeedsDetailsViewModel>();
             bindingSet.Bind(txt_Description).To(vm => vm.Description);
             bindingSet.Bind(lbl_Title).To(vm => vm.Title);

@@ -43,11 +43,10 @@ namespace BraveRel.iOS
             // A missing "show" key reads as false. The key is removed after it is read, so a true
             // value counts for one load only.
             var show = appdefaults.BoolForKey("show");
-            // Both branches hide the button, which overrides the Hidden = false set in InitViews,
-            // so the add-new button always ends up hidden.
+            // Only the visitor list (which sets "show") gets the add-new button.
             if (show == true)
             {
-                btn_add_new.Hidden = true;
+                btn_add_new.Hidden = false;
                 appdefaults.RemoveObject("show");
             }
             else

@@ -5,6 +5,7 @@ using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
 using System.Threading;
+using Newtonsoft.Json.Linq;
 using UIKit;
 using Xunit;
 
@@ -32,15 +33,9 @@ namespace BraveRel.Tests
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             BaseUrl = "http://127.0.0.1:" + port;
-            var root = AppContext.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "BraveRel.sln")))
-            {
-                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
-            }
-            var serverDir = Path.Combine(root, "stubs", "Server", "bin", "Debug", "net10.0");
             server = Process.Start(new ProcessStartInfo("dotnet", $"Server.dll --urls {BaseUrl}")
             {
-                WorkingDirectory = serverDir,
+                WorkingDirectory = AppContext.BaseDirectory,
                 RedirectStandardOutput = true,
             });
             server.OutputDataReceived += (s, e) => { };
@@ -68,20 +63,35 @@ namespace BraveRel.Tests
         {
             var output = new StringWriter();
             DeviceConsole.Output = output;
-            RuntimeHelpersLoad();
+            // Loads the app's assembly, so that the device finds the class registered as "AppDelegate".
+            GC.KeepAlive(typeof(BraveRel.iOS.AppDelegate));
             UIApplication.Main(new string[0], null, "AppDelegate");
             return output.ToString();
         }
 
-        public string Run(string command)
+        /// <summary>Runs console commands, checking that none is refused; returns the last screen.</summary>
+        public string Run(params string[] commands)
         {
-            return DeviceConsole.Execute(command);
+            string screen = null;
+            foreach (var command in commands)
+            {
+                screen = DeviceConsole.Execute(command);
+                Assert.DoesNotContain("error:", screen);
+            }
+            return screen;
         }
 
-        private static void RuntimeHelpersLoad()
+        /// <summary>Starts the app afresh and signs in through the sign-in page; returns the dashboard's screen.</summary>
+        public string SignIn(string user = "jdoe", string password = "Passw0rd!")
         {
-            // Loads the app's assembly, so that the device finds the class registered as "AppDelegate".
-            GC.KeepAlive(typeof(BraveRel.iOS.AppDelegate));
+            Start();
+            return Run("type userNameInput " + user, "type passwordInput " + password, "tap submitButton");
+        }
+
+        /// <summary>What the back end received of one kind of report.</summary>
+        public JArray Received(string kind)
+        {
+            return JArray.Parse(Http.GetStringAsync(BaseUrl + "/api/reports/" + kind).Result);
         }
 
         public void Dispose()

@@ -7,7 +7,7 @@ namespace BraveRel.iOS.Bootstrap
 	/// Lets MvvmCross setup load the PictureChooser plugin with its iOS implementation.
 	/// </summary>
 	public class PictureChooserPluginBootstrap
-		: MvxLoaderPluginBootstrapAction<MvvmCross.Plugins.PictureChooser.PluginLoader, Plugin>
+		: MvxLoaderPluginBootstrapAction<MvvmCross.Plugins.PictureChooser.PluginLoader, MvvmCross.Plugins.PictureChooser.iOS.Plugin>
 	{
 	}
 }

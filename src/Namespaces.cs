@@ -1,0 +1,10 @@
+// Namespaces that the app's files import without using a type from them.
+namespace BraveRel.iOS.CommonClasses { }
+namespace BraveRel.iOS.Config { }
+namespace BraveRel.iOS.ExtensionMethods { }
+namespace BraveRel.iOS.Shared { }
+namespace BraveRel.iOS.ViewController.BaseView { }
+namespace BraveRel.iOS.ViewController.DashboardViews { }
+namespace BraveRel.iOS.ViewController.Employee { }
+namespace BraveRel.iOS.ViewController.ManageBadgeAccess.ViewSource { }
+namespace BraveRel.iOS.Views { }
