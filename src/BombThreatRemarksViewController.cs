@@ -13,7 +13,7 @@ using System.Globalization;
 
 namespace BraveRel.iOS
 {
-    [MvxFromStoryboard(StoryboardName = Storyboard.BombThreatReport)]
+    [MvxFromStoryboard(StoryboardName = Constants.Storyboard.BombThreatReport)]
     [Register("BombThreatRemarksViewController")]
     public partial class BombThreatRemarksViewController : BraveRel.iOS.ViewController.Base.BaseMvxViewController<BombThreatRemarksViewModel>
     {

@@ -15,7 +15,7 @@ using BraveRel.iOS.ViewController.BombThreatReport.ViewCell;
 
 namespace BraveRel.iOS
 {
-    [MvxFromStoryboard(StoryboardName = Storyboard.BombThreatReport)]
+    [MvxFromStoryboard(StoryboardName = Constants.Storyboard.BombThreatReport)]
     [Register("BombThreatReportViewController")]
     public partial class BombThreatReportViewController : BraveRel.iOS.ViewController.Base.BaseMvxViewController<BombThreatCallerDetailsViewModel>
     {

@@ -72,6 +72,12 @@ namespace BraveRel.iOS
             set.Apply();
             btn_no_account.TouchUpInside += Btn_No_Account_TouchUpInside;
         }
+        void Btn_No_Account_TouchUpInside(object sender, EventArgs e)
+        {
+            // The radio button has already flipped itself: with no account there is no account number to give.
+            _vm.NoAccount = btn_no_account.Selected;
+            txt_customer_account_number.Enabled = !btn_no_account.Selected;
+        }
         void SetTitle()
         {
             UIView[] views = TitleViewContainer.Subviews;

@@ -153,14 +153,12 @@ namespace BraveRel.iOS
                         string date = selectedDate + " " + dateTime.ToString("hh:mm tt");
                             txt_DateTimeRecieved.Text = date;
                             // ParseExact uses the invariant culture, so it throws if the current
-                            // culture's AM/PM designators differ from "AM"/"PM". The parsed value
-                            // is not kept.
+                            // culture's AM/PM designators differ from "AM"/"PM".
                             DateTime parsedDate = DateTime.ParseExact(date, "MM/dd/yyyy hh:mm tt", CultureInfo.InvariantCulture);
 
                         _vm.DateTimeRecieved = txt_DateTimeRecieved.Text;
-                            // Only the time dialog's value is stored here, so its date part need
-                            // not match the day chosen in the first dialog.
-                            _vm.DateTimeRecievedDateTime = dateTime;
+                            // The chosen day joined with the chosen time.
+                            _vm.DateTimeRecievedDateTime = parsedDate;
                             txt_DateTimeRecieved.ResignFirstResponder();
                         }),
                         startingTime);

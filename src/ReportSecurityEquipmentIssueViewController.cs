@@ -245,7 +245,7 @@ namespace BraveRel.iOS
         {
             // Only values 1 to 5 run a command. Any other value, including the initial 0, does
             // nothing.
-            switch (galleryPic)
+            switch (takephoto)
             {
                 case 1:
                     _vm.GalleryCommand1.Execute();
@@ -290,6 +290,17 @@ namespace BraveRel.iOS
                     _vm.Picture5Command.Execute();
                     break;
             }
+        }
+
+        // Shows the photo-source choice (camera / photo library) for the slot last chosen.
+        private void PhotoLayout()
+        {
+            photo_view.Hidden = false;
+        }
+
+        private void Btn_back_Photo_TouchUpInside(object sender, EventArgs e)
+        {
+            photo_view.Hidden = true;
         }
 
         private void SetTitle()

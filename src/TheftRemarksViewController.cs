@@ -116,6 +116,7 @@ namespace BraveRel.iOS
         private void InitBindings()
         {
             var bindingSet = this.CreateBindingSet<TheftRemarksViewController, TheftRemarksViewModel>();
+            bindingSet.Bind(btn_Previous).To(vm => vm.BackCommand);
             bindingSet.Bind(txt_OfficersName).To(vm => vm.OfficersName);
             bindingSet.Bind(txt_LawEnforcementPhone).To(vm => vm.LawEnforcementPhone);
             bindingSet.Bind(txt_LawEnforcementAgencyName).To(vm => vm.LawEnforcementAgencyName);

@@ -150,7 +150,6 @@ namespace MvvmCross.Platform.Plugins
     public static class MvxPluginManager
     {
         static readonly Dictionary<Type, List<Type>> Platform = new Dictionary<Type, List<Type>>();
-        static readonly HashSet<Type> Loaded = new HashSet<Type>();
 
         public static void AddPlatformPlugin(Type loader, Type plugin)
         {
@@ -165,11 +164,9 @@ namespace MvvmCross.Platform.Plugins
         {
             List<Type> plugins;
             lock (Platform) plugins = Platform.TryGetValue(loader, out var l) ? l.ToList() : new List<Type>();
+            // Each setup starts a fresh container, so its plugins register again.
             foreach (var p in plugins)
-            {
-                lock (Loaded) if (!Loaded.Add(p)) continue;
                 ((IMvxPlugin)Activator.CreateInstance(p)).Load();
-            }
         }
     }
 

@@ -44,7 +44,7 @@ namespace BraveRel.Core.ViewModels.Common
 
         public static void Ask(Action<UserHRDetails> chosen) => answer = chosen;
 
-        // Hands the user to the screen that asked and closes the search (and any screen opened from it).
+        // Hands the user to the screen that asked, then closes the search (and any screen opened from it).
         public static void Answer(UserHRDetails user) => open?.Choose(user);
 
         public IMvxCommand SelectedUserCommand { get; }
@@ -80,8 +80,8 @@ namespace BraveRel.Core.ViewModels.Common
             var a = answer;
             answer = null;
             open = null;
-            Close(this);
             a?.Invoke(user);
+            Close(this);
         }
     }
 }

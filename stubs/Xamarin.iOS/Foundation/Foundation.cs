@@ -365,6 +365,7 @@ namespace Foundation
         }
 
         public void RemoveObserver(NSObject observer) { lock (observers) observers.Remove(observer as Observer); }
+        internal void RemoveAllObservers() { lock (observers) observers.Clear(); }
 
         public void PostNotification(NSNotification n)
         {

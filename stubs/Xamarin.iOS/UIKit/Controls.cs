@@ -123,8 +123,9 @@ namespace UIKit
         public UITextField(IntPtr handle) : base(handle) { }
         public static readonly NSString TextFieldTextDidChangeNotification = new NSString("UITextFieldTextDidChangeNotification");
 
-        public virtual string Text { get; set; } = "";
-        public virtual NSAttributedString AttributedText { get => new NSAttributedString(Text ?? ""); set => Text = value?.Value; }
+        string text = "";
+        public virtual string Text { get => text; set => text = value ?? ""; } // as iOS: nil reads back as ""
+        public virtual NSAttributedString AttributedText { get => new NSAttributedString(Text); set => Text = value?.Value; }
         public virtual string Placeholder { get; set; }
         public virtual NSAttributedString AttributedPlaceholder { get => Placeholder == null ? null : new NSAttributedString(Placeholder); set => Placeholder = value?.Value; }
         public virtual UIFont Font { get; set; } = UIFont.SystemFontOfSize(17);
@@ -235,8 +236,9 @@ namespace UIKit
         public UITextView(IntPtr handle) : base(handle) { }
         public static readonly NSString TextDidChangeNotification = new NSString("UITextViewTextDidChangeNotification");
 
-        public virtual string Text { get; set; } = "";
-        public virtual NSAttributedString AttributedText { get => new NSAttributedString(Text ?? ""); set => Text = value?.Value; }
+        string text = "";
+        public virtual string Text { get => text; set => text = value ?? ""; }
+        public virtual NSAttributedString AttributedText { get => new NSAttributedString(Text); set => Text = value?.Value; }
         public virtual UIFont Font { get; set; } = UIFont.SystemFontOfSize(12);
         public virtual UIColor TextColor { get; set; } = UIColor.Black;
         public virtual UITextAlignment TextAlignment { get; set; }

@@ -187,6 +187,19 @@ namespace UIKit
 
     public delegate void UICompletionHandler(bool finished);
 
+    // Device hook: what a new process would not remember (first responder, key window, shown alerts, observers, session cookies).
+    internal static class UIKitState
+    {
+        internal static void ResetForLaunch()
+        {
+            UIResponder.FirstResponder = null;
+            UIWindow.Key = null;
+            UIAlertView.Shown.Clear();
+            NSNotificationCenter.DefaultCenter.RemoveAllObservers();
+            foreach (var c in NSHttpCookieStorage.SharedStorage.Cookies) NSHttpCookieStorage.SharedStorage.DeleteCookie(c);
+        }
+    }
+
     public class NSLayoutConstraint : NSObject
     {
         public NSLayoutConstraint() { }

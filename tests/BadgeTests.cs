@@ -1,0 +1,86 @@
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using UIKit;
+using Xunit;
+
+namespace BraveRel.Tests
+{
+    [Collection("app")]
+    public class BadgeTests
+    {
+        private readonly AppFixture app;
+
+        public BadgeTests(AppFixture app)
+        {
+            this.app = app;
+        }
+
+        private string Run(params string[] commands)
+        {
+            string screen = null;
+            foreach (var command in commands)
+            {
+                screen = app.Run(command); File.AppendAllText("/tmp/badge-screens.txt", command + "\n" + screen + "\n");
+                Assert.DoesNotContain("error:", screen);
+                Assert.DoesNotContain("exception:", screen);
+            }
+            return screen;
+        }
+
+        private JArray Received(string kind)
+        {
+            return JArray.Parse(app.Http.GetStringAsync(app.BaseUrl + "/api/reports/" + kind).Result);
+        }
+
+        private void SignIn()
+        {
+            app.Start();
+            Run("type userNameInput jdoe", "type passwordInput Passw0rd!", "tap submitButton");
+        }
+
+        [Fact]
+        public void BadgePhotoFromTheCameraReachesTheServerWithItsSlidAndBytes()
+        {
+            var photo = new byte[600];
+            new byte[] { 0x89, 80, 78, 71, 13, 10, 26, 10, 0, 0, 0, 13, 73, 72, 68, 82, 0, 0, 0, 240, 0, 0, 1, 64 }.CopyTo(photo, 0);
+            var path = Path.GetTempFileName();
+            File.WriteAllBytes(path, photo);
+            DeviceConsole.ImageAnswer = () => path;
+            SignIn();
+            Run("tap SubmitNewBadgePhotoView", "tap btn_agree");
+            Assert.Contains("SubmitBadgePhotoViewController", Run("tap take_Photo_UIView"));
+            Assert.Contains("SLID is required.", Run("tap btnSubmit"));
+            Run("tap OK", "type SLID JD4821");
+            Assert.Contains("Your new badge photo was submitted.", Run("tap btnSubmit"));
+            var received = (JObject)Received("badgephoto").Last();
+            Assert.Equal("JD4821", (string)received["slid"]);
+            Assert.Equal(600, (int)received["photoLength"]);
+            Assert.Contains("DashboardViewController", Run("tap OK"));
+        }
+
+        [Fact]
+        public void LostBadgeRequestReachesTheServer()
+        {
+            SignIn();
+            Run("tap ManageBadgeView", "tap \"Badge Lost\"", "type txt_MailCode MC-204", "type SLID JD4821");
+            Assert.Contains("Your lost badge request was submitted.", Run("tap btnSubmit"));
+            var received = (JObject)Received("badgerequest").Last();
+            Assert.Equal("Lost", (string)received["request"]);
+            Assert.Equal("MC-204", (string)received["mailCode"]);
+            Assert.Equal("JD4821", (string)received["slid"]);
+        }
+
+        [Fact]
+        public void NewBadgeNeedsExactlySixDigits()
+        {
+            SignIn();
+            Run("tap ManageBadgeView", "tap \"New Badge\"", "type txt_SixDigitNumber 12345");
+            var before = Received("badgerequest").Count;
+            Assert.Contains("six-digit code", Run("tap btnSubmit"));
+            Assert.Equal(before, Received("badgerequest").Count);
+            Run("tap OK", "type txt_SixDigitNumber 123456", "tap btnSubmit");
+            Assert.Equal("123456", (string)Received("badgerequest").Last()["sixDigitCode"]);
+        }
+    }
+}
