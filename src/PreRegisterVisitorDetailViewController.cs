@@ -19,8 +19,8 @@ namespace BraveRel.iOS
         private PreRegisterVisitorDetailViewModel _vm;
 
         /// <summary>
-        /// One picker instance serves as the input view for every field passed to SetPickerView.
-        /// Its frame starts below the 44-point toolbar.
+        /// SetPickerView gives each field a picker of its own, with this frame below the 44-point
+        /// toolbar.
         /// </summary>
         UIPickerView pickerView = new UIPickerView(new CGRect(0, 44, 320, 216));
 
@@ -306,6 +306,7 @@ namespace BraveRel.iOS
             UIBarButtonItem flexibleSpace = new UIBarButtonItem(UIBarButtonSystemItem.FlexibleSpace);
 
             UIBarButtonItem Done = new UIBarButtonItem(UIBarButtonSystemItem.Done);
+            var pickerView = new UIPickerView(new CGRect(0, 44, 320, 216));
             pickerView.ShowSelectionIndicator = true;
 
             switch (fieldName)

@@ -21,7 +21,7 @@ namespace BraveRel.Tests
             string screen = null;
             foreach (var command in commands)
             {
-                screen = app.Run(command); File.AppendAllText("/tmp/badge-screens.txt", command + "\n" + screen + "\n");
+                screen = app.Run(command);
                 Assert.DoesNotContain("error:", screen);
                 Assert.DoesNotContain("exception:", screen);
             }

@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Text.RegularExpressions;
+using BraveRel.Contracts.Model.Feeds;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -32,6 +33,7 @@ namespace BraveRel.Tests
             Assert.Equal("Riverside Operations Center", (string)Feeds("asmith")[0]["location"]);
 
             var unread = Feeds("jdoe").Count(f => !(bool)f["isRead"]);
+            NotificationFeedsDataModel.UnReadFeedsNotificationsList = null;
             var screen = app.SignIn();
             Assert.Contains($"<notifications_icon> \"{unread}\"", screen);
             screen = app.Run("tap 2");

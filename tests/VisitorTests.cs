@@ -34,7 +34,7 @@ namespace BraveRel.Tests
         {
             app.Start();
             Run("type userNameInput jdoe", "type passwordInput Passw0rd!", "tap submitButton", "tap PreRegisterVisitorView",
-                "type txt_visit_description Quarterly review", "pick txt_visit_type 0", "pick txt_location Westfield Data Center", "tap escortrequired_yes");
+                "type txt_visit_description Quarterly review", "pick txt_visit_type Interview", "pick txt_location Westfield Data Center", "tap escortrequired_yes");
             Run(When("txt_arrival_time", "2030-03-07", "09:00").Concat(When("txt_end_time", "2030-03-07", "11:30")).ToArray());
             Assert.Contains("\"03/07/2030 09:00 AM\"", Run("tap txt_host", "type txt_searchtext lopez", "tap \"Maria Lopez\""));
             return Run("tap btnNextVisitors");
@@ -52,6 +52,7 @@ namespace BraveRel.Tests
             Assert.Contains("The visit is registered.", Run("tap btn_submit_additionalView"));
             var visit = JArray.Parse(app.Http.GetStringAsync(app.BaseUrl + "/api/reports/visitors").Result).Last();
             Assert.Equal("Quarterly review", (string)visit["visitDescription"]);
+            Assert.Equal("Interview", (string)visit["visitType"]);
             Assert.Equal("Westfield Data Center", (string)visit["location"]);
             Assert.Equal("03/07/2030 11:30 AM", (string)visit["endTime"]);
             Assert.Equal("mlopez", (string)visit["host"]["userName"]);

@@ -114,7 +114,7 @@ app.MapGet("/api/users/search", (string q) =>
 static int Bytes(string s)
 {
     var buffer = new byte[s.Length];
-    return s.Length > 100 && Convert.TryFromBase64String(s, buffer, out var n) ? n : -1;
+    return s.Length > 60 && Convert.TryFromBase64String(s, buffer, out var n) ? n : -1;
 }
 static JsonNode Photos(JsonNode node, bool print)
 {

@@ -29,6 +29,9 @@ namespace BraveRel.Core.ViewModels.Theft
     {
         public TheftThreatDetailsViewModel()
         {
+            // Its radio buttons start unchosen on a new screen: so does the report.
+            Report.Remove(nameof(TypeOfLoss));
+            Report.Remove(nameof(IsNPIInformationAvailable));
             NavigateToRemarksViewModel = new MvxCommand(() =>
             {
                 if (RequireFields(("Type of loss", TypeOfLoss), ("Date discovered", DateDiscovered), ("Date property last seen", DatePropertyLastSeen),
@@ -84,6 +87,8 @@ namespace BraveRel.Core.ViewModels.Theft
     {
         public TheftRemarksViewModel()
         {
+            Report.Remove(nameof(IsLawEnforced));
+            Report.Remove(nameof(IsSecurityManagerNotified));
             SubmitThreatReportCommand = new MvxAsyncCommand(async () =>
             {
                 if (RequireFields(("Law enforcement notified", IsLawEnforced), ("Area security manager notified", IsSecurityManagerNotified)))
