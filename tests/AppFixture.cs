@@ -77,6 +77,7 @@ namespace BraveRel.Tests
             {
                 screen = DeviceConsole.Execute(command);
                 Assert.DoesNotContain("error:", screen);
+                Assert.DoesNotContain("exception:", screen);
             }
             return screen;
         }
@@ -87,6 +88,17 @@ namespace BraveRel.Tests
             Start();
             return Run("type userNameInput " + user, "type passwordInput " + password, "tap submitButton");
         }
+
+        /// <summary>Signs in and opens one report of the corporate security forms menu.</summary>
+        public string OpenForm(string form)
+        {
+            SignIn();
+            return Run("tap CorporateSecurityFormsView", "tap \"" + form + "\"");
+        }
+
+        /// <summary>The commands that set a date-then-time dialog field.</summary>
+        public static string[] When(string field, string date, string time) =>
+            new[] { "tap " + field, "date datePicker " + date, "tap btn_done", "date datePicker " + time, "tap btn_done" };
 
         /// <summary>What the back end received of one kind of report.</summary>
         public JArray Received(string kind)

@@ -16,29 +16,6 @@ namespace BraveRel.Tests
             this.app = app;
         }
 
-        private string Run(params string[] commands)
-        {
-            string screen = null;
-            foreach (var command in commands)
-            {
-                screen = app.Run(command);
-                Assert.DoesNotContain("error:", screen);
-                Assert.DoesNotContain("exception:", screen);
-            }
-            return screen;
-        }
-
-        private JArray Received(string kind)
-        {
-            return JArray.Parse(app.Http.GetStringAsync(app.BaseUrl + "/api/reports/" + kind).Result);
-        }
-
-        private void SignIn()
-        {
-            app.Start();
-            Run("type userNameInput jdoe", "type passwordInput Passw0rd!", "tap submitButton");
-        }
-
         [Fact]
         public void BadgePhotoFromTheCameraReachesTheServerWithItsSlidAndBytes()
         {
@@ -47,25 +24,25 @@ namespace BraveRel.Tests
             var path = Path.GetTempFileName();
             File.WriteAllBytes(path, photo);
             DeviceConsole.ImageAnswer = () => path;
-            SignIn();
-            Run("tap SubmitNewBadgePhotoView", "tap btn_agree");
-            Assert.Contains("SubmitBadgePhotoViewController", Run("tap take_Photo_UIView"));
-            Assert.Contains("SLID is required.", Run("tap btnSubmit"));
-            Run("tap OK", "type SLID JD4821");
-            Assert.Contains("Your new badge photo was submitted.", Run("tap btnSubmit"));
-            var received = (JObject)Received("badgephoto").Last();
+            app.SignIn();
+            app.Run("tap SubmitNewBadgePhotoView", "tap btn_agree");
+            Assert.Contains("SubmitBadgePhotoViewController", app.Run("tap take_Photo_UIView"));
+            Assert.Contains("SLID is required.", app.Run("tap btnSubmit"));
+            app.Run("tap OK", "type SLID JD4821");
+            Assert.Contains("Your new badge photo was submitted.", app.Run("tap btnSubmit"));
+            var received = (JObject)app.Received("badgephoto").Last();
             Assert.Equal("JD4821", (string)received["slid"]);
             Assert.Equal(600, (int)received["photoLength"]);
-            Assert.Contains("DashboardViewController", Run("tap OK"));
+            Assert.Contains("DashboardViewController", app.Run("tap OK"));
         }
 
         [Fact]
         public void LostBadgeRequestReachesTheServer()
         {
-            SignIn();
-            Run("tap ManageBadgeView", "tap \"Badge Lost\"", "type txt_MailCode MC-204", "type SLID JD4821");
-            Assert.Contains("Your lost badge request was submitted.", Run("tap btnSubmit"));
-            var received = (JObject)Received("badgerequest").Last();
+            app.SignIn();
+            app.Run("tap ManageBadgeView", "tap \"Badge Lost\"", "type txt_MailCode MC-204", "type SLID JD4821");
+            Assert.Contains("Your lost badge request was submitted.", app.Run("tap btnSubmit"));
+            var received = (JObject)app.Received("badgerequest").Last();
             Assert.Equal("Lost", (string)received["request"]);
             Assert.Equal("MC-204", (string)received["mailCode"]);
             Assert.Equal("JD4821", (string)received["slid"]);
@@ -74,13 +51,13 @@ namespace BraveRel.Tests
         [Fact]
         public void NewBadgeNeedsExactlySixDigits()
         {
-            SignIn();
-            Run("tap ManageBadgeView", "tap \"New Badge\"", "type txt_SixDigitNumber 12345");
-            var before = Received("badgerequest").Count;
-            Assert.Contains("six-digit code", Run("tap btnSubmit"));
-            Assert.Equal(before, Received("badgerequest").Count);
-            Run("tap OK", "type txt_SixDigitNumber 123456", "tap btnSubmit");
-            Assert.Equal("123456", (string)Received("badgerequest").Last()["sixDigitCode"]);
+            app.SignIn();
+            app.Run("tap ManageBadgeView", "tap \"New Badge\"", "type txt_SixDigitNumber 12345");
+            var before = app.Received("badgerequest").Count;
+            Assert.Contains("six-digit code", app.Run("tap btnSubmit"));
+            Assert.Equal(before, app.Received("badgerequest").Count);
+            app.Run("tap OK", "type txt_SixDigitNumber 123456", "tap btnSubmit");
+            Assert.Equal("123456", (string)app.Received("badgerequest").Last()["sixDigitCode"]);
         }
     }
 }

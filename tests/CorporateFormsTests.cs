@@ -13,49 +13,35 @@ namespace BraveRel.Tests
             this.app = app;
         }
 
-        private string Run(params string[] commands)
-        {
-            string screen = null;
-            foreach (var command in commands)
-                Assert.DoesNotContain("exception:", screen = app.Run(command));
-            return screen;
-        }
-
-        private void OpenForm(string form)
-        {
-            app.SignIn();
-            Run("tap CorporateSecurityFormsView", "tap \"" + form + "\"");
-        }
-
         [Fact]
         public void BombThreatReportGoesThroughItsThreeStepsToTheServerAndShowsInTheList()
         {
-            OpenForm("Bomb Threat Report");
-            Run("tap Add", "tap txt_CallRecievedTime", "date datePicker 09:30", "tap btn_done", "tap txt_CallEndedTime", "date datePicker 09:34", "tap btn_done");
-            Run("tap txt_CallerVoice", "tap Calm", "tap Accent", "tap Done", "tap btnNext");
-            Run("type txt_name Jane Roe", "type txt_address 1 Main St", "tap bombplace_no", "tap gender_male", "tap btnNavigateNext");
-            Run("tap txt_date", "date datePicker 2026-03-14", "tap btn_done", "type txt_remarks Caller hung up");
-            Assert.Contains("submitted", Run("tap btnSubmit"));
+            app.OpenForm("Bomb Threat Report");
+            app.Run("tap Add", "tap txt_CallRecievedTime", "date datePicker 09:30", "tap btn_done", "tap txt_CallEndedTime", "date datePicker 09:34", "tap btn_done");
+            app.Run("tap txt_CallerVoice", "tap Calm", "tap Accent", "tap Done", "tap btnNext");
+            app.Run("type txt_name Jane Roe", "type txt_address 1 Main St", "tap bombplace_no", "tap gender_male", "tap btnNavigateNext");
+            app.Run("tap txt_date", "date datePicker 2026-03-14", "tap btn_done", "type txt_remarks Caller hung up");
+            Assert.Contains("submitted", app.Run("tap btnSubmit"));
             var report = app.Received("bombthreat").Last();
             Assert.Equal("Calm, Accent, ", (string)report["CallerVoice"]);
             Assert.Equal("Jane Roe", (string)report["YourName"]);
             Assert.Equal("No", (string)report["BombPlaced"]);
             Assert.Equal("Caller hung up", (string)report["Remarks"]);
-            Run("tap OK", "tap CorporateSecurityFormsView");
-            Assert.Contains("\"Jane Roe\"", Run("tap \"Bomb Threat Report\""));
+            app.Run("tap OK", "tap CorporateSecurityFormsView");
+            Assert.Contains("\"Jane Roe\"", app.Run("tap \"Bomb Threat Report\""));
         }
 
         [Fact]
         public void SuspiciousCallReportGoesThroughItsThreeStepsToTheServer()
         {
-            OpenForm("Suspicious Call Report");
-            Run("type txt_age 40", "type txt_LocationOrPhone Ext 4411", "tap radio_male", "pick txt_caller_race Hispanic");
-            Run("tap txt_call_language", "tap Foul", "tap Done", "tap txt_caller_voice", "tap Calm", "tap Done");
-            Run("tap txt_background_sound", "tap Music", "tap Done", "tap btn_Next");
-            Run("tap txt_datetime_Received", "date datePicker 2026-03-14", "tap btn_done", "date datePicker 09:30", "tap btn_done");
-            Run("tap txt_dateTime_Ended", "date datePicker 2026-03-14", "tap btn_done", "date datePicker 09:40", "tap btn_done");
-            Run("type txt_ExcatWord Someone will get hurt", "tap btn_Next", "type txt_FullName John Doe", "type txt_Title Analyst", "type txt_Remarks Reported");
-            Assert.Contains("submitted", Run("tap btn_Submit"));
+            app.OpenForm("Suspicious Call Report");
+            app.Run("type txt_age 40", "type txt_LocationOrPhone Ext 4411", "tap radio_male", "pick txt_caller_race Hispanic");
+            app.Run("tap txt_call_language", "tap Foul", "tap Done", "tap txt_caller_voice", "tap Calm", "tap Done");
+            app.Run("tap txt_background_sound", "tap Music", "tap Done", "tap btn_Next");
+            app.Run("tap txt_datetime_Received", "date datePicker 2026-03-14", "tap btn_done", "date datePicker 09:30", "tap btn_done");
+            app.Run("tap txt_dateTime_Ended", "date datePicker 2026-03-14", "tap btn_done", "date datePicker 09:40", "tap btn_done");
+            app.Run("type txt_ExcatWord Someone will get hurt", "tap btn_Next", "type txt_FullName John Doe", "type txt_Title Analyst", "type txt_Remarks Reported");
+            Assert.Contains("submitted", app.Run("tap btn_Submit"));
             var report = app.Received("suspiciouscall").Last();
             Assert.Equal("Calm, ", (string)report["CallerVoice"]);
             Assert.Equal("Hispanic", (string)report["RaceOfCaller"]);
@@ -66,10 +52,10 @@ namespace BraveRel.Tests
         [Fact]
         public void MissingMandatoryFieldGivesAMessageAndStaysOnTheStep()
         {
-            OpenForm("Bomb Threat Report");
-            var screen = Run("tap Add", "tap btnNext");
+            app.OpenForm("Bomb Threat Report");
+            var screen = app.Run("tap Add", "tap btnNext");
             Assert.Contains("Time call received is required.", screen);
-            Assert.Contains("BombThreatCallerDetailsViewController", Run("tap OK"));
+            Assert.Contains("BombThreatCallerDetailsViewController", app.Run("tap OK"));
         }
     }
 }

@@ -14,16 +14,10 @@ namespace BraveRel.Tests
             this.app = app;
         }
 
-        private string Open(string form)
-        {
-            app.SignIn();
-            return app.Run("tap CorporateSecurityFormsView", "tap \"" + form + "\"");
-        }
-
         [Fact]
         public void FraudReportGoesThroughItsThreeStepsToTheServer()
         {
-            Assert.Contains("txt_First_Last_Name \"John Doe\"", Open("Fraud Report"));
+            Assert.Contains("txt_First_Last_Name \"John Doe\"", app.OpenForm("Fraud Report"));
             app.Run("type txt_customer_account_number 4455", "tap btn_Next", "tap txt_DateTimeRecieved", "date datePicker 2026-03-14", "tap btn_done",
                 "date datePicker 14:05", "tap btn_done", "pick txt_TypeOfFraudulentContact E-mail", "type txt_SuspectProductName Acme Rewards",
                 "type txt_SuspectFirstLastName Sam Spade", "type txt_SuspectPhoneNumber 5550199", "type txt_SummaryOfFraudCall Asked for a card",
@@ -43,7 +37,7 @@ namespace BraveRel.Tests
         [Fact]
         public void TheftReportGoesThroughItsThreeStepsToTheServer()
         {
-            Assert.Contains("txt_SiteCode \"RVS-01\"", Open("Theft Report"));
+            Assert.Contains("txt_SiteCode \"RVS-01\"", app.OpenForm("Theft Report"));
             app.Run("tap btn_Next", "tap TypeOfLoss_No", "tap txt_DateDiscovered", "date datePicker 2026-03-12", "tap btn_done",
                 "tap txt_DatePropertyLastSeen", "date datePicker 2026-03-10", "tap btn_done", "pick txt_PropertyOwnership \"Personal Property\"",
                 "type txt_IncidentLocation Lot B", "type txt_IncidentAddress 100 Riverside Dr", "type txt_IncidentCity Springfield",
@@ -65,7 +59,7 @@ namespace BraveRel.Tests
         [Fact]
         public void MissingAccountNumberGivesAMessageUnlessTheCustomerHasNoAccount()
         {
-            Open("Fraud Report");
+            app.OpenForm("Fraud Report");
             Assert.Contains("Customer bill account number is required.", app.Run("tap btn_Next"));
             Assert.Contains("FraudCustomerDetailsViewController", app.Run("tap OK"));
             Assert.Contains("txt_customer_account_number \"\" disabled", app.Run("tap btn_no_account"));

@@ -13,9 +13,6 @@ namespace BraveRel.Tests
             this.app = app;
         }
 
-        private static string[] When(string field, string date, string time) =>
-            new[] { "tap " + field, "date datePicker " + date + " 00:00", "tap btn_done", "date datePicker 2000-01-01 " + time, "tap btn_done" };
-
         [Fact]
         public void RequestWithLocationDaysDatesAndContactReachesTheServer()
         {
@@ -24,7 +21,7 @@ namespace BraveRel.Tests
                 "type txt_city Westfield", "type txt_state NJ", "type txt_zipcode 07090", "type txt_local_police_dept Westfield PD",
                 "type txt_local_police_dept_phone 5550100200", "type txt_Directions Gate 2", "tap btn_regulated_yes", "tap btnNext",
                 "tap btn_monday", "tap btn_friday", "type txt_post_duties Lobby desk", "tap Radio_yes", "tap restroom_no");
-            app.Run(When("txt_start_date", "2030-03-07", "08:00").Concat(When("txt_enddate", "2030-03-21", "17:30")).ToArray());
+            app.Run(AppFixture.When("txt_start_date", "2030-03-07", "08:00").Concat(AppFixture.When("txt_enddate", "2030-03-21", "17:30")).ToArray());
             app.Run("tap btnNext", "tap btnPrevious", "tap btnNext", "type txt_contactName Pat Kim", "type txt_email pkim@example.com",
                 "type txt_phone 5550100300", "type txt_iopo PO-42");
             Assert.Contains("Your security officer request has been submitted.", app.Run("tap btnSubmit"));
