@@ -1,5 +1,4 @@
 using System.Linq;
-using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace BraveRel.Tests

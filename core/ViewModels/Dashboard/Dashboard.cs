@@ -3,29 +3,28 @@ using System.Collections.Generic;
 using System.Linq;
 using BraveRel.Core.Classes;
 using BraveRel.Core.ViewModels.Base;
+using BraveRel.Core.ViewModels.Common;
+using BraveRel.Core.ViewModels.ManageBadgeAccess;
+using BraveRel.Core.ViewModels.PreVisitRegister;
+using BraveRel.Core.ViewModels.ReportSecurityEquipmentIssue;
+using BraveRel.Core.ViewModels.ReportSuspiciousActivity;
+using BraveRel.Core.ViewModels.SecurityOfficerRequestForm;
 using MvvmCross.Core.ViewModels;
 using Newtonsoft.Json.Linq;
 
 namespace BraveRel.Core.ViewModels.Dashboard
 {
-    // The home tiles. Each opens its feature's first screen, found by its view model's name once the feature exists.
+    // The home tiles: each opens its feature's first screen.
     public class HomeViewModel : BaseViewModel
     {
-        public IMvxCommand SubmitBadgePhotoCommand => Tile("PhotoGuideLinesViewModel");
-        public IMvxCommand ManageBadgeAccessCommand => Tile("ManageBadgeAccessViewModel");
-        public IMvxCommand PreRegisterVistorCommand => Tile("PreRegisterVisitorDetailViewModel");
-        public IMvxCommand SecurityOfficerRequestFormCommand => Tile("SecurityOfficerRequestFormDisclaimerViewModel");
-        public IMvxCommand CorporateSecurityFormsCommand => Tile("SecurityFormsViewModel");
-        public IMvxCommand ReportSuspiciousActivityCommand => Tile("ReportSuspiciousActivityDetailsViewModel");
-        public IMvxCommand SecurityEquipmentIssueCommand => Tile("ReportSecurityEquipmentIssueGuidelineViewModel");
-        public IMvxCommand CorporateSecurityTeamCommand => Tile(nameof(HotlineViewModel));
-
-        IMvxCommand Tile(string viewModel) => new MvxCommand(() =>
-        {
-            var type = GetType().Assembly.GetTypes().FirstOrDefault(t => t.Name == viewModel && typeof(IMvxViewModel).IsAssignableFrom(t));
-            if (type != null)
-                ShowViewModel(type);
-        });
+        public IMvxCommand SubmitBadgePhotoCommand => new MvxCommand(() => ShowViewModel<PhotoGuideLinesViewModel>());
+        public IMvxCommand ManageBadgeAccessCommand => new MvxCommand(() => ShowViewModel<ManageBadgeAccessViewModel>());
+        public IMvxCommand PreRegisterVistorCommand => new MvxCommand(() => ShowViewModel<PreRegisterVisitorDetailViewModel>());
+        public IMvxCommand SecurityOfficerRequestFormCommand => new MvxCommand(() => ShowViewModel<SecurityOfficerRequestFormDisclaimerViewModel>());
+        public IMvxCommand CorporateSecurityFormsCommand => new MvxCommand(() => ShowViewModel<SecurityFormsViewModel>());
+        public IMvxCommand ReportSuspiciousActivityCommand => new MvxCommand(() => ShowViewModel<ReportSuspiciousActivityDetailsViewModel>());
+        public IMvxCommand SecurityEquipmentIssueCommand => new MvxCommand(() => ShowViewModel<ReportSecurityEquipmentIssueGuidelineViewModel>());
+        public IMvxCommand CorporateSecurityTeamCommand => new MvxCommand(() => ShowViewModel<HotlineViewModel>());
 
         // Refreshes the signed-in user's details from the directory.
         public async void SearchUser()

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using BraveRel.Core.ViewModels.Base;
@@ -5,27 +6,22 @@ using MvvmCross.Core.ViewModels;
 
 namespace BraveRel.Core.ViewModels.Dashboard
 {
-    // The corporate security forms menu: each report opens its first screen, found by its view model's name once the report exists.
+    // The corporate security forms menu: each report opens its first screen.
     public class SecurityFormsViewModel : BaseViewModel
     {
-        static readonly Dictionary<string, string> Forms = new Dictionary<string, string>
+        static readonly Dictionary<string, Type> Forms = new Dictionary<string, Type>
         {
-            ["Bomb Threat Report"] = "BombThreatReportViewModel",
-            ["Customer Threat Report"] = "CustomerThreatCallerDetailsViewModel",
-            ["Fraud Report"] = "FraudCustomerDetailsViewModel",
-            ["Theft Report"] = "TheftReportCustomerDetailsViewModel",
-            ["General Security Incident Report"] = "GeneralSecurityIncidentCallerDetailsViewModel",
-            ["Suspicious Call Report"] = "SuspiciousCallerDetailsViewModel",
+            ["Bomb Threat Report"] = typeof(BombThreatReport.BombThreatReportViewModel),
+            ["Customer Threat Report"] = typeof(CustomerThreat.CustomerThreatCallerDetailsViewModel),
+            ["Fraud Report"] = typeof(Fraud.FraudCustomerDetailsViewModel),
+            ["Theft Report"] = typeof(TheftReport.TheftReportCustomerDetailsViewModel),
+            ["General Security Incident Report"] = typeof(GeneralSecurityIncident.GeneralSecurityIncidentCallerDetailsViewModel),
+            ["Suspicious Call Report"] = typeof(SuspiciousCall.SuspiciousCallerDetailsViewModel),
         };
 
         public SecurityFormsViewModel()
         {
-            ItemSelectedCommand = new MvxCommand<string>(form =>
-            {
-                var type = GetType().Assembly.GetTypes().FirstOrDefault(t => t.Name == Forms[form] && typeof(IMvxViewModel).IsAssignableFrom(t));
-                if (type != null)
-                    ShowViewModel(type);
-            });
+            ItemSelectedCommand = new MvxCommand<string>(form => ShowViewModel(Forms[form]));
         }
 
         public List<string> CorporateFormsList { get; } = Forms.Keys.ToList();
