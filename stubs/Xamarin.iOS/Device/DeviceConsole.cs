@@ -40,7 +40,7 @@ namespace UIKit
         internal static void Run(Action launch)
         {
             NSObject.MainContext = loop;
-            UIAlertView.Shown.Clear();
+            UIKitState.ResetForLaunch();
             UIViewController.NibViewLoader = vc => UINib.FromName(vc.NibName, vc.NibBundle).Instantiate(vc, null).OfType<UIView>().FirstOrDefault();
             OnMain(() => { launch(); return null; }, true);
             if (Driven) return;
