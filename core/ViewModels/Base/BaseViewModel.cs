@@ -2,11 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using BraveRel.Contracts.Model;
 using BraveRel.Contracts.Model.Feeds;
 using BraveRel.Core.Classes;
 using BraveRel.Core.Helpers.Service;
 using BraveRel.Core.Security;
 using BraveRel.Core.Services;
+using BraveRel.Core.ViewModels.Common;
 using BraveRel.Core.ViewModels.Dashboard;
 using MvvmCross.Core.ViewModels;
 using MvvmCross.Platform;
@@ -36,6 +38,13 @@ namespace BraveRel.Core.ViewModels.Base
         protected void GoHome() => ChangePresentation(new MvxPopToViewModelPresentationHint(typeof(DashboardViewModel)));
 
         protected void ShowMessage(string message, Action dismissed = null) => Dialog.Show(message, dismissed);
+
+        // Opens the user search; the chosen user goes to chosen.
+        protected void AskUser(Action<UserHRDetails> chosen)
+        {
+            SearchUserViewModel.Ask(chosen);
+            ShowViewModel<SearchUserViewModel>();
+        }
 
         // The first empty field (caption without its *) gives a message and false.
         protected bool RequireFields(params (string caption, string value)[] fields)

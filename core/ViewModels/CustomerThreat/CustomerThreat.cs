@@ -15,13 +15,6 @@ namespace BraveRel.Core.ViewModels.CustomerThreat
     {
         internal static Dictionary<string, object> Current = new Dictionary<string, object>();
         protected override Dictionary<string, object> Report => Current;
-
-        // Opens the user search; the chosen person's name goes to chosen.
-        protected IMvxCommand SearchCommand(Action<string> chosen) => new MvxCommand(() =>
-        {
-            SearchUserViewModel.Ask(u => chosen(u.FullName));
-            ShowViewModel<SearchUserViewModel>();
-        });
     }
 
     public class CustomerThreatCallerDetailsViewModel : CustomerThreatStepViewModel
@@ -68,8 +61,8 @@ namespace BraveRel.Core.ViewModels.CustomerThreat
             ListClassificationOfThreat = LookupData.Get<ThreatClassModel>("threatClasses");
             ListClassificationOfPerson = LookupData.Get<PersonClassModel>("personClasses");
             ListIncidentDistrict = LookupData.Get<DistrictModel>("districts");
-            SearchPersonCommand = SearchCommand(name => PersonThreated = name);
-            SearchSupervisorCommand = SearchCommand(name => SupervisorofPerson = name);
+            SearchPersonCommand = new MvxCommand(() => AskUser(u => PersonThreated = u.FullName));
+            SearchSupervisorCommand = new MvxCommand(() => AskUser(u => SupervisorofPerson = u.FullName));
             NavigateToRemarksViewModelCommand = new MvxCommand(() =>
             {
                 if (RequireFields(("Classification of threat", ClassificationOfThreat), ("Classification of person making threat", ClassificationOfPersonMakingThreat),
@@ -109,8 +102,8 @@ namespace BraveRel.Core.ViewModels.CustomerThreat
     {
         public CustomerThreatRemarksViewModel()
         {
-            SearchPersonCommand = SearchCommand(name => PersonEnteringForm = name);
-            SearchSupervisorCommand = SearchCommand(name => ShiftLeadSupervisior = name);
+            SearchPersonCommand = new MvxCommand(() => AskUser(u => PersonEnteringForm = u.FullName));
+            SearchSupervisorCommand = new MvxCommand(() => AskUser(u => ShiftLeadSupervisior = u.FullName));
             SubmitCustomerThreatCommand = new MvxAsyncCommand(async () =>
             {
                 if (RequireFields(("Person entering threat form", PersonEnteringForm), ("Shift lead or Supervisor name", ShiftLeadSupervisior),

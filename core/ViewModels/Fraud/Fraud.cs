@@ -74,11 +74,7 @@ namespace BraveRel.Core.ViewModels.Fraud
     {
         public FraudThreatDetailsViewModel()
         {
-            SearchSupervisorCommand = new MvxCommand(() =>
-            {
-                SearchUserViewModel.Ask(u => RepID = u.userName);
-                ShowViewModel<SearchUserViewModel>();
-            });
+            SearchSupervisorCommand = new MvxCommand(() => AskUser(u => RepID = u.userName));
             NavigateToRemarksViewModelCommand = new MvxCommand(() =>
             {
                 if (RequireFields(("When did the fraud contact occur?", DateTimeRecieved), ("Type of fraudulent contact", TypeOfFraudulentContact),

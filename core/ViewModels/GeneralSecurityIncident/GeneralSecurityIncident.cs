@@ -24,12 +24,6 @@ namespace BraveRel.Core.ViewModels.GeneralSecurityIncident
     {
         internal static Dictionary<string, object> Current = new Dictionary<string, object>();
         protected override Dictionary<string, object> Report => Current;
-
-        protected IMvxCommand SearchCommand(Action<string> chosen) => new MvxCommand(() =>
-        {
-            SearchUserViewModel.Ask(u => chosen(u.FullName));
-            ShowViewModel<SearchUserViewModel>();
-        });
     }
 
     public class GeneralSecurityIncidentCallerDetailsViewModel : GeneralSecurityIncidentStepViewModel
@@ -39,8 +33,8 @@ namespace BraveRel.Core.ViewModels.GeneralSecurityIncident
             Current = new Dictionary<string, object>();
             // The screen shows the classes of person through its threat-class picker.
             ListClassificationOfThreat = LookupData.Get<PersonClassModel>("personClasses").Select(p => new ThreatClassModel { ThreatClass = p.Tpclass }).ToList();
-            SearchPersonEnteringCommand = SearchCommand(name => PersonEntering = name);
-            SearchSupervisorCommand = SearchCommand(name => ShiftLeadOrSupervisor = name);
+            SearchPersonEnteringCommand = new MvxCommand(() => AskUser(u => PersonEntering = u.FullName));
+            SearchSupervisorCommand = new MvxCommand(() => AskUser(u => ShiftLeadOrSupervisor = u.FullName));
             NavigateToEmployeeDetailsCommand = new MvxCommand(() =>
             {
                 if (RequireFields(("Person entering incident form", PersonEntering), ("Shift lead or supervisor name", ShiftLeadOrSupervisor),

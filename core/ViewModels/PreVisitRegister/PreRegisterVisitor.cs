@@ -104,12 +104,6 @@ namespace BraveRel.Core.ViewModels.PreVisitRegister
 
         public bool ValidateInputData() => VisitTypeList?.Count > 0 && LocationList?.Count > 0;
 
-        void AskUser(Action<UserHRDetails> chosen)
-        {
-            SearchUserViewModel.Ask(chosen);
-            ShowViewModel<SearchUserViewModel>();
-        }
-
         void Next()
         {
             if (!RequireFields(("Visit Description", VisitDescription), ("Visit Type", VisitType), ("Location", Location),
@@ -138,15 +132,11 @@ namespace BraveRel.Core.ViewModels.PreVisitRegister
     {
         public PreRegisterVisitorViewModel()
         {
-            SearchUserCommand = new MvxCommand(() =>
+            SearchUserCommand = new MvxCommand(() => AskUser(u =>
             {
-                SearchUserViewModel.Ask(u =>
-                {
-                    if (!SelectedVisitorsList.Any(v => v.userName != null ? v.userName == u.userName : v.FullName == u.FullName && v.phone == u.phone))
-                        SelectedVisitorsList.Add(u);
-                });
-                ShowViewModel<SearchUserViewModel>();
-            });
+                if (!SelectedVisitorsList.Any(v => v.userName != null ? v.userName == u.userName : v.FullName == u.FullName && v.phone == u.phone))
+                    SelectedVisitorsList.Add(u);
+            }));
             NavigateToVisitorCommand = new MvxCommand(() =>
             {
                 if (SelectedVisitorsList.Count == 0)
