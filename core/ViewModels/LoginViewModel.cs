@@ -19,6 +19,8 @@ namespace BraveRel.Core.ViewModels
         async Task LoginAsync()
         {
             var ok = await AuthService.SignInAsync(Api, UserDetails.SAMLUserData, UserDetails.DeviceToken);
+            if (ok)
+                await LoadFeedsAsync();
             ChangePresentation(new MvxRootPresentationHint(ok ? typeof(DashboardViewModel) : typeof(LoginViewModel)));
         }
     }

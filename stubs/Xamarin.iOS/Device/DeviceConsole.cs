@@ -204,6 +204,9 @@ namespace UIKit
             return "nothing to tap";
         }
 
+        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<UITableViewCell, Tuple<UITableView, NSIndexPath>> RowOf =
+            new System.Runtime.CompilerServices.ConditionalWeakTable<UITableViewCell, Tuple<UITableView, NSIndexPath>>();
+
         static string TapView(UIView v)
         {
             if (!v.UserInteractionEnabled) return TypeName(v) + " does not take touches";
@@ -225,6 +228,9 @@ namespace UIKit
             }
             for (var x = v; x != null; x = x.Superview)
             {
+                // A touch on a row's content that nothing in the row takes selects the row.
+                if (x is UITableViewCell cell && RowOf.TryGetValue(cell, out var row))
+                    return row.Item1.TapRow(row.Item2) ? null : "the row cannot be selected";
                 var taps = x.GestureRecognizers.OfType<UITapGestureRecognizer>().Where(g => g.Enabled).ToArray();
                 if (taps.Length == 0) continue;
                 foreach (var g in taps) g.Fire();
@@ -449,6 +455,7 @@ namespace UIKit
                     try { cell = src.GetCell(tv, ip); }
                     catch (Exception e) { o.Add(new string(' ', depth * 2 + 4) + $"row {sec}.{r} exception: " + Describe(e)); continue; }
                     Add(o, depth, $"row {sec}.{r}" + (cell == null ? "" : " " + TypeName(cell)), "row", tv, ip, null, cell == null ? null : FirstText(cell));
+                    if (cell != null) RowOf.AddOrUpdate(cell, Tuple.Create(tv, ip));
                     if (cell == null || cell.Hidden) continue;
                     foreach (var sub in cell.Subviews)
                         if (sub == cell.ContentView) foreach (var x in sub.Subviews) View(o, x, depth + 1);

@@ -13,11 +13,8 @@ namespace Foundation
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Struct)]
     public sealed class RegisterAttribute : Attribute
     {
-        public RegisterAttribute() { }
         public RegisterAttribute(string name) { Name = name; }
-        public RegisterAttribute(string name, bool isWrapper) { Name = name; IsWrapper = isWrapper; }
         public string Name { get; set; }
-        public bool IsWrapper { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Constructor)]
@@ -32,13 +29,11 @@ namespace Foundation
     public sealed class OutletAttribute : ExportAttribute
     {
         public OutletAttribute() { }
-        public OutletAttribute(string name) : base(name) { }
     }
 
     [AttributeUsage(AttributeTargets.Method)]
     public sealed class ActionAttribute : ExportAttribute
     {
-        public ActionAttribute() { }
         public ActionAttribute(string selector) : base(selector) { }
     }
 
@@ -46,7 +41,6 @@ namespace Foundation
     public sealed class PreserveAttribute : Attribute
     {
         public bool AllMembers;
-        public bool Conditional;
     }
 
     public partial class NSObject : IDisposable
@@ -128,28 +122,20 @@ namespace Foundation
                 default: throw new ArgumentException("Cannot wrap " + obj.GetType());
             }
         }
-
-        public virtual string Description => GetType().Name;
     }
 
     public enum NSStringEncoding : ulong { ASCIIStringEncoding = 1, UTF8 = 4, Unicode = 10, UTF16LittleEndian = 0x94000100 }
 
-    public class NSString : NSObject, IComparable<NSString>
+    public class NSString : NSObject
     {
         public static readonly NSString Empty = new NSString("");
         readonly string value;
         public NSString(string str) { value = str ?? throw new ArgumentNullException(nameof(str)); }
-        public nint Length => value.Length;
         public override string ToString() => value;
         public override bool Equals(object obj) => obj is NSString s && s.value == value;
         public override int GetHashCode() => value.GetHashCode();
-        public int CompareTo(NSString other) => string.CompareOrdinal(value, other?.value);
         public static implicit operator string(NSString s) => s?.value;
-        public static explicit operator NSString(string s) => s == null ? null : new NSString(s);
-        public static bool operator ==(NSString a, NSString b) => Equals(a, b);
-        public static bool operator !=(NSString a, NSString b) => !Equals(a, b);
         public static NSString FromData(NSData data, NSStringEncoding encoding) => data == null ? null : new NSString(NSData.Enc(encoding).GetString(data.ToArray()));
-        public NSData Encode(NSStringEncoding enc) => NSData.FromString(value, enc);
     }
 
     public class NSNumber : NSObject
@@ -157,17 +143,10 @@ namespace Foundation
         readonly double value;
         public NSNumber(double v) { value = v; }
         public NSNumber(int v) { value = v; }
-        public NSNumber(long v) { value = v; }
         public NSNumber(bool v) { value = v ? 1 : 0; BoolValue = v; }
         public bool BoolValue { get; }
-        public int Int32Value => (int)value;
-        public long Int64Value => (long)value;
         public nint NIntValue => (nint)value;
         public double DoubleValue => value;
-        public float FloatValue => (float)value;
-        public static NSNumber FromInt32(int v) => new NSNumber(v);
-        public static NSNumber FromDouble(double v) => new NSNumber(v);
-        public static NSNumber FromBoolean(bool v) => new NSNumber(v);
         public override string ToString() => value.ToString(CultureInfo.InvariantCulture);
         public override bool Equals(object obj) => obj is NSNumber n && n.value == value;
         public override int GetHashCode() => value.GetHashCode();
@@ -176,7 +155,6 @@ namespace Foundation
     public class NSData : NSObject
     {
         readonly byte[] bytes;
-        public NSData() : this(new byte[0]) { }
         NSData(byte[] b) { bytes = b; }
         internal static Encoding Enc(NSStringEncoding e) => e switch
         {
@@ -194,17 +172,10 @@ namespace Foundation
         }
         public static NSData FromArray(byte[] b) => new NSData((byte[])b.Clone());
         public static NSData FromFile(string path) => File.Exists(path) ? new NSData(File.ReadAllBytes(path)) : null;
-        public static NSData FromStream(Stream s) { var m = new MemoryStream(); s.CopyTo(m); return new NSData(m.ToArray()); }
-        public nuint Length => (nuint)bytes.Length;
         public byte[] ToArray() => (byte[])bytes.Clone();
         public Stream AsStream() => new MemoryStream(bytes, false);
-        public bool Save(string file, bool atomically) { File.WriteAllBytes(file, bytes); return true; }
-        public string GetBase64EncodedString(NSDataBase64EncodingOptions options) => Convert.ToBase64String(bytes);
         public override string ToString() => new UTF8Encoding(false).GetString(bytes);
-        public byte this[nint i] => bytes[i];
     }
-
-    [Flags] public enum NSDataBase64EncodingOptions : ulong { None = 0 }
 
     public class NSDate : NSObject
     {
@@ -214,12 +185,8 @@ namespace Foundation
         public double SecondsSinceReferenceDate { get; }
         public static NSDate Now => new NSDate();
         public static NSDate DistantFuture => new NSDate(63113904000.0);
-        public static NSDate DistantPast => new NSDate(-63114076800.0);
         public static NSDate FromTimeIntervalSinceReferenceDate(double secs) => new NSDate(secs);
-        public static NSDate FromTimeIntervalSinceNow(double secs) => new NSDate((DateTime.UtcNow - reference).TotalSeconds + secs);
         public NSDate AddSeconds(double secs) => new NSDate(SecondsSinceReferenceDate + secs);
-        public double SecondsSince1970 => SecondsSinceReferenceDate + 978307200;
-        public double GetSecondsSince(NSDate other) => SecondsSinceReferenceDate - other.SecondsSinceReferenceDate;
         public int Compare(NSDate other) => SecondsSinceReferenceDate.CompareTo(other.SecondsSinceReferenceDate);
         public static explicit operator DateTime(NSDate d) => reference.AddSeconds(d.SecondsSinceReferenceDate);
         public static explicit operator NSDate(DateTime dt) => new NSDate((dt.ToUniversalTime() - reference).TotalSeconds);
@@ -232,7 +199,6 @@ namespace Foundation
     {
         readonly Guid guid;
         public NSUuid() { guid = Guid.NewGuid(); }
-        public NSUuid(string s) { guid = Guid.Parse(s); }
         public string AsString() => guid.ToString().ToUpperInvariant();
         public override string ToString() => AsString();
     }
@@ -249,7 +215,6 @@ namespace Foundation
     public class NSError : NSObject
     {
         public NSError() : this(new NSString("Foundation"), 0, null) { }
-        public NSError(NSString domain, nint code) : this(domain, code, null) { }
         public NSError(NSString domain, nint code, NSDictionary userInfo) { Domain = domain; Code = code; UserInfo = userInfo ?? new NSDictionary(); }
         public string Domain { get; }
         public nint Code { get; }
@@ -259,56 +224,26 @@ namespace Foundation
         public override string ToString() => LocalizedDescription;
     }
 
-    public class NSErrorException : Exception
-    {
-        public NSErrorException(NSError error) : base(error.LocalizedDescription) { Error = error; }
-        public NSError Error { get; }
-    }
-
     public class NSArray : NSObject
     {
         internal readonly List<NSObject> items;
-        public NSArray() { items = new List<NSObject>(); }
         internal NSArray(IEnumerable<NSObject> objs) { items = objs.ToList(); }
         public static NSArray FromNSObjects(params NSObject[] items) => new NSArray(items);
-        public static NSArray FromObjects(params object[] items) => new NSArray(items.Select(FromObject));
-        public static NSArray FromStrings(params string[] items) => new NSArray(items.Select(s => (NSObject)new NSString(s)));
-        public nuint Count => (nuint)items.Count;
         public IntPtr ValueAt(nuint idx) => items[(int)idx]?.Handle ?? IntPtr.Zero;
-        public T GetItem<T>(nuint idx) where T : NSObject => (T)items[(int)idx];
-        public static T[] ArrayFromHandle<T>(IntPtr handle) where T : NSObject => ((NSArray)Lookup(handle)).items.Cast<T>().ToArray();
     }
 
-    public class NSSet : NSObject
-    {
-        readonly HashSet<NSObject> items;
-        public NSSet(params NSObject[] objs) { items = new HashSet<NSObject>(objs ?? new NSObject[0]); }
-        public nuint Count => (nuint)items.Count;
-        public bool Contains(NSObject o) => items.Contains(o);
-        public T[] ToArray<T>() where T : NSObject => items.Cast<T>().ToArray();
-    }
+    public class NSSet : NSObject { }
 
-    public class NSDictionary : NSObject, IEnumerable<KeyValuePair<NSObject, NSObject>>
+    public class NSDictionary : NSObject
     {
         internal readonly Dictionary<NSObject, NSObject> map = new Dictionary<NSObject, NSObject>();
         public NSDictionary() { }
         public NSDictionary(NSObject key, NSObject value) { map[key] = value; }
-        public NSDictionary(object key, object value) { map[FromObject(key)] = FromObject(value); }
         internal NSDictionary(NSObject[] objects, NSObject[] keys, int count) { for (int i = 0; i < count; i++) map[keys[i]] = objects[i]; }
-        public static NSDictionary FromObjectAndKey(NSObject obj, NSObject key) => new NSDictionary(key, obj);
-        public static NSDictionary FromObjectsAndKeys(NSObject[] objects, NSObject[] keys) => new NSDictionary(objects, keys, objects.Length);
-        public static NSDictionary FromObjectsAndKeys(object[] objects, object[] keys) => new NSDictionary(objects.Select(FromObject).ToArray(), keys.Select(FromObject).ToArray(), objects.Length);
-        public nuint Count => (nuint)map.Count;
-        public NSObject[] Keys => map.Keys.ToArray();
-        public NSObject[] Values => map.Values.ToArray();
         public virtual NSObject this[NSObject key] { get => ObjectForKey(key); set => throw new NotSupportedException("NSDictionary is read-only"); }
         public virtual NSObject this[NSString key] { get => ObjectForKey(key); set => this[(NSObject)key] = value; }
         public virtual NSObject this[string key] { get => ObjectForKey(new NSString(key)); set => this[(NSObject)new NSString(key)] = value; }
         public NSObject ObjectForKey(NSObject key) => key != null && map.TryGetValue(key, out var v) ? v : null;
-        public NSObject ValueForKey(NSString key) => ObjectForKey(key);
-        public bool ContainsKey(NSObject key) => map.ContainsKey(key);
-        public IEnumerator<KeyValuePair<NSObject, NSObject>> GetEnumerator() => map.GetEnumerator();
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
         public override string ToString() => "{" + string.Join("; ", map.Select(kv => kv.Key + " = " + kv.Value)) + "}";
     }
 
@@ -317,24 +252,13 @@ namespace Foundation
         public NSMutableDictionary() { }
         public override NSObject this[NSObject key] { get => ObjectForKey(key); set => map[key] = value; }
         public void Add(NSObject key, NSObject value) => map[key] = value;
-        public void SetValueForKey(NSObject value, NSString key) => map[key] = value;
-        public void Remove(NSObject key) => map.Remove(key);
-        public new static NSMutableDictionary FromObjectsAndKeys(object[] objects, object[] keys)
-        {
-            var d = new NSMutableDictionary();
-            for (int i = 0; i < objects.Length; i++) d.map[FromObject(keys[i])] = FromObject(objects[i]);
-            return d;
-        }
     }
 
     public class NSDictionary<TKey, TValue> : NSDictionary where TKey : NSObject where TValue : NSObject
     {
-        public NSDictionary() { }
         NSDictionary(NSObject[] objects, NSObject[] keys, int count) : base(objects, keys, count) { }
-        public static NSDictionary<TKey, TValue> FromObjectsAndKeys(TValue[] objects, TKey[] keys, nint count) => new NSDictionary<TKey, TValue>(objects, keys, (int)count);
         public static NSDictionary<TKey, TValue> FromObjectsAndKeys(object[] objects, object[] keys, nint count) =>
             new NSDictionary<TKey, TValue>(objects.Select(o => (NSObject)(TValue)FromObject(o)).ToArray(), keys.Select(k => (NSObject)(TKey)FromObject(k)).ToArray(), (int)count);
-        public TValue this[TKey key] => (TValue)ObjectForKey(key);
     }
 
     public class NSNotification : NSObject
@@ -364,7 +288,6 @@ namespace Foundation
             return o;
         }
 
-        public void RemoveObserver(NSObject observer) { lock (observers) observers.Remove(observer as Observer); }
         internal void RemoveAllObservers() { lock (observers) observers.Clear(); }
 
         public void PostNotification(NSNotification n)
@@ -387,7 +310,6 @@ namespace Foundation
             Uri.TryCreate(url, UriKind.Absolute, out uri);
         }
         public static NSUrl FromString(string url) => url != null && Uri.TryCreate(url, UriKind.RelativeOrAbsolute, out _) ? new NSUrl(url) : null;
-        public static NSUrl FromFilename(string path) => new NSUrl(new Uri(System.IO.Path.GetFullPath(path)).AbsoluteUri);
         public string AbsoluteString { get; }
         public string Scheme => uri?.Scheme;
         public string Host => uri?.Host;
@@ -395,8 +317,6 @@ namespace Foundation
         string Relative => AbsoluteString.Split('#')[0];
         public string Path => uri != null ? uri.AbsolutePath : Relative.Split('?')[0];
         public string Query => uri != null ? (uri.Query.Length == 0 ? null : uri.Query.Substring(1)) : Relative.IndexOf('?') is int q && q >= 0 ? Relative.Substring(q + 1) : null;
-        public NSNumber Port => uri == null || uri.IsDefaultPort ? null : new NSNumber(uri.Port);
-        public bool IsFileUrl => Scheme == "file";
         public override string ToString() => AbsoluteString;
         public override bool Equals(object obj) => obj is NSUrl u && u.AbsoluteString == AbsoluteString;
         public override int GetHashCode() => AbsoluteString.GetHashCode();
@@ -413,8 +333,7 @@ namespace Foundation
     {
         public NSUrlComponents(string url)
         {
-            var u = new NSUrl(url);
-            Scheme = u.Scheme; Host = u.Host; Path = u.Path; Query = u.Query;
+            Query = new NSUrl(url).Query;
             QueryItems = Query?.Split('&').Where(p => p.Length > 0).Select(p =>
             {
                 int i = p.IndexOf('=');
@@ -422,53 +341,27 @@ namespace Foundation
                     : new NSUrlQueryItem(Uri.UnescapeDataString(p.Substring(0, i)), Uri.UnescapeDataString(p.Substring(i + 1)));
             }).ToArray();
         }
-        public string Scheme { get; set; }
-        public string Host { get; set; }
-        public string Path { get; set; }
-        public string Query { get; set; }
-        public NSUrlQueryItem[] QueryItems { get; set; }
+        public string Query { get; }
+        public NSUrlQueryItem[] QueryItems { get; }
     }
 
     public class NSUrlRequest : NSObject
     {
-        public NSUrlRequest() { }
         public NSUrlRequest(NSUrl url) { Url = url; }
         public NSUrl Url { get; internal set; }
-        public NSUrl MainDocumentURL { get; internal set; }
         public string HttpMethod { get; internal set; } = "GET";
         public NSData Body { get; internal set; }
-        public NSDictionary Headers { get; internal set; } = new NSMutableDictionary();
         public override string ToString() => HttpMethod + " " + Url;
     }
 
-    public class NSMutableUrlRequest : NSUrlRequest
-    {
-        public NSMutableUrlRequest(NSUrl url) : base(url) { }
-        public new NSUrl Url { get => base.Url; set => base.Url = value; }
-        public new string HttpMethod { get => base.HttpMethod; set => base.HttpMethod = value; }
-        public new NSData Body { get => base.Body; set => base.Body = value; }
-    }
-
-    public class NSHttpCookie : NSObject
-    {
-        public NSHttpCookie(string name, string value, string path = "/", string domain = null) { Name = name; Value = value; Path = path; Domain = domain; }
-        public string Name { get; }
-        public string Value { get; }
-        public string Path { get; }
-        public string Domain { get; }
-    }
+    public class NSHttpCookie : NSObject { }
 
     public class NSHttpCookieStorage : NSObject
     {
         readonly List<NSHttpCookie> cookies = new List<NSHttpCookie>();
         public static NSHttpCookieStorage SharedStorage { get; } = new NSHttpCookieStorage();
         public NSHttpCookie[] Cookies { get { lock (cookies) return cookies.ToArray(); } }
-        public void SetCookie(NSHttpCookie c)
-        {
-            lock (cookies) { cookies.RemoveAll(x => x.Name == c.Name && x.Domain == c.Domain && x.Path == c.Path); cookies.Add(c); }
-        }
         public void DeleteCookie(NSHttpCookie c) { lock (cookies) cookies.Remove(c); }
-        public NSHttpCookie[] CookiesForUrl(NSUrl url) { lock (cookies) return cookies.Where(c => c.Domain == null || url.Host == null || url.Host.EndsWith(c.Domain.TrimStart('.'), StringComparison.OrdinalIgnoreCase)).ToArray(); }
     }
 
     public partial class NSBundle : NSObject
@@ -476,7 +369,6 @@ namespace Foundation
         NSBundle(string path) { BundlePath = path; }
         public static NSBundle MainBundle { get; } = new NSBundle(AppContext.BaseDirectory);
         public string BundlePath { get; }
-        public string ResourcePath => BundlePath;
         public string BundleIdentifier => Assembly.GetEntryAssembly()?.GetName().Name;
         // Resources are copied under Resources/ of the output folder; the bundle root is searched too.
         public string PathForResource(string name, string ofType)
@@ -489,7 +381,6 @@ namespace Foundation
             }
             return null;
         }
-        public string LocalizedString(string key, string value, string table) => string.IsNullOrEmpty(value) ? key : value;
     }
 
     public enum NSDocumentType { PlainText, RTF, RTFD, HTML }
@@ -503,8 +394,6 @@ namespace Foundation
     public class NSAttributedString : NSObject
     {
         public NSAttributedString(string str) { Value = str ?? throw new ArgumentNullException(nameof(str)); }
-        public NSAttributedString(string str, UIKit.UIStringAttributes attributes) : this(str) { Attributes = attributes; }
-        public NSAttributedString(string str, UIKit.UIFont font = null, UIKit.UIColor foregroundColor = null, UIKit.UIColor backgroundColor = null) : this(str) { }
         public NSAttributedString(NSData data, NSAttributedStringDocumentAttributes options, ref NSError error)
         {
             string text;
@@ -512,8 +401,6 @@ namespace Foundation
             Value = options?.DocumentType == NSDocumentType.HTML ? HtmlToText(text) : text;
         }
         public string Value { get; }
-        public UIKit.UIStringAttributes Attributes { get; }
-        public nint Length => Value.Length;
         public override string ToString() => Value;
 
         static string HtmlToText(string html)
@@ -527,10 +414,6 @@ namespace Foundation
         }
     }
 
-    public class NSMutableAttributedString : NSAttributedString
-    {
-        public NSMutableAttributedString(string str) : base(str) { }
-    }
 }
 
 namespace Foundation

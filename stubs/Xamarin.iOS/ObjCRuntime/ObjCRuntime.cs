@@ -6,7 +6,6 @@ namespace ObjCRuntime
 {
     public static class Runtime
     {
-        public static NSObject GetNSObject(IntPtr handle) => NSObject.Lookup(handle);
         public static T GetNSObject<T>(IntPtr handle) where T : NSObject => NSObject.Lookup(handle) as T;
     }
 

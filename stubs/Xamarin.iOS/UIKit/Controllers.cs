@@ -46,12 +46,9 @@ namespace UIKit
         public virtual void ViewDidAppear(bool animated) { }
         public virtual void ViewWillDisappear(bool animated) { }
         public virtual void ViewDidDisappear(bool animated) { }
-        public virtual void ViewWillLayoutSubviews() { }
-        public virtual void ViewDidLayoutSubviews() { }
         public virtual void DidReceiveMemoryWarning() { }
         public virtual void WillMoveToParentViewController(UIViewController parent) { }
         public virtual void DidMoveToParentViewController(UIViewController parent) { }
-        public override UIResponder NextResponder => view?.Superview ?? (UIResponder)ParentViewController ?? presenting;
 
         public virtual string Title { get => title; set { title = value; if (navigationItem != null) navigationItem.Title = value; } }
         string title;
@@ -61,7 +58,6 @@ namespace UIKit
         {
             get { for (var p = ParentViewController; p != null; p = p.ParentViewController) if (p is UINavigationController n) return n; return null; }
         }
-        public UIViewController[] ChildViewControllers => children.ToArray();
         public virtual void AddChildViewController(UIViewController child)
         {
             if (child == null || child.ParentViewController == this) return;
@@ -83,17 +79,7 @@ namespace UIKit
         public UIModalPresentationStyle ModalPresentationStyle { get; set; }
         public bool ProvidesPresentationContextTransitionStyle { get; set; }
         public bool DefinesPresentationContext { get; set; }
-        public bool ModalInPopover { get; set; }
-        public CGSize PreferredContentSize { get; set; }
-        public bool AutomaticallyAdjustsScrollViewInsets { get; set; } = true;
-        public bool HidesBottomBarWhenPushed { get; set; }
-        public bool Editing { get; set; }
         public virtual UIInterfaceOrientation InterfaceOrientation => UIInterfaceOrientation.Portrait;
-        public virtual bool ShouldAutorotate() => true;
-        public virtual UIInterfaceOrientationMask GetSupportedInterfaceOrientations() => UIInterfaceOrientationMask.AllButUpsideDown;
-        public virtual UIStatusBarStyle PreferredStatusBarStyle() => UIStatusBarStyle.Default;
-        public virtual bool PrefersStatusBarHidden() => false;
-        public void SetNeedsStatusBarAppearanceUpdate() { }
 
         public void Add(UIView view) => View.AddSubview(view);
 
@@ -145,11 +131,6 @@ namespace UIKit
             viewControllerToPresent.Appear(animated);
             completionHandler?.Invoke();
         }
-        public Task PresentViewControllerAsync(UIViewController viewControllerToPresent, bool animated)
-        {
-            PresentViewController(viewControllerToPresent, animated, null);
-            return Task.CompletedTask;
-        }
 
         public virtual void DismissViewController(bool animated, Action completionHandler)
         {
@@ -177,42 +158,29 @@ namespace UIKit
 
     public class UINavigationItem : NSObject
     {
-        public UINavigationItem() { }
         public UINavigationItem(string title) { Title = title; }
         public virtual string Title { get; set; }
-        public virtual string Prompt { get; set; }
         public virtual UIView TitleView { get; set; }
         public virtual UIBarButtonItem BackBarButtonItem { get; set; }
         public virtual bool HidesBackButton { get; set; }
-        public virtual bool LeftItemsSupplementBackButton { get; set; }
         public virtual UIBarButtonItem[] LeftBarButtonItems { get; set; }
         public virtual UIBarButtonItem[] RightBarButtonItems { get; set; }
         public virtual UIBarButtonItem LeftBarButtonItem { get => LeftBarButtonItems?.FirstOrDefault(); set => LeftBarButtonItems = value == null ? null : new[] { value }; }
         public virtual UIBarButtonItem RightBarButtonItem { get => RightBarButtonItems?.FirstOrDefault(); set => RightBarButtonItems = value == null ? null : new[] { value }; }
         public void SetHidesBackButton(bool hides, bool animated) => HidesBackButton = hides;
-        public void SetLeftBarButtonItem(UIBarButtonItem item, bool animated) => LeftBarButtonItem = item;
-        public void SetRightBarButtonItem(UIBarButtonItem item, bool animated) => RightBarButtonItem = item;
-        public void SetLeftBarButtonItems(UIBarButtonItem[] items, bool animated) => LeftBarButtonItems = items;
-        public void SetRightBarButtonItems(UIBarButtonItem[] items, bool animated) => RightBarButtonItems = items;
     }
 
     public class UINavigationController : UIViewController
     {
         readonly List<UIViewController> stack = new List<UIViewController>();
         UINavigationBar bar;
-        public UINavigationController() { }
-        public UINavigationController(IntPtr handle) : base(handle) { }
         public UINavigationController(UIViewController rootViewController) { Adopt(rootViewController); stack.Add(rootViewController); }
 
         public UIViewController[] ViewControllers { get => stack.ToArray(); set => SetViewControllers(value, false); }
         public UIViewController TopViewController => stack.LastOrDefault();
-        public UIViewController VisibleViewController => PresentedViewController ?? TopViewController;
-        public UINavigationBar NavigationBar => bar ??= new UINavigationBar { Owner = this };
+        public UINavigationBar NavigationBar => bar ??= new UINavigationBar();
         public virtual bool NavigationBarHidden { get; set; }
         public virtual void SetNavigationBarHidden(bool hidden, bool animated) => NavigationBarHidden = hidden;
-        public UIToolbar Toolbar { get; } = new UIToolbar();
-        public virtual bool ToolbarHidden { get; set; } = true;
-        public virtual void SetToolbarHidden(bool hidden, bool animated) => ToolbarHidden = hidden;
         internal override IEnumerable<UIViewController> ShownChildren => stack.Count == 0 ? Enumerable.Empty<UIViewController>() : new[] { stack[stack.Count - 1] };
 
         void Adopt(UIViewController vc)
@@ -251,8 +219,6 @@ namespace UIKit
             if (i < 0) throw new InvalidOperationException("Tried to pop to a view controller that doesn't exist.");
             return PopTo(i, animated);
         }
-
-        public virtual UIViewController[] PopToRootViewController(bool animated) => stack.Count == 0 ? new UIViewController[0] : PopTo(0, animated);
 
         UIViewController[] PopTo(int index, bool animated)
         {
@@ -306,7 +272,6 @@ namespace UIKit
         public string Message { get; set; }
         public UIAlertControllerStyle PreferredStyle { get; private set; }
         public UIAlertAction[] Actions => actions.ToArray();
-        public UIAlertAction PreferredAction { get; set; }
         public UITextField[] TextFields => fields.ToArray();
         public void AddAction(UIAlertAction action) { action.Controller = this; actions.Add(action); }
         public void AddTextField(Action<UITextField> configurationHandler) { var f = new UITextField(); fields.Add(f); View.AddSubview(f); configurationHandler?.Invoke(f); }
@@ -323,14 +288,12 @@ namespace UIKit
     public class UIAlertViewDelegate : NSObject, IUIAlertViewDelegate
     {
         [Export("alertView:clickedButtonAtIndex:")] public virtual void Clicked(UIAlertView alertview, nint buttonIndex) { }
-        [Export("alertView:didDismissWithButtonIndex:")] public virtual void Dismissed(UIAlertView alertView, nint buttonIndex) { }
     }
 
     public class UIAlertView : UIView
     {
         internal static readonly List<UIAlertView> Shown = new List<UIAlertView>();
         internal readonly List<string> Buttons = new List<string>();
-        public UIAlertView() { }
         public UIAlertView(string title, string message, IUIAlertViewDelegate del, string cancelButtonTitle, params string[] otherButtons)
         {
             Title = title; Message = message; Delegate = del;
@@ -340,13 +303,7 @@ namespace UIKit
         public string Title { get; set; }
         public string Message { get; set; }
         public IUIAlertViewDelegate Delegate { get; set; }
-        public UIAlertViewStyle AlertViewStyle { get; set; }
         public nint CancelButtonIndex { get; set; } = -1;
-        public nint FirstOtherButtonIndex => CancelButtonIndex == 0 ? (Buttons.Count > 1 ? 1 : -1) : (Buttons.Count > 0 ? 0 : -1);
-        public nint ButtonCount => Buttons.Count;
-        public bool Visible => Shown.Contains(this);
-        public nint AddButton(string title) { Buttons.Add(title); return Buttons.Count - 1; }
-        public string ButtonTitle(nint index) => index >= 0 && index < Buttons.Count ? Buttons[(int)index] : null;
         public event EventHandler<UIButtonEventArgs> Clicked;
         public event EventHandler<UIButtonEventArgs> Dismissed;
         public event EventHandler Presented;
@@ -382,7 +339,6 @@ namespace UIKit
         public UIPopoverController(UIViewController contentViewController) { ContentViewController = contentViewController; }
         public UIViewController ContentViewController { get; set; }
         public CGSize PopoverContentSize { get; set; }
-        public bool PopoverVisible => ContentViewController?.PresentingViewController != null;
         public UIPopoverArrowDirection PopoverArrowDirection { get; private set; } = UIPopoverArrowDirection.Unknown;
 
         public void PresentFromRect(CGRect rect, UIView view, UIPopoverArrowDirection arrowDirections, bool animated)
@@ -394,6 +350,5 @@ namespace UIKit
             PopoverArrowDirection = arrowDirections;
             owner.PresentViewController(ContentViewController, animated, null);
         }
-        public void Dismiss(bool animated) { if (PopoverVisible) ContentViewController.DismissViewController(animated, null); }
     }
 }

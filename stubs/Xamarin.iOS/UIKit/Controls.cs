@@ -19,7 +19,6 @@ namespace UIKit
         public virtual bool Selected { get; set; }
         public virtual bool Highlighted { get; set; }
         public virtual UIControlContentHorizontalAlignment HorizontalAlignment { get; set; }
-        public virtual UIControlContentVerticalAlignment VerticalAlignment { get; set; }
         public virtual UIControlState State => (Enabled ? 0 : UIControlState.Disabled) | (Selected ? UIControlState.Selected : 0) | (Highlighted ? UIControlState.Highlighted : 0);
 
         public void AddTarget(EventHandler notification, UIControlEvent events) { if (notification != null) targets.Add((events, notification)); }
@@ -37,17 +36,11 @@ namespace UIKit
                 if ((t.mask & events) != 0) t.handler(this, EventArgs.Empty);
         }
 
-        public event EventHandler TouchDown { add => AddTarget(value, UIControlEvent.TouchDown); remove => RemoveTarget(value, UIControlEvent.TouchDown); }
         public event EventHandler TouchUpInside { add => AddTarget(value, UIControlEvent.TouchUpInside); remove => RemoveTarget(value, UIControlEvent.TouchUpInside); }
-        public event EventHandler TouchUpOutside { add => AddTarget(value, UIControlEvent.TouchUpOutside); remove => RemoveTarget(value, UIControlEvent.TouchUpOutside); }
         public event EventHandler ValueChanged { add => AddTarget(value, UIControlEvent.ValueChanged); remove => RemoveTarget(value, UIControlEvent.ValueChanged); }
-        public event EventHandler PrimaryActionTriggered { add => AddTarget(value, UIControlEvent.PrimaryActionTriggered); remove => RemoveTarget(value, UIControlEvent.PrimaryActionTriggered); }
         public event EventHandler EditingDidBegin { add => AddTarget(value, UIControlEvent.EditingDidBegin); remove => RemoveTarget(value, UIControlEvent.EditingDidBegin); }
         public event EventHandler EditingChanged { add => AddTarget(value, UIControlEvent.EditingChanged); remove => RemoveTarget(value, UIControlEvent.EditingChanged); }
         public event EventHandler EditingDidEnd { add => AddTarget(value, UIControlEvent.EditingDidEnd); remove => RemoveTarget(value, UIControlEvent.EditingDidEnd); }
-        public event EventHandler EditingDidEndOnExit { add => AddTarget(value, UIControlEvent.EditingDidEndOnExit); remove => RemoveTarget(value, UIControlEvent.EditingDidEndOnExit); }
-        public event EventHandler AllEditingEvents { add => AddTarget(value, UIControlEvent.AllEditingEvents); remove => RemoveTarget(value, UIControlEvent.AllEditingEvents); }
-        public event EventHandler AllEvents { add => AddTarget(value, UIControlEvent.AllEvents); remove => RemoveTarget(value, UIControlEvent.AllEvents); }
     }
 
     public class UIButton : UIControl
@@ -56,9 +49,7 @@ namespace UIKit
         readonly Dictionary<UIControlState, UIColor> titleColors = new Dictionary<UIControlState, UIColor>();
         readonly Dictionary<UIControlState, UIImage> images = new Dictionary<UIControlState, UIImage>();
         readonly Dictionary<UIControlState, UIImage> backgrounds = new Dictionary<UIControlState, UIImage>();
-        readonly Dictionary<UIControlState, NSAttributedString> attributedTitles = new Dictionary<UIControlState, NSAttributedString>();
         UILabel titleLabel;
-        UIImageView imageView;
         public UIButton() { }
         public UIButton(CGRect frame) : base(frame) { }
         public UIButton(IntPtr handle) : base(handle) { }
@@ -72,49 +63,27 @@ namespace UIKit
         public virtual void SetTitle(string title, UIControlState forState) { titles[forState] = title; }
         public virtual string Title(UIControlState state) => ForState(titles, state);
         public string CurrentTitle => Title(State);
-        public virtual void SetAttributedTitle(NSAttributedString title, UIControlState state) { attributedTitles[state] = title; }
-        public NSAttributedString GetAttributedTitle(UIControlState state) => ForState(attributedTitles, state);
         public virtual void SetTitleColor(UIColor color, UIControlState forState) => titleColors[forState] = color;
-        public virtual UIColor TitleColor(UIControlState state) => ForState(titleColors, state);
-        public UIColor CurrentTitleColor => TitleColor(State);
         public virtual void SetImage(UIImage image, UIControlState forState) => images[forState] = image;
         public virtual UIImage ImageForState(UIControlState state) => ForState(images, state);
-        public UIImage CurrentImage => ImageForState(State);
         public virtual void SetBackgroundImage(UIImage image, UIControlState forState) => backgrounds[forState] = image;
         public virtual UIImage BackgroundImageForState(UIControlState state) => ForState(backgrounds, state);
-        public UIImage CurrentBackgroundImage => BackgroundImageForState(State);
         public UILabel TitleLabel
         {
             get
             {
                 titleLabel ??= new UILabel { Font = UIFont.SystemFontOfSize(15) };
-                if (titles.Count > 0 || attributedTitles.Count > 0) titleLabel.Text = GetAttributedTitle(State)?.Value ?? CurrentTitle;
+                if (titles.Count > 0) titleLabel.Text = CurrentTitle;
                 return titleLabel;
             }
         }
-        public UIImageView ImageView { get { imageView ??= new UIImageView(); imageView.Image = CurrentImage; return imageView; } }
         public virtual UIEdgeInsets TitleEdgeInsets { get; set; }
-        public virtual UIEdgeInsets ImageEdgeInsets { get; set; }
-        public virtual UIEdgeInsets ContentEdgeInsets { get; set; }
-        public virtual bool AdjustsImageWhenHighlighted { get; set; } = true;
-        public virtual bool ShowsTouchWhenHighlighted { get; set; }
     }
 
     public delegate bool UITextFieldCondition(UITextField textField);
     public delegate bool UITextFieldChange(UITextField textField, NSRange range, string replacementString);
 
     public interface IUITextFieldDelegate { }
-
-    public class UITextFieldDelegate : NSObject, IUITextFieldDelegate
-    {
-        [Export("textFieldShouldBeginEditing:")] public virtual bool ShouldBeginEditing(UITextField textField) => true;
-        [Export("textFieldDidBeginEditing:")] public virtual void EditingStarted(UITextField textField) { }
-        [Export("textFieldShouldEndEditing:")] public virtual bool ShouldEndEditing(UITextField textField) => true;
-        [Export("textFieldDidEndEditing:")] public virtual void EditingEnded(UITextField textField) { }
-        [Export("textField:shouldChangeCharactersInRange:replacementString:")] public virtual bool ShouldChangeCharacters(UITextField textField, NSRange range, string replacementString) => true;
-        [Export("textFieldShouldReturn:")] public virtual bool ShouldReturn(UITextField textField) => true;
-        [Export("textFieldShouldClear:")] public virtual bool ShouldClear(UITextField textField) => true;
-    }
 
     public class UITextField : UIControl
     {
@@ -125,42 +94,22 @@ namespace UIKit
 
         string text = "";
         public virtual string Text { get => text; set => text = value ?? ""; } // as iOS: nil reads back as ""
-        public virtual NSAttributedString AttributedText { get => new NSAttributedString(Text); set => Text = value?.Value; }
         public virtual string Placeholder { get; set; }
-        public virtual NSAttributedString AttributedPlaceholder { get => Placeholder == null ? null : new NSAttributedString(Placeholder); set => Placeholder = value?.Value; }
         public virtual UIFont Font { get; set; } = UIFont.SystemFontOfSize(17);
-        public virtual UIColor TextColor { get; set; } = UIColor.Black;
-        public virtual UITextAlignment TextAlignment { get; set; }
         public virtual UITextBorderStyle BorderStyle { get; set; }
         public virtual UIKeyboardType KeyboardType { get; set; }
-        public virtual UIReturnKeyType ReturnKeyType { get; set; }
-        public virtual UITextAutocorrectionType AutocorrectionType { get; set; }
-        public virtual UITextAutocapitalizationType AutocapitalizationType { get; set; }
         public virtual bool SecureTextEntry { get; set; }
-        public virtual bool EnablesReturnKeyAutomatically { get; set; }
-        public virtual bool AdjustsFontSizeToFitWidth { get; set; }
-        public virtual UITextFieldViewMode ClearButtonMode { get; set; }
-        public virtual UIView LeftView { get; set; }
-        public virtual UITextFieldViewMode LeftViewMode { get; set; }
         public virtual UIView RightView { get; set; }
         public virtual UITextFieldViewMode RightViewMode { get; set; }
-        public virtual UIImage Background { get; set; }
-        public bool Editing => IsFirstResponder;
         public override bool CanBecomeFirstResponder => Enabled && UserInteractionEnabled;
 
-        public virtual CGRect BorderRect(CGRect forBounds) => forBounds;
         public virtual CGRect TextRect(CGRect forBounds) => forBounds;
-        public virtual CGRect PlaceholderRect(CGRect forBounds) => TextRect(forBounds);
         public virtual CGRect EditingRect(CGRect forBounds) => TextRect(forBounds);
         public virtual CGRect ClearButtonRect(CGRect forBounds) => new CGRect(forBounds.Right - 20, forBounds.Y, 20, forBounds.Height);
-        public virtual CGRect LeftViewRect(CGRect forBounds) => new CGRect(forBounds.Location, LeftView?.Frame.Size ?? CGSize.Empty);
-        public virtual CGRect RightViewRect(CGRect forBounds) { var s = RightView?.Frame.Size ?? CGSize.Empty; return new CGRect(forBounds.Right - s.Width, forBounds.Y, s.Width, s.Height); }
 
         public IUITextFieldDelegate Delegate { get; set; }
         public UITextFieldCondition ShouldBeginEditing { get; set; }
         public UITextFieldCondition ShouldEndEditing { get; set; }
-        public UITextFieldCondition ShouldReturn { get; set; }
-        public UITextFieldCondition ShouldClear { get; set; }
         public UITextFieldChange ShouldChangeCharacters { get; set; }
         public event EventHandler Started;
         public event EventHandler Ended;
@@ -205,29 +154,12 @@ namespace UIKit
             return true;
         }
 
-        // Device hook: the user presses the return key.
-        internal bool PressReturn()
-        {
-            if (!Ask(ShouldReturn, "textFieldShouldReturn:")) return false;
-            SendActionForControlEvents(UIControlEvent.EditingDidEndOnExit);
-            return true;
-        }
     }
 
     public delegate bool UITextViewCondition(UITextView textView);
     public delegate bool UITextViewChange(UITextView textView, NSRange range, string text);
 
     public interface IUITextViewDelegate : IUIScrollViewDelegate { }
-
-    public class UITextViewDelegate : UIScrollViewDelegate, IUITextViewDelegate
-    {
-        [Export("textViewShouldBeginEditing:")] public virtual bool ShouldBeginEditing(UITextView textView) => true;
-        [Export("textViewDidBeginEditing:")] public virtual void EditingStarted(UITextView textView) { }
-        [Export("textViewShouldEndEditing:")] public virtual bool ShouldEndEditing(UITextView textView) => true;
-        [Export("textViewDidEndEditing:")] public virtual void EditingEnded(UITextView textView) { }
-        [Export("textView:shouldChangeTextInRange:replacementText:")] public virtual bool ShouldChangeText(UITextView textView, NSRange range, string text) => true;
-        [Export("textViewDidChange:")] public virtual void Changed(UITextView textView) { }
-    }
 
     public class UITextView : UIScrollView
     {
@@ -238,17 +170,7 @@ namespace UIKit
 
         string text = "";
         public virtual string Text { get => text; set => text = value ?? ""; }
-        public virtual NSAttributedString AttributedText { get => new NSAttributedString(Text); set => Text = value?.Value; }
-        public virtual UIFont Font { get; set; } = UIFont.SystemFontOfSize(12);
-        public virtual UIColor TextColor { get; set; } = UIColor.Black;
-        public virtual UITextAlignment TextAlignment { get; set; }
         public virtual bool Editable { get; set; } = true;
-        public virtual bool Selectable { get; set; } = true;
-        public virtual UIKeyboardType KeyboardType { get; set; }
-        public virtual UIReturnKeyType ReturnKeyType { get; set; }
-        public virtual UITextAutocorrectionType AutocorrectionType { get; set; }
-        public virtual UIEdgeInsets TextContainerInset { get; set; }
-        public virtual NSRange SelectedRange { get; set; }
         public override bool CanBecomeFirstResponder => Editable && UserInteractionEnabled;
 
         public new IUITextViewDelegate Delegate { get => base.Delegate as IUITextViewDelegate; set => base.Delegate = value; }
@@ -301,73 +223,39 @@ namespace UIKit
 
     public class UISwitch : UIControl
     {
-        public UISwitch() { }
-        public UISwitch(CGRect frame) : base(frame) { }
-        public UISwitch(IntPtr handle) : base(handle) { }
         public virtual bool On { get; set; }
-        public virtual void SetState(bool newState, bool animated) => On = newState;
-        public virtual UIColor OnTintColor { get; set; }
-        public virtual UIColor ThumbTintColor { get; set; }
     }
 
     public class UISlider : UIControl
     {
-        public UISlider() { }
-        public UISlider(CGRect frame) : base(frame) { }
-        public UISlider(IntPtr handle) : base(handle) { }
         public virtual float Value { get; set; }
-        public virtual float MinValue { get; set; }
-        public virtual float MaxValue { get; set; } = 1;
-        public virtual void SetValue(float value, bool animated) => Value = Math.Min(Math.Max(value, MinValue), MaxValue);
     }
 
     public class UIStepper : UIControl
     {
-        public UIStepper() { }
-        public UIStepper(CGRect frame) : base(frame) { }
-        public UIStepper(IntPtr handle) : base(handle) { }
         public virtual double Value { get; set; }
-        public virtual double MinimumValue { get; set; }
-        public virtual double MaximumValue { get; set; } = 100;
-        public virtual double StepValue { get; set; } = 1;
     }
 
     public class UIPageControl : UIControl
     {
-        public UIPageControl() { }
-        public UIPageControl(CGRect frame) : base(frame) { }
-        public UIPageControl(IntPtr handle) : base(handle) { }
         public virtual nint Pages { get; set; }
-        public virtual nint CurrentPage { get; set; }
     }
 
     public class UISegmentedControl : UIControl
     {
         readonly List<string> segments = new List<string>();
-        public UISegmentedControl() { }
-        public UISegmentedControl(CGRect frame) : base(frame) { }
-        public UISegmentedControl(IntPtr handle) : base(handle) { }
-        public UISegmentedControl(params string[] strings) { segments.AddRange(strings); }
         public virtual nint SelectedSegment { get; set; } = -1;
         public nint NumberOfSegments => segments.Count;
         public void InsertSegment(string title, nint pos, bool animated) => segments.Insert((int)Math.Min(pos, segments.Count), title);
-        public void SetTitle(string title, nint segment) => segments[(int)segment] = title;
         public string TitleAt(nint segment) => segments[(int)segment];
-        public void RemoveAllSegments() { segments.Clear(); SelectedSegment = -1; }
     }
 
     public class UIDatePicker : UIControl
     {
-        public UIDatePicker() { }
-        public UIDatePicker(CGRect frame) : base(frame) { }
-        public UIDatePicker(IntPtr handle) : base(handle) { }
         public virtual NSDate Date { get; set; } = NSDate.Now;
         public virtual UIDatePickerMode Mode { get; set; } = UIDatePickerMode.DateAndTime;
         public virtual NSDate MinimumDate { get; set; }
         public virtual NSDate MaximumDate { get; set; }
-        public virtual nint MinuteInterval { get; set; } = 1;
-        public virtual double CountDownDuration { get; set; }
-        public virtual void SetDate(NSDate date, bool animated) => Date = date;
     }
 
     public class UIPickerView : UIView
@@ -375,15 +263,12 @@ namespace UIKit
         readonly Dictionary<nint, nint> selected = new Dictionary<nint, nint>();
         public UIPickerView() { }
         public UIPickerView(CGRect frame) : base(frame) { }
-        public UIPickerView(IntPtr handle) : base(handle) { }
         public virtual UIPickerViewModel Model { get; set; }
         public virtual bool ShowSelectionIndicator { get; set; }
-        public virtual nint NumberOfComponents => Model?.GetComponentCount(this) ?? 0;
         public nint RowsInComponent(nint component) => Model?.GetRowsInComponent(this, component) ?? 0;
         public virtual void Select(nint row, nint component, bool animated) => selected[component] = row;
         public virtual nint SelectedRowInComponent(nint component) => selected.TryGetValue(component, out var r) ? r : (RowsInComponent(component) > 0 ? 0 : -1);
         public virtual void ReloadAllComponents() { }
-        public virtual void ReloadComponent(nint component) { }
 
         // Device hook: the user turns the wheel to a row; the model hears Selected.
         internal void PickRow(nint row, nint component = 0)
@@ -396,15 +281,9 @@ namespace UIKit
 
     public class UIPickerViewModel : NSObject
     {
-        public UIPickerViewModel() { }
-        public UIPickerViewModel(IntPtr handle) : base(handle) { }
         public virtual nint GetComponentCount(UIPickerView pickerView) => 1;
         public virtual nint GetRowsInComponent(UIPickerView pickerView, nint component) => 0;
         public virtual string GetTitle(UIPickerView pickerView, nint row, nint component) => null;
-        public virtual NSAttributedString GetAttributedTitle(UIPickerView pickerView, nint row, nint component) => null;
-        public virtual UIView GetView(UIPickerView pickerView, nint row, nint component, UIView view) => null;
-        public virtual nfloat GetComponentWidth(UIPickerView pickerView, nint component) => pickerView.Frame.Width;
-        public virtual nfloat GetRowHeight(UIPickerView pickerView, nint component) => 32;
         public virtual void Selected(UIPickerView pickerView, nint row, nint component) { }
     }
 
@@ -412,15 +291,10 @@ namespace UIKit
     {
         readonly NSObject target;
         readonly Selector action;
-        public UIBarButtonItem() { }
-        public UIBarButtonItem(IntPtr handle) : base(handle) { }
         public UIBarButtonItem(UIBarButtonSystemItem systemItem) { SystemItem = systemItem; }
-        public UIBarButtonItem(UIBarButtonSystemItem systemItem, EventHandler handler) : this(systemItem) { if (handler != null) Clicked += handler; }
         public UIBarButtonItem(UIBarButtonSystemItem systemItem, NSObject target, Selector action) : this(systemItem) { this.target = target; this.action = action; }
         public UIBarButtonItem(string title, UIBarButtonItemStyle style, EventHandler handler) { Title = title; Style = style; if (handler != null) Clicked += handler; }
-        public UIBarButtonItem(string title, UIBarButtonItemStyle style, NSObject target, Selector action) { Title = title; Style = style; this.target = target; this.action = action; }
         public UIBarButtonItem(UIImage image, UIBarButtonItemStyle style, EventHandler handler) { Image = image; Style = style; if (handler != null) Clicked += handler; }
-        public UIBarButtonItem(UIImage image, UIBarButtonItemStyle style, NSObject target, Selector action) { Image = image; Style = style; this.target = target; this.action = action; }
         public UIBarButtonItem(UIView customView) { CustomView = customView; }
 
         public UIBarButtonSystemItem? SystemItem { get; }
@@ -430,8 +304,6 @@ namespace UIKit
         public virtual UIBarButtonItemStyle Style { get; set; }
         public virtual bool Enabled { get; set; } = true;
         public virtual UIColor TintColor { get; set; }
-        public virtual nfloat Width { get; set; }
-        public virtual nint Tag { get; set; }
         public event EventHandler Clicked;
 
         // Device hook: the user taps the item.
@@ -445,9 +317,7 @@ namespace UIKit
         public class UIBarButtonItemAppearance
         {
             public UIOffset BackButtonTitlePositionAdjustment { get; private set; }
-            public UIColor TintColor { get; set; }
             public void SetBackButtonTitlePositionAdjustment(UIOffset adjustment, UIBarMetrics barMetrics) => BackButtonTitlePositionAdjustment = adjustment;
-            public void SetTitleTextAttributes(UIStringAttributes attributes, UIControlState state) { }
         }
     }
 
@@ -456,19 +326,13 @@ namespace UIKit
         readonly List<Action> targets = new List<Action>();
         public UIGestureRecognizer() { }
         public UIGestureRecognizer(Action action) { AddTarget(action); }
-        public UIGestureRecognizer(NSObject target, Selector action) { AddTarget(target, action); }
         public UIView View { get; internal set; }
         public virtual bool Enabled { get; set; } = true;
         public virtual bool CancelsTouchesInView { get; set; } = true;
-        public virtual bool DelaysTouchesBegan { get; set; }
-        public virtual bool DelaysTouchesEnded { get; set; } = true;
         public virtual UIGestureRecognizerState State { get; set; }
         public Func<UIGestureRecognizer, bool> ShouldBegin { get; set; }
         public NSObject AddTarget(Action action) { if (action != null) targets.Add(action); return null; }
-        public void AddTarget(NSObject target, Selector action) =>
-            AddTarget(() => { if (!TryInvokeExport(target, action.Name, out _, this)) TryInvokeExport(target, action.Name, out _); });
         protected void AddTargetWithSender<T>(Action<T> action) where T : UIGestureRecognizer { if (action != null) AddTarget(() => action((T)this)); }
-        public virtual CGPoint LocationInView(UIView view) => view == null ? CGPoint.Empty : new CGPoint(view.Bounds.Width / 2, view.Bounds.Height / 2);
 
         // Device hook: the gesture is recognized on its view; runs every target.
         internal bool Fire()
@@ -485,34 +349,11 @@ namespace UIKit
     {
         public UITapGestureRecognizer() { }
         public UITapGestureRecognizer(Action action) : base(action) { }
-        public UITapGestureRecognizer(Action<UITapGestureRecognizer> action) { AddTargetWithSender(action); }
-        public UITapGestureRecognizer(NSObject target, Selector action) : base(target, action) { }
-        public virtual nuint NumberOfTapsRequired { get; set; } = 1;
-        public virtual nuint NumberOfTouchesRequired { get; set; } = 1;
     }
 
     public class UISwipeGestureRecognizer : UIGestureRecognizer
     {
-        public UISwipeGestureRecognizer() { }
-        public UISwipeGestureRecognizer(Action action) : base(action) { }
         public UISwipeGestureRecognizer(Action<UISwipeGestureRecognizer> action) { AddTargetWithSender(action); }
-        public UISwipeGestureRecognizer(NSObject target, Selector action) : base(target, action) { }
         public virtual UISwipeGestureRecognizerDirection Direction { get; set; } = UISwipeGestureRecognizerDirection.Right;
-        public virtual nuint NumberOfTouchesRequired { get; set; } = 1;
-    }
-
-    public class UILongPressGestureRecognizer : UIGestureRecognizer
-    {
-        public UILongPressGestureRecognizer() { }
-        public UILongPressGestureRecognizer(Action action) : base(action) { }
-        public UILongPressGestureRecognizer(Action<UILongPressGestureRecognizer> action) { AddTargetWithSender(action); }
-        public virtual double MinimumPressDuration { get; set; } = 0.5;
-    }
-
-    public class UIPanGestureRecognizer : UIGestureRecognizer
-    {
-        public UIPanGestureRecognizer() { }
-        public UIPanGestureRecognizer(Action action) : base(action) { }
-        public UIPanGestureRecognizer(Action<UIPanGestureRecognizer> action) { AddTargetWithSender(action); }
     }
 }

@@ -14,10 +14,8 @@ namespace UIKit
         internal static UIResponder FirstResponder;
         public UIResponder() { }
         public UIResponder(IntPtr handle) : base(handle) { }
-        public virtual UIResponder NextResponder => null;
         public virtual bool IsFirstResponder => FirstResponder == this;
         public virtual bool CanBecomeFirstResponder => false;
-        public virtual bool CanResignFirstResponder => true;
         public virtual bool BecomeFirstResponder()
         {
             if (FirstResponder == this) return true;
@@ -35,7 +33,7 @@ namespace UIKit
         public virtual bool AccessibilityScroll(UIAccessibilityScrollDirection direction) => false;
     }
 
-    public partial class UIView : UIResponder, IEnumerable<UIView>
+    public partial class UIView : UIResponder
     {
         readonly List<UIView> subviews = new List<UIView>();
         readonly List<UIGestureRecognizer> recognizers = new List<UIGestureRecognizer>();
@@ -51,31 +49,19 @@ namespace UIKit
 
         public virtual CGRect Frame { get => frame; set { frame = value; if (layer != null) layer.Frame = value; } }
         public virtual CGRect Bounds { get => new CGRect(0, 0, frame.Width, frame.Height); set => Frame = new CGRect(frame.X + (frame.Width - value.Width) / 2, frame.Y + (frame.Height - value.Height) / 2, value.Width, value.Height); }
-        public CGPoint Center { get => new CGPoint(frame.X + frame.Width / 2, frame.Y + frame.Height / 2); set => Frame = new CGRect(value.X - frame.Width / 2, value.Y - frame.Height / 2, frame.Width, frame.Height); }
-        public CGAffineTransform Transform { get; set; } = CGAffineTransform.MakeIdentity();
         public CALayer Layer => layer ??= new CALayer { Frame = frame };
         public virtual UIColor BackgroundColor { get; set; }
         public virtual UIColor TintColor { get; set; }
         public virtual nfloat Alpha { get; set; } = 1;
         public virtual bool Hidden { get; set; }
-        public virtual bool Opaque { get; set; } = true;
         public virtual bool ClipsToBounds { get; set; }
         public virtual bool UserInteractionEnabled { get; set; } = true;
-        public virtual bool MultipleTouchEnabled { get; set; }
-        public virtual bool ExclusiveTouch { get; set; }
         public virtual nint Tag { get; set; }
         public virtual UIViewContentMode ContentMode { get; set; }
         public virtual UIViewAutoresizing AutoresizingMask { get; set; }
-        public virtual bool AutosizesSubviews { get; set; } = true;
-        public virtual bool TranslatesAutoresizingMaskIntoConstraints { get; set; } = true;
-        public virtual string AccessibilityIdentifier { get; set; }
-        public virtual string AccessibilityLabel { get; set; }
-        public virtual bool IsAccessibilityElement { get; set; }
 
         public UIView Superview { get; private set; }
         public UIView[] Subviews => subviews.ToArray();
-        public UIWindow Window { get { for (var v = this; v != null; v = v.Superview) if (v is UIWindow w) return w; return null; } }
-        public override UIResponder NextResponder => (UIResponder)ViewController ?? Superview;
 
         public virtual void AddSubview(UIView view)
         {
@@ -88,15 +74,12 @@ namespace UIKit
             DidAddSubview(view);
         }
         public void Add(UIView view) => AddSubview(view);
-        public void AddSubviews(params UIView[] views) { foreach (var v in views) AddSubview(v); }
         public virtual void InsertSubview(UIView view, nint index)
         {
             AddSubview(view);
             subviews.Remove(view);
             subviews.Insert((int)Math.Min(Math.Max(index, 0), subviews.Count), view);
         }
-        public void InsertSubviewBelow(UIView view, UIView sibling) => InsertSubview(view, Math.Max(subviews.IndexOf(sibling), 0));
-        public void InsertSubviewAbove(UIView view, UIView sibling) => InsertSubview(view, subviews.IndexOf(sibling) + 1);
         public virtual void RemoveFromSuperview()
         {
             if (Superview == null) return;
@@ -108,37 +91,21 @@ namespace UIKit
             MovedToSuperview();
         }
         public void BringSubviewToFront(UIView view) { if (subviews.Remove(view)) subviews.Add(view); }
-        public void SendSubviewToBack(UIView view) { if (subviews.Remove(view)) subviews.Insert(0, view); }
         public bool IsDescendantOfView(UIView view) { for (var v = this; v != null; v = v.Superview) if (v == view) return true; return false; }
-        public UIView ViewWithTag(nint tag)
-        {
-            if (Tag == tag) return this;
-            foreach (var s in subviews) { var f = s.ViewWithTag(tag); if (f != null) return f; }
-            return null;
-        }
-        public IEnumerator<UIView> GetEnumerator() => subviews.ToList().GetEnumerator();
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 
         public virtual void WillMoveToSuperview(UIView newsuper) { }
         public virtual void MovedToSuperview() { }
         public virtual void DidAddSubview(UIView uiview) { }
         public virtual void WillRemoveSubview(UIView uiview) { }
         public virtual void LayoutSubviews() { }
-        public virtual void SetNeedsLayout() { }
-        public virtual void LayoutIfNeeded() { LayoutSubviews(); }
-        public virtual void SetNeedsDisplay() { }
-        public virtual void Draw(CGRect rect) { }
         public virtual CGSize SizeThatFits(CGSize size) => frame.Size;
         public virtual void SizeToFit() { var s = SizeThatFits(frame.Size); Frame = new CGRect(frame.Location, s); }
-        public virtual void UpdateConstraints() { }
 
-        public CGPoint ConvertPointToView(CGPoint point, UIView view) { var r = ConvertRectToView(new CGRect(point, CGSize.Empty), view); return r.Location; }
         public CGRect ConvertRectToView(CGRect rect, UIView view)
         {
             var p = Origin(this); var q = view == null ? CGPoint.Empty : Origin(view);
             return new CGRect(rect.X + p.X - q.X, rect.Y + p.Y - q.Y, rect.Width, rect.Height);
         }
-        public CGRect ConvertRectFromView(CGRect rect, UIView view) => view == null ? ConvertRectToView(rect, null) : view.ConvertRectToView(rect, this);
         static CGPoint Origin(UIView v)
         {
             nfloat x = 0, y = 0;
@@ -162,30 +129,17 @@ namespace UIKit
             set { recognizers.Clear(); foreach (var g in value ?? new UIGestureRecognizer[0]) AddGestureRecognizer(g); }
         }
         public void AddGestureRecognizer(UIGestureRecognizer recognizer) { if (!recognizers.Contains(recognizer)) recognizers.Add(recognizer); recognizer.View = this; }
-        public void RemoveGestureRecognizer(UIGestureRecognizer recognizer) { recognizers.Remove(recognizer); recognizer.View = null; }
 
-        public NSLayoutConstraint[] Constraints => constraints.ToArray();
         public void AddConstraint(NSLayoutConstraint c) { constraints.Add(c); c.Active = true; }
-        public void AddConstraints(NSLayoutConstraint[] cs) { foreach (var c in cs) AddConstraint(c); }
-        public void RemoveConstraint(NSLayoutConstraint c) { constraints.Remove(c); c.Active = false; }
-        public void RemoveConstraints(NSLayoutConstraint[] cs) { foreach (var c in cs) RemoveConstraint(c); }
 
-        public static void Animate(double duration, Action animation) => Animate(duration, 0, 0, animation, null);
-        public static void Animate(double duration, Action animation, Action completion) => Animate(duration, 0, 0, animation, completion);
         public static void Animate(double duration, double delay, UIViewAnimationOptions options, Action animation, Action completion) { animation?.Invoke(); completion?.Invoke(); }
-        public static void AnimateNotify(double duration, Action animation, UICompletionHandler completion) { animation?.Invoke(); completion?.Invoke(true); }
-        public static void AnimateNotify(double duration, double delay, UIViewAnimationOptions options, Action animation, UICompletionHandler completion) { animation?.Invoke(); completion?.Invoke(true); }
-        public static System.Threading.Tasks.Task AnimateAsync(double duration, Action animation) { animation?.Invoke(); return System.Threading.Tasks.Task.CompletedTask; }
-        public static void Transition(UIView withView, double duration, UIViewAnimationOptions options, Action animation, Action completion) { animation?.Invoke(); completion?.Invoke(); }
         public static void BeginAnimations(string animationID) { }
         public static void SetAnimationBeginsFromCurrentState(bool fromCurrentState) { }
         public static void SetAnimationDuration(double duration) { }
         public static void SetAnimationCurve(UIViewAnimationCurve curve) { }
-        public static void SetAnimationDelay(double delay) { }
         public static void CommitAnimations() { }
     }
 
-    public delegate void UICompletionHandler(bool finished);
 
     // Device hook: what a new process would not remember (first responder, key window, shown alerts, observers, session cookies).
     internal static class UIKitState
@@ -203,19 +157,10 @@ namespace UIKit
     public class NSLayoutConstraint : NSObject
     {
         public NSLayoutConstraint() { }
-        public NSLayoutConstraint(IntPtr handle) : base(handle) { }
         public nfloat Constant { get; set; }
-        public nfloat Multiplier { get; internal set; } = 1;
-        public float Priority { get; set; } = 1000;
         public bool Active { get; set; } = true;
         public string Identifier { get; set; }
-        public NSObject FirstItem { get; internal set; }
-        public NSObject SecondItem { get; internal set; }
-        public NSLayoutAttribute FirstAttribute { get; internal set; }
-        public NSLayoutAttribute SecondAttribute { get; internal set; }
-        public NSLayoutRelation Relation { get; internal set; }
-        public static NSLayoutConstraint Create(NSObject view1, NSLayoutAttribute attribute1, NSLayoutRelation relation, NSObject view2, NSLayoutAttribute attribute2, nfloat multiplier, nfloat constant) =>
-            new NSLayoutConstraint { FirstItem = view1, FirstAttribute = attribute1, Relation = relation, SecondItem = view2, SecondAttribute = attribute2, Multiplier = multiplier, Constant = constant };
+        public NSLayoutAttribute FirstAttribute { get; set; }
     }
 
     public partial class UIWindow : UIView
@@ -223,11 +168,7 @@ namespace UIKit
         internal static UIWindow Key;
         UIViewController root;
         bool visible;
-        public UIWindow() : this(UIScreen.MainScreen.Bounds) { }
         public UIWindow(CGRect frame) : base(frame) { }
-        public UIWindow(IntPtr handle) : base(handle) { }
-        public bool IsKeyWindow => Key == this;
-        public nfloat WindowLevel { get; set; }
         public virtual UIViewController RootViewController
         {
             get => root;
@@ -240,7 +181,6 @@ namespace UIKit
                 if (value != null) { AddSubview(value.View); if (visible) value.Appear(false); }
             }
         }
-        public void MakeKeyWindow() => Key = this;
         public void MakeKeyAndVisible()
         {
             Key = this;
@@ -255,19 +195,13 @@ namespace UIKit
     {
         public static UIScreen MainScreen { get; } = new UIScreen();
         public CGRect Bounds => new CGRect(0, 0, 375, 667);
-        public CGRect ApplicationFrame => new CGRect(0, 20, 375, 647);
-        public nfloat Scale => 2;
-        public nfloat NativeScale => 2;
     }
 
     public class UIDevice : NSObject
     {
         public static UIDevice CurrentDevice { get; } = new UIDevice();
         public UIUserInterfaceIdiom UserInterfaceIdiom => UIUserInterfaceIdiom.Phone;
-        public string SystemName => "iOS";
         public string SystemVersion => "11.4";
-        public string Model => "iPhone";
-        public string Name => Environment.MachineName;
         public NSUuid IdentifierForVendor { get; } = new NSUuid();
         public bool CheckSystemVersion(int major, int minor) => new Version(SystemVersion) >= new Version(major, minor);
     }
@@ -276,32 +210,19 @@ namespace UIKit
     {
         public UIColor(nfloat red, nfloat green, nfloat blue, nfloat alpha) { R = red; G = green; B = blue; A = alpha; }
         internal readonly nfloat R, G, B, A;
-        internal UIImage PatternImage;
         public static UIColor FromRGB(int red, int green, int blue) => new UIColor(red / 255f, green / 255f, blue / 255f, 1);
         public static UIColor FromRGB(nfloat red, nfloat green, nfloat blue) => new UIColor(red, green, blue, 1);
-        public static UIColor FromRGBA(int red, int green, int blue, int alpha) => new UIColor(red / 255f, green / 255f, blue / 255f, alpha / 255f);
-        public static UIColor FromRGBA(nfloat red, nfloat green, nfloat blue, nfloat alpha) => new UIColor(red, green, blue, alpha);
-        public static UIColor FromWhiteAlpha(nfloat white, nfloat alpha) => new UIColor(white, white, white, alpha);
-        public static UIColor FromPatternImage(UIImage image) => new UIColor(0, 0, 0, 1) { PatternImage = image };
-        public static UIColor FromCGColor(CGColor c) => new UIColor(c.Components[0], c.Components[1], c.Components[2], c.Components[3]);
         public UIColor ColorWithAlpha(nfloat alpha) => new UIColor(R, G, B, alpha);
         public CGColor CGColor => new CGColor(R, G, B, A);
-        public void GetRGBA(out nfloat red, out nfloat green, out nfloat blue, out nfloat alpha) { red = R; green = G; blue = B; alpha = A; }
         public static UIColor Black => new UIColor(0, 0, 0, 1);
         public static UIColor White => new UIColor(1, 1, 1, 1);
         public static UIColor Clear => new UIColor(0, 0, 0, 0);
         public static UIColor Red => new UIColor(1, 0, 0, 1);
-        public static UIColor Green => new UIColor(0, 1, 0, 1);
         public static UIColor Blue => new UIColor(0, 0, 1, 1);
-        public static UIColor Yellow => new UIColor(1, 1, 0, 1);
-        public static UIColor Orange => new UIColor(1, 0.5f, 0, 1);
         public static UIColor Gray => new UIColor(0.5f, 0.5f, 0.5f, 1);
         public static UIColor LightGray => new UIColor(2 / 3f, 2 / 3f, 2 / 3f, 1);
-        public static UIColor DarkGray => new UIColor(1 / 3f, 1 / 3f, 1 / 3f, 1);
         public static UIColor DarkTextColor => new UIColor(0, 0, 0, 1);
-        public static UIColor LightTextColor => new UIColor(1, 1, 1, 0.6f);
-        public static UIColor GroupTableViewBackgroundColor => new UIColor(0.937f, 0.937f, 0.957f, 1);
-        public override bool Equals(object obj) => obj is UIColor c && c.R == R && c.G == G && c.B == B && c.A == A && c.PatternImage == PatternImage;
+        public override bool Equals(object obj) => obj is UIColor c && c.R == R && c.G == G && c.B == B && c.A == A;
         public override int GetHashCode() => HashCode.Combine(R, G, B, A);
         public override string ToString() => FormattableString.Invariant($"UIColor({(int)Math.Round(R * 255)},{(int)Math.Round(G * 255)},{(int)Math.Round(B * 255)},{(double)A:0.##})");
     }
@@ -310,17 +231,11 @@ namespace UIKit
     {
         UIFont(string name, nfloat size) { Name = name; PointSize = size; }
         public string Name { get; }
-        public string FamilyName => Name.Split('-')[0];
         public nfloat PointSize { get; }
         public nfloat LineHeight => PointSize * 1.2f;
-        public nfloat Ascender => PointSize * 0.95f;
-        public nfloat Descender => -PointSize * 0.25f;
         public static UIFont FromName(string name, nfloat size) => new UIFont(name, size);
         public static UIFont SystemFontOfSize(nfloat size) => new UIFont(".SFUIText", size);
         public static UIFont BoldSystemFontOfSize(nfloat size) => new UIFont(".SFUIText-Semibold", size);
-        public static UIFont ItalicSystemFontOfSize(nfloat size) => new UIFont(".SFUIText-Italic", size);
-        public static nfloat SystemFontSize => 14;
-        public static nfloat LabelFontSize => 17;
         public UIFont WithSize(nfloat size) => new UIFont(Name, size);
         public override string ToString() => Name + " " + PointSize;
     }
@@ -332,7 +247,6 @@ namespace UIKit
         public UIImage() { }
         public UIImage(NSData data) : this(data, 1) { }
         public UIImage(NSData data, nfloat scale) { Data = data; CurrentScale = scale; Size = Measure(data?.ToArray(), scale); }
-        public UIImage(string filename) : this(NSData.FromFile(filename)) { Name = Path.GetFileName(filename); }
         public UIImage(CGImage image) : this(image, 1, UIImageOrientation.Up) { }
         public UIImage(CGImage image, nfloat scale, UIImageOrientation orientation)
         {
@@ -344,7 +258,6 @@ namespace UIKit
         public CGSize Size { get; private set; }
         public nfloat CurrentScale { get; private set; } = 1;
         public UIImageOrientation Orientation { get; private set; }
-        public UIImageRenderingMode RenderingMode { get; private set; }
         public CGImage CGImage => new CGImage((nint)(double)(Size.Width * CurrentScale), (nint)(double)(Size.Height * CurrentScale), Data?.ToArray());
 
         public static UIImage FromBundle(string name)
@@ -361,18 +274,7 @@ namespace UIKit
             }
             return null;
         }
-        public static UIImage FromFile(string filename) => File.Exists(filename) ? new UIImage(filename) : null;
-        public static UIImage FromFileUncached(string filename) => FromFile(filename);
         public static UIImage LoadFromData(NSData data) => data == null || Measure(data.ToArray(), 1).IsEmpty ? null : new UIImage(data);
-        public static UIImage LoadFromData(NSData data, nfloat scale) => data == null || Measure(data.ToArray(), 1).IsEmpty ? null : new UIImage(data, scale);
-        public static UIImage FromImage(CGImage image) => new UIImage(image);
-        public NSData AsPNG() => Data;
-        public NSData AsJPEG() => Data;
-        public NSData AsJPEG(nfloat compressionQuality) => Data;
-        public UIImage ImageWithRenderingMode(UIImageRenderingMode mode) => new UIImage { Name = Name, Data = Data, Size = Size, CurrentScale = CurrentScale, Orientation = Orientation, RenderingMode = mode };
-        public UIImage Scale(CGSize newSize) => new UIImage { Name = Name, Data = Data, Size = newSize, CurrentScale = 1, Orientation = Orientation };
-        public UIImage StretchableImage(nint leftCapWidth, nint topCapHeight) => this;
-        public UIImage CreateResizableImage(UIEdgeInsets capInsets) => this;
         public override string ToString() => Name ?? (Data != null ? $"image {Size.Width}x{Size.Height}" : "image");
 
         // Pixel size from a PNG, JPEG or GIF header; empty when the bytes are not an image.
@@ -402,28 +304,12 @@ namespace UIKit
     {
         public UIImageView() { }
         public UIImageView(CGRect frame) : base(frame) { }
-        public UIImageView(IntPtr handle) : base(handle) { }
         public UIImageView(UIImage image) { Image = image; if (image != null) Frame = new CGRect(CGPoint.Empty, image.Size); }
         public virtual UIImage Image { get; set; }
-        public virtual UIImage HighlightedImage { get; set; }
-        public virtual bool Highlighted { get; set; }
-        public UIImage[] AnimationImages { get; set; }
-        public double AnimationDuration { get; set; }
-        public bool IsAnimating { get; private set; }
-        public void StartAnimating() => IsAnimating = true;
-        public void StopAnimating() => IsAnimating = false;
         public override CGSize SizeThatFits(CGSize size) => Image?.Size ?? Frame.Size;
     }
 
-    public class UIStringAttributes
-    {
-        public UIFont Font { get; set; }
-        public UIColor ForegroundColor { get; set; }
-        public UIColor BackgroundColor { get; set; }
-        public NSUnderlineStyle? UnderlineStyle { get; set; }
-    }
 
-    public enum NSUnderlineStyle : long { None = 0, Single = 1, Thick = 2, Double = 9 }
 
     public class UILabel : UIView
     {
@@ -431,7 +317,6 @@ namespace UIKit
         NSAttributedString attributed;
         public UILabel() { }
         public UILabel(CGRect frame) : base(frame) { }
-        public UILabel(IntPtr handle) : base(handle) { }
         public virtual string Text { get => text; set { text = value; attributed = null; } }
         public virtual NSAttributedString AttributedText
         {
@@ -440,25 +325,13 @@ namespace UIKit
         }
         public virtual UIFont Font { get; set; } = UIFont.SystemFontOfSize(17);
         public virtual UIColor TextColor { get; set; } = UIColor.Black;
-        public virtual UIColor HighlightedTextColor { get; set; }
         public virtual UITextAlignment TextAlignment { get; set; }
         public virtual nint Lines { get; set; } = 1;
-        public virtual UILineBreakMode LineBreakMode { get; set; } = UILineBreakMode.TailTruncation;
-        public virtual bool AdjustsFontSizeToFitWidth { get; set; }
-        public virtual nfloat MinimumScaleFactor { get; set; }
-        public virtual nfloat PreferredMaxLayoutWidth { get; set; }
         public virtual bool Enabled { get; set; } = true;
-        public virtual bool Highlighted { get; set; }
-        public virtual UIColor ShadowColor { get; set; }
-        public virtual CGSize ShadowOffset { get; set; }
     }
 
     public interface IUIScrollViewDelegate { }
 
-    public class UIScrollViewDelegate : NSObject, IUIScrollViewDelegate
-    {
-        [Export("scrollViewDidScroll:")] public virtual void Scrolled(UIScrollView scrollView) { }
-    }
 
     public class UIScrollView : UIView
     {
@@ -467,7 +340,6 @@ namespace UIKit
         public UIScrollView(CGRect frame) : base(frame) { }
         public UIScrollView(IntPtr handle) : base(handle) { }
         public virtual IUIScrollViewDelegate Delegate { get; set; }
-        public virtual CGSize ContentSize { get; set; }
         public virtual CGPoint ContentOffset
         {
             get => offset;
@@ -478,106 +350,38 @@ namespace UIKit
         public virtual bool ScrollEnabled { get; set; } = true;
         public virtual bool Bounces { get; set; } = true;
         public virtual bool AlwaysBounceVertical { get; set; }
-        public virtual bool AlwaysBounceHorizontal { get; set; }
-        public virtual bool PagingEnabled { get; set; }
-        public virtual bool ShowsVerticalScrollIndicator { get; set; } = true;
-        public virtual bool ShowsHorizontalScrollIndicator { get; set; } = true;
-        public virtual UIScrollViewKeyboardDismissMode KeyboardDismissMode { get; set; }
-        public virtual nfloat ZoomScale { get; set; } = 1;
-        public virtual nfloat MinimumZoomScale { get; set; } = 1;
-        public virtual nfloat MaximumZoomScale { get; set; } = 1;
         public event EventHandler Scrolled;
-        public void SetContentOffset(CGPoint contentOffset, bool animated) => ContentOffset = contentOffset;
-        public void ScrollRectToVisible(CGRect rect, bool animated)
-        {
-            var y = rect.Bottom > offset.Y + Frame.Height ? rect.Bottom - Frame.Height : rect.Y < offset.Y ? rect.Y : offset.Y;
-            if (y != offset.Y) ContentOffset = new CGPoint(offset.X, y);
-        }
     }
 
     public class UIToolbar : UIView
     {
         public UIToolbar() { }
         public UIToolbar(CGRect frame) : base(frame) { }
-        public UIToolbar(IntPtr handle) : base(handle) { }
         public virtual UIBarButtonItem[] Items { get; set; } = new UIBarButtonItem[0];
         public virtual void SetItems(UIBarButtonItem[] items, bool animated) => Items = items ?? new UIBarButtonItem[0];
         public virtual UIBarStyle BarStyle { get; set; }
         public virtual bool Translucent { get; set; } = true;
-        public virtual UIColor BarTintColor { get; set; }
         public override CGSize SizeThatFits(CGSize size) => new CGSize(size.Width > 0 ? size.Width : UIScreen.MainScreen.Bounds.Width, 44);
     }
 
     public class UINavigationBar : UIView
     {
-        internal UINavigationController Owner;
         public UINavigationBar() : base(new CGRect(0, 20, 375, 44)) { }
-        public UINavigationBar(CGRect frame) : base(frame) { }
-        public UINavigationBar(IntPtr handle) : base(handle) { }
         public virtual UIColor BarTintColor { get; set; }
         public virtual UIBarStyle BarStyle { get; set; }
-        public virtual bool Translucent { get; set; } = true;
         public virtual UIImage ShadowImage { get; set; }
-        public virtual UIImage BackIndicatorImage { get; set; }
-        public virtual UIImage BackIndicatorTransitionMaskImage { get; set; }
-        public virtual UIStringAttributes TitleTextAttributes { get; set; }
-        public virtual bool PrefersLargeTitles { get; set; }
-        readonly Dictionary<UIBarMetrics, UIImage> backgrounds = new Dictionary<UIBarMetrics, UIImage>();
-        public void SetBackgroundImage(UIImage image, UIBarMetrics metrics) => backgrounds[metrics] = image;
-        public UIImage GetBackgroundImage(UIBarMetrics metrics) => backgrounds.TryGetValue(metrics, out var i) ? i : null;
-        public UINavigationItem TopItem => Owner?.TopViewController?.NavigationItem;
-        public UINavigationItem BackItem { get { var s = Owner?.ViewControllers; return s != null && s.Length > 1 ? s[s.Length - 2].NavigationItem : null; } }
-        public static UINavigationBarAppearance Appearance { get; } = new UINavigationBarAppearance();
-        public class UINavigationBarAppearance
-        {
-            public UIColor BarTintColor { get; set; }
-            public UIColor TintColor { get; set; }
-            public UIStringAttributes TitleTextAttributes { get; set; }
-            public bool Translucent { get; set; }
-            public UIImage ShadowImage { get; set; }
-            public void SetTitleTextAttributes(UIStringAttributes attributes) => TitleTextAttributes = attributes;
-            public void SetBackgroundImage(UIImage image, UIBarMetrics metrics) { }
-        }
     }
 
     public class UIActivityIndicatorView : UIView
     {
-        public UIActivityIndicatorView() { }
-        public UIActivityIndicatorView(CGRect frame) : base(frame) { }
-        public UIActivityIndicatorView(IntPtr handle) : base(handle) { }
-        public UIActivityIndicatorView(UIActivityIndicatorViewStyle style) { ActivityIndicatorViewStyle = style; }
-        public virtual UIActivityIndicatorViewStyle ActivityIndicatorViewStyle { get; set; }
-        public virtual UIColor Color { get; set; }
-        public virtual bool HidesWhenStopped { get; set; } = true;
         public virtual bool IsAnimating { get; private set; }
-        public virtual void StartAnimating() { IsAnimating = true; if (HidesWhenStopped) Hidden = false; }
-        public virtual void StopAnimating() { IsAnimating = false; if (HidesWhenStopped) Hidden = true; }
+        public virtual void StartAnimating() => IsAnimating = true;
+        public virtual void StopAnimating() => IsAnimating = false;
     }
 
     public class UIProgressView : UIView
     {
-        public UIProgressView() { }
-        public UIProgressView(CGRect frame) : base(frame) { }
-        public UIProgressView(IntPtr handle) : base(handle) { }
         public virtual float Progress { get; set; }
-        public virtual UIColor ProgressTintColor { get; set; }
-        public virtual UIColor TrackTintColor { get; set; }
-        public void SetProgress(float progress, bool animated) => Progress = progress;
-    }
-
-    public class UIStackView : UIView
-    {
-        public UIStackView() { }
-        public UIStackView(CGRect frame) : base(frame) { }
-        public UIStackView(IntPtr handle) : base(handle) { }
-        public UIStackView(UIView[] views) { foreach (var v in views) AddArrangedSubview(v); }
-        public UILayoutConstraintAxis Axis { get; set; }
-        public UIStackViewDistribution Distribution { get; set; }
-        public UIStackViewAlignment Alignment { get; set; }
-        public nfloat Spacing { get; set; }
-        public UIView[] ArrangedSubviews => Subviews;
-        public void AddArrangedSubview(UIView view) => AddSubview(view);
-        public void RemoveArrangedSubview(UIView view) => view.RemoveFromSuperview();
     }
 
     public static class UIKeyboard
