@@ -240,7 +240,7 @@ namespace BraveRel.iOS
             set.Bind(txt_additionalcomments)
                .To(vm => vm.AdditionalInfo);
             set.Bind(homeButton).To(vm => vm.NavigateToHomeCommand);
-            set.Bind(notificationButton).To(vm => vm.NavigateToFeedsCommand);
+            set.Bind(notification).To(vm => vm.NavigateToFeedsCommand);
 
             set.Apply();
 
