@@ -8,8 +8,3 @@ namespace BraveRel.iOS.Constants
         public const string BombThreatReport = iOSConstants.StoryBoard.BombThreatReport;
     }
 }
-
-// Imported by the suspicious call screens; nothing in it is used.
-namespace BraveRel.iOS.Utilities
-{
-}

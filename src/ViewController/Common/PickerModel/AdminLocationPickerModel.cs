@@ -30,6 +30,3 @@ namespace BraveRel.iOS.ViewController.Common.PickerModel
         }
     }
 }
-
-// Imported by AdminFeedsViewController; holds no type it uses.
-namespace BraveRel.iOS.Resources { internal static class NamespaceMarker { } }

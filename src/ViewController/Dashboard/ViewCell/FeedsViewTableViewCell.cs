@@ -39,6 +39,3 @@ namespace BraveRel.iOS.ViewController.Dashboard.ViewCell
         UILabel lbl_new { get; set; }
     }
 }
-
-// Imported by NotificationFeedsViewController; the list uses MvxSimpleTableViewSource.
-namespace BraveRel.iOS.ViewController.Dashboard.ViewSource { internal static class NamespaceMarker { } }
