@@ -31,6 +31,24 @@ namespace BraveRel.Tests
         }
 
         [Fact]
+        public void UnreachableBackEndGivesAMessageAndAFreshSignInScreen()
+        {
+            app.Start();
+            var url = System.Environment.GetEnvironmentVariable("BRAVEREL_API_URL");
+            System.Environment.SetEnvironmentVariable("BRAVEREL_API_URL", "http://127.0.0.1:9/api/");
+            try
+            {
+                var screen = app.Run("type userNameInput jdoe", "type passwordInput Passw0rd!", "tap submitButton");
+                Assert.Contains("UIAlertView", screen);
+                Assert.Contains("userNameInput", app.Run("tap OK"));
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("BRAVEREL_API_URL", url);
+            }
+        }
+
+        [Fact]
         public void LogoutReturnsToAFreshSignInScreenAndForgetsTheUser()
         {
             app.SignIn("asmith", "Adm1n!");
