@@ -112,7 +112,14 @@ namespace MvvmCross.Plugins.PictureChooser.iOS
 
         static Task<Stream> Pick(string prompt)
         {
+            // The picker is a full-screen modal: the screen under it appears again once the picture is handed on.
+            var top = UIApplication.SharedApplication.KeyWindow.RootViewController;
+            while (top.PresentedViewController != null)
+                top = top.PresentedViewController;
+            var picker = new UIViewController { Title = prompt };
+            top.PresentViewController(picker, false, null);
             var bytes = DeviceConsole.AskForImage(prompt);
+            NSObject.MainContext.Post(_ => picker.DismissViewController(false, null), null);
             return Task.FromResult(bytes == null ? null : (Stream)new MemoryStream(bytes));
         }
     }

@@ -371,7 +371,9 @@ namespace UIKit
                     foreach (var (side, list) in new[] { ("left", ni.LeftBarButtonItems), ("right", ni.RightBarButtonItems) })
                         foreach (var b in list ?? new UIBarButtonItem[0])
                         {
-                            var name = b.Title ?? b.Image?.Name ?? b.SystemItem?.ToString() ?? "image";
+                            var custom = b.CustomView as UIButton;
+                            var name = b.Title ?? b.Image?.Name ?? (custom?.ImageForState(UIControlState.Normal) ?? custom?.BackgroundImageForState(UIControlState.Normal))?.Name
+                                ?? b.SystemItem?.ToString() ?? "image";
                             var text = b.CustomView != null ? TypeName(b.CustomView) + Texts(b.CustomView) : b.Title != null ? Q(b.Title) : "<" + name + ">";
                             Add(o, 0, $"bar {side} {text}", "bar", b, null, name, b.Title);
                         }
@@ -454,7 +456,8 @@ namespace UIKit
                     UITableViewCell cell;
                     try { cell = src.GetCell(tv, ip); }
                     catch (Exception e) { o.Add(new string(' ', depth * 2 + 4) + $"row {sec}.{r} exception: " + Describe(e)); continue; }
-                    Add(o, depth, $"row {sec}.{r}" + (cell == null ? "" : " " + TypeName(cell)), "row", tv, ip, null, cell == null ? null : FirstText(cell));
+                    Add(o, depth, $"row {sec}.{r}" + (cell == null ? "" : " " + TypeName(cell) + (cell.Accessory == UITableViewCellAccessory.Checkmark ? " checked" : "")),
+                        "row", tv, ip, null, cell == null ? null : FirstText(cell));
                     if (cell != null) RowOf.AddOrUpdate(cell, Tuple.Create(tv, ip));
                     if (cell == null || cell.Hidden) continue;
                     foreach (var sub in cell.Subviews)
