@@ -3,10 +3,13 @@ using System.Runtime.CompilerServices;
 
 namespace BraveRel.Core.ViewModels.Base
 {
-    // A step of a multi-step report: its fields live in the report the steps share (Report), which Submit posts whole.
-    public abstract class ReportStepViewModel : BaseViewModel
+    // A step of a multi-step report: its fields live in the report that the steps of one form (TSteps) share, which Submit
+    // posts whole; the form's first step starts a new one (Current = new ...).
+    public abstract class ReportStepViewModel<TSteps> : BaseViewModel
     {
-        protected abstract Dictionary<string, object> Report { get; }
+        internal static Dictionary<string, object> Current = new Dictionary<string, object>();
+
+        protected Dictionary<string, object> Report => Current;
 
         protected T Get<T>([CallerMemberName] string name = null) => Report.TryGetValue(name, out var v) ? (T)v : default(T);
 

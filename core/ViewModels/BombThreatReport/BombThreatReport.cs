@@ -40,10 +40,8 @@ namespace BraveRel.Contracts.Model.BombThreatReport
 namespace BraveRel.Core.ViewModels.BombThreatReport
 {
     // The bomb threat report's steps share one report; the first step starts a new one.
-    public abstract class BombThreatStepViewModel : ReportStepViewModel
+    public abstract class BombThreatStepViewModel : ReportStepViewModel<BombThreatStepViewModel>
     {
-        internal static Dictionary<string, object> Current = new Dictionary<string, object>();
-        protected override Dictionary<string, object> Report => Current;
     }
 
     // The reports already made, from the server; Add starts a new one.

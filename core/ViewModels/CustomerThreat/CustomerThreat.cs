@@ -11,10 +11,8 @@ using MvvmCross.Core.ViewModels;
 namespace BraveRel.Core.ViewModels.CustomerThreat
 {
     // The customer threat report's steps share one report; the first step starts a new one.
-    public abstract class CustomerThreatStepViewModel : ReportStepViewModel
+    public abstract class CustomerThreatStepViewModel : ReportStepViewModel<CustomerThreatStepViewModel>
     {
-        internal static Dictionary<string, object> Current = new Dictionary<string, object>();
-        protected override Dictionary<string, object> Report => Current;
     }
 
     public class CustomerThreatCallerDetailsViewModel : CustomerThreatStepViewModel

@@ -20,10 +20,8 @@ namespace BraveRel.Contracts.Model
 namespace BraveRel.Core.ViewModels.Fraud
 {
     // The fraud report's steps share one report; the first step starts a new one.
-    public abstract class FraudStepViewModel : ReportStepViewModel
+    public abstract class FraudStepViewModel : ReportStepViewModel<FraudStepViewModel>
     {
-        internal static Dictionary<string, object> Current = new Dictionary<string, object>();
-        protected override Dictionary<string, object> Report => Current;
     }
 
     public class FraudCustomerDetailsViewModel : FraudStepViewModel

@@ -20,10 +20,8 @@ namespace BraveRel.Core.Models.ComplianceSettingModels
 namespace BraveRel.Core.ViewModels.GeneralSecurityIncident
 {
     // The general security incident report's steps share one report; the first step starts a new one.
-    public abstract class GeneralSecurityIncidentStepViewModel : ReportStepViewModel
+    public abstract class GeneralSecurityIncidentStepViewModel : ReportStepViewModel<GeneralSecurityIncidentStepViewModel>
     {
-        internal static Dictionary<string, object> Current = new Dictionary<string, object>();
-        protected override Dictionary<string, object> Report => Current;
     }
 
     public class GeneralSecurityIncidentCallerDetailsViewModel : GeneralSecurityIncidentStepViewModel

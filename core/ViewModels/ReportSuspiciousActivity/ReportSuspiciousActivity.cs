@@ -15,10 +15,8 @@ namespace BraveRel.Core.ViewModels
 namespace BraveRel.Core.ViewModels.ReportSuspiciousActivity
 {
     // The suspicious person/vehicle report's three steps share one report; the first step starts a new one.
-    public abstract class ReportSuspiciousActivityStepViewModel : ReportStepViewModel
+    public abstract class ReportSuspiciousActivityStepViewModel : ReportStepViewModel<ReportSuspiciousActivityStepViewModel>
     {
-        internal static Dictionary<string, object> Current = new Dictionary<string, object>();
-        protected override Dictionary<string, object> Report => Current;
     }
 
     public class ReportSuspiciousActivityDetailsViewModel : ReportSuspiciousActivityStepViewModel

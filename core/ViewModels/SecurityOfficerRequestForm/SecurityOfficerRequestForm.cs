@@ -6,10 +6,8 @@ using MvvmCross.Core.ViewModels;
 namespace BraveRel.Core.ViewModels.SecurityOfficerRequestForm
 {
     // The request's steps share one request; agreeing to the disclaimer starts a new one.
-    public abstract class SecurityOfficerRequestStepViewModel : ReportStepViewModel
+    public abstract class SecurityOfficerRequestStepViewModel : ReportStepViewModel<SecurityOfficerRequestStepViewModel>
     {
-        internal static Dictionary<string, object> Current = new Dictionary<string, object>();
-        protected override Dictionary<string, object> Report => Current;
     }
 
     public class SecurityOfficerRequestFormDisclaimerViewModel : BaseViewModel

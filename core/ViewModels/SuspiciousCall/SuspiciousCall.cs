@@ -10,10 +10,8 @@ using MvvmCross.Core.ViewModels;
 namespace BraveRel.Core.ViewModels.SuspiciousCall
 {
     // The suspicious call report's steps share one report; the first step starts a new one.
-    public abstract class SuspiciousCallStepViewModel : ReportStepViewModel
+    public abstract class SuspiciousCallStepViewModel : ReportStepViewModel<SuspiciousCallStepViewModel>
     {
-        internal static Dictionary<string, object> Current = new Dictionary<string, object>();
-        protected override Dictionary<string, object> Report => Current;
     }
 
     public class SuspiciousCallerDetailsViewModel : SuspiciousCallStepViewModel

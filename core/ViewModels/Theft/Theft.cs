@@ -19,10 +19,8 @@ namespace BraveRel.Contracts.Model
 namespace BraveRel.Core.ViewModels.Theft
 {
     // The theft report's steps share one report; the first step starts a new one.
-    public abstract class TheftStepViewModel : ReportStepViewModel
+    public abstract class TheftStepViewModel : ReportStepViewModel<TheftStepViewModel>
     {
-        internal static Dictionary<string, object> Current = new Dictionary<string, object>();
-        protected override Dictionary<string, object> Report => Current;
     }
 
     public class TheftThreatDetailsViewModel : TheftStepViewModel
