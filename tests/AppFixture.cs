@@ -28,11 +28,7 @@ namespace BraveRel.Tests
 
         public AppFixture()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            BaseUrl = "http://127.0.0.1:" + port;
+            BaseUrl = "http://127.0.0.1:" + FreePort();
             server = Process.Start(new ProcessStartInfo("dotnet", $"Server.dll --urls {BaseUrl}")
             {
                 WorkingDirectory = AppContext.BaseDirectory,
@@ -99,6 +95,30 @@ namespace BraveRel.Tests
         /// <summary>The commands that set a date-then-time dialog field.</summary>
         public static string[] When(string field, string date, string time) =>
             new[] { "tap " + field, "date datePicker " + date, "tap btn_done", "date datePicker " + time, "tap btn_done" };
+
+        /// <summary>Runs the action while the app's back-end URL points at a port where nothing listens.</summary>
+        public void WithBackEndDown(Action action)
+        {
+            var url = Environment.GetEnvironmentVariable("BRAVEREL_API_URL");
+            Environment.SetEnvironmentVariable("BRAVEREL_API_URL", $"http://127.0.0.1:{FreePort()}/api/");
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("BRAVEREL_API_URL", url);
+            }
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
 
         /// <summary>What the back end received of one kind of report.</summary>
         public JArray Received(string kind)

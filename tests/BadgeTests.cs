@@ -49,6 +49,18 @@ namespace BraveRel.Tests
         }
 
         [Fact]
+        public void RequestTheBackEndCannotTakeIsToldAndStaysOnItsScreen()
+        {
+            app.SignIn();
+            app.Run("tap ManageBadgeView", "tap \"Badge Stolen\"", "type txt_Mailcode MC-204", "type SLID JD4821");
+            app.WithBackEndDown(() =>
+            {
+                Assert.Contains("The request failed", app.Run("tap btnSubmit"));
+                Assert.Contains("BadgeStolenViewController", app.Run("tap OK"));
+            });
+        }
+
+        [Fact]
         public void NewBadgeNeedsExactlySixDigits()
         {
             app.SignIn();

@@ -34,18 +34,12 @@ namespace BraveRel.Tests
         public void UnreachableBackEndGivesAMessageAndAFreshSignInScreen()
         {
             app.Start();
-            var url = System.Environment.GetEnvironmentVariable("BRAVEREL_API_URL");
-            System.Environment.SetEnvironmentVariable("BRAVEREL_API_URL", "http://127.0.0.1:9/api/");
-            try
+            app.WithBackEndDown(() =>
             {
                 var screen = app.Run("type userNameInput jdoe", "type passwordInput Passw0rd!", "tap submitButton");
-                Assert.Contains("UIAlertView", screen);
+                Assert.Contains("The request failed", screen);
                 Assert.Contains("userNameInput", app.Run("tap OK"));
-            }
-            finally
-            {
-                System.Environment.SetEnvironmentVariable("BRAVEREL_API_URL", url);
-            }
+            });
         }
 
         [Fact]
