@@ -103,6 +103,7 @@ namespace BraveRel.iOS
             permission_view.AddGestureRecognizer(new UITapGestureRecognizer(() => UIApplication.SharedApplication.OpenUrl(new NSUrl("app-settings:"))));
             dashboard_View.AddGestureRecognizer(new UITapGestureRecognizer(() =>
             {
+                ShowHamburgerMenu(false);
             }));
 
             settings_view.AddGestureRecognizer(new UITapGestureRecognizer(() =>
@@ -124,6 +125,7 @@ namespace BraveRel.iOS
         {
             HamMenuBackgrondView.AddGestureRecognizer(new UITapGestureRecognizer(() =>
             {
+                ShowHamburgerMenu(false);
             }));
         }
 

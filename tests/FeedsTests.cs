@@ -1,4 +1,7 @@
 using System.Linq;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
 using System.Text.RegularExpressions;
 using BraveRel.Contracts.Model.Feeds;
 using Newtonsoft.Json.Linq;
@@ -25,7 +28,7 @@ namespace BraveRel.Tests
         }
 
         [Fact]
-        public void AdminSendsAFeedThatAnotherUserSeesOnTheBellAndReads()
+        public async Task AdminSendsAFeedThatAnotherUserSeesOnTheBellAndReads()
         {
             OpenSendFeeds();
             Assert.Contains("The feed was sent.", app.Run("type txt_Title Gate 3 closed", "type txt_message Use the north gate today.", "tap btn_submit"));
@@ -42,6 +45,8 @@ namespace BraveRel.Tests
             Assert.Contains("txt_Description \"Use the north gate today.\"", screen);
             Assert.True((bool)Feeds("jdoe")[0]["isRead"]);
             Assert.Contains($"<notifications_icon> \"{unread - 1}\"", app.Run("back", "back"));
+            (await app.Http.PostAsync(app.BaseUrl + "/api/feeds", new StringContent("{\"title\":\"Drill\",\"description\":\"At noon\"}", Encoding.UTF8, "application/json"))).EnsureSuccessStatusCode();
+            Assert.Contains($"<notifications_icon> \"{unread}\"", app.Run("tap CorporateSecurityTeamView", "back"));
             Assert.Contains("UIAlertView \"Drill\" \"Leave now\"", app.Run("notify \"Drill\" \"Leave now\""));
         }
 

@@ -28,6 +28,9 @@ namespace BraveRel.Tests
             Assert.Contains("Security Analyst", screen);
             Assert.Contains("Corporate Security Operations", screen);
             Assert.DoesNotContain("John Doe", app.Run("swipe left"));
+            Assert.DoesNotContain("John Doe", app.Run("tap HamBurger", "tap dashboard_View"));
+            Assert.DoesNotContain("John Doe", app.Run("tap HamBurger", "tap HamMenuBackgrondView"));
+            Assert.Contains("\"Corporate Security Team\"", app.Run("tap CorporateSecurityTeamView"));
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using BraveRel.Core.ViewModels.Base;
 using BraveRel.Core.ViewModels.Dashboard;
 using MvvmCross.Core.ViewModels;
@@ -15,6 +16,7 @@ namespace BraveRel.Core.ViewModels
         public IMvxCommand SettingsCommand { get; }
         public IMvxCommand LogoutCommand { get; }
 
-        public async void GetFeedNotificationsData() => await LoadFeedsAsync();
+        // Returns with the unread list loaded; the load runs off the calling (main) thread so its continuations cannot wait on it.
+        public void GetFeedNotificationsData() => Task.Run(LoadFeedsAsync).Wait();
     }
 }

@@ -41,7 +41,8 @@ namespace UIKit
         {
             NSObject.MainContext = loop;
             UIKitState.ResetForLaunch();
-            UIViewController.NibViewLoader = vc => UINib.FromName(vc.NibName, vc.NibBundle).Instantiate(vc, null).OfType<UIView>().FirstOrDefault();
+            UIViewController.NibViewLoader = vc => vc.NibName == null && NSBundle.MainBundle.PathForResource(vc.GetType().Name, "xib") == null ? null
+                : UINib.FromName(vc.NibName ?? vc.GetType().Name, vc.NibBundle).Instantiate(vc, null).OfType<UIView>().FirstOrDefault();
             OnMain(() => { launch(); return null; }, true);
             if (Driven) return;
             string line;

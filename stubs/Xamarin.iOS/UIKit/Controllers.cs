@@ -16,7 +16,7 @@ namespace UIKit
         UIViewController presented, presenting;
         bool coversPresenter;
         readonly List<UIViewController> children = new List<UIViewController>();
-        // Device hook: builds the view of a controller created with a nib name (UIViewController(string nibName, NSBundle)).
+        // Device hook: builds the view of a controller from its nib name, or from a view file of its class name when it names none.
         internal static Func<UIViewController, UIView> NibViewLoader;
 
         public UIViewController() { }
@@ -38,7 +38,7 @@ namespace UIKit
             set { if (view != null && view.ViewController == this) view.ViewController = null; view = value; if (value != null) value.ViewController = this; }
         }
         public bool IsViewLoaded => loaded;
-        public virtual void LoadView() { if (NibName != null && NibViewLoader != null) View = NibViewLoader(this); }
+        public virtual void LoadView() { if (NibViewLoader != null) View = NibViewLoader(this); }
         public void LoadViewIfNeeded() { _ = View; }
 
         public virtual void ViewDidLoad() { }
