@@ -189,6 +189,7 @@ namespace BraveRel.iOS
             set.Bind(txt_backgroundsound).To(vm => vm.BackgroundSounds);
             set.Bind(txt_others).To(vm => vm.Others);
             set.Bind(txt_threat_language).To(vm => vm.ThreatLanguage);
+            set.Bind(txt_excatwording_of_threat).To(vm => vm.ExactWordingOfThreat);
             set.Apply();
         }
 

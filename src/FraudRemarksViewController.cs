@@ -327,6 +327,7 @@ namespace BraveRel.iOS
 			set.Bind(txt_personal_info_drop).To(vm => vm.DidCustomerProvidePersonalInfomation);
 			set.Bind(txt_personal_info).To(vm => vm.IfPersonalInfoProvided);
 			set.Bind(txt_bill_amount).To(vm => vm.DidCustomerSpecficBillAmount);
+			set.Bind(txt_recalled_bill_amount).To(vm => vm.RecalledBillAmount);
 			set.Bind(txt_verify_amount).To(vm => vm.DidCustomerVerfiyAmount);
 			set.Bind(txt_law_enforce).To(vm => vm.DidLawEnforcementNotified);
 

@@ -269,6 +269,8 @@ namespace BraveRel.iOS
 
         private void TakeNewPhoto()
         {
+            // A slot tap brings back the photo-source choice for that slot, which its back button hides.
+            PhotoLayout();
             // Only slots 1 to 5 map to a PictureNCommand. Any other value does nothing.
             switch (takephoto)
             {

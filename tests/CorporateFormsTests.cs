@@ -18,12 +18,13 @@ namespace BraveRel.Tests
         {
             app.OpenForm("Bomb Threat Report");
             app.Run("tap Add", "tap txt_CallRecievedTime", "date datePicker 09:30", "tap btn_done", "tap txt_CallEndedTime", "date datePicker 09:34", "tap btn_done");
-            app.Run("tap txt_CallerVoice", "tap Calm", "tap Accent", "tap Done", "tap btnNext");
+            app.Run("tap txt_CallerVoice", "tap Calm", "tap Accent", "tap Done", "type txt_excatwording_of_threat It goes off at noon", "tap btnNext");
             app.Run("type txt_name Jane Roe", "type txt_address 1 Main St", "tap bombplace_no", "tap gender_male", "tap btnNavigateNext");
             app.Run("tap txt_date", "date datePicker 2026-03-14", "tap btn_done", "type txt_remarks Caller hung up");
             Assert.Contains("submitted", app.Run("tap btnSubmit"));
             var report = app.Received("bombthreat").Last();
             Assert.Equal("Calm, Accent, ", (string)report["CallerVoice"]);
+            Assert.Equal("It goes off at noon", (string)report["ExactWordingOfThreat"]);
             Assert.Equal("Jane Roe", (string)report["YourName"]);
             Assert.Equal("No", (string)report["BombPlaced"]);
             Assert.Equal("Caller hung up", (string)report["Remarks"]);

@@ -22,7 +22,7 @@ namespace BraveRel.Tests
                 "date datePicker 14:05", "tap btn_done", "pick txt_TypeOfFraudulentContact E-mail", "type txt_SuspectProductName Acme Rewards",
                 "type txt_SuspectFirstLastName Sam Spade", "type txt_SuspectPhoneNumber 5550199", "type txt_SummaryOfFraudCall Asked for a card",
                 "tap txt_repID", "type txt_searchtext lopez", "tap \"Maria Lopez\"", "tap btn_Next");
-            Assert.Contains("law_DetailsView", app.Run("pick txt_personal_info_drop NO", "pick txt_bill_amount NO", "pick txt_verify_amount NO",
+            Assert.Contains("law_DetailsView", app.Run("pick txt_personal_info_drop NO", "pick txt_bill_amount YES", "type txt_recalled_bill_amount 125.50", "pick txt_verify_amount NO",
                 "pick txt_law_enforce YES"));
             Assert.Contains("submitted", app.Run("type txt_LawEnforcementAgencyName City Police", "tap btn_submit"));
             var report = app.Received("fraud").Last();
@@ -30,6 +30,7 @@ namespace BraveRel.Tests
             Assert.Equal(new DateTime(2026, 3, 14, 14, 5, 0), (DateTime)report["DateTimeRecievedDateTime"]);
             Assert.Equal("E-mail", (string)report["TypeOfFraudulentContact"]);
             Assert.Equal("mlopez", (string)report["RepID"]);
+            Assert.Equal("125.50", (string)report["RecalledBillAmount"]);
             Assert.Equal("City Police", (string)report["LawEnforcementAgencyName"]);
             Assert.Contains("DashboardViewController", app.Run("tap OK"));
         }

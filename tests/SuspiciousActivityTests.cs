@@ -42,7 +42,7 @@ namespace BraveRel.Tests
             app.SignIn();
             app.Run("tap ReportSecEqipIssueView", "tap btn_agree", "tap btn_Location", "type txt_roomno 4-112", "type txt_description Card reader is broken");
             DeviceConsole.ImageAnswer = () => "";
-            app.Run("tap second_euipement_View");
+            app.Run("tap btn_back_photo", "tap second_euipement_View");
             DeviceConsole.ImageAnswer = () => photo;
             Assert.Contains("photo library", app.Run("tap choose_fromgallery_view"));
             Assert.Contains("reported", app.Run("tap btnSubmit"));

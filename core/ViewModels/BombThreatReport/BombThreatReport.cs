@@ -90,6 +90,7 @@ namespace BraveRel.Core.ViewModels.BombThreatReport
         public string CallerVoice { get => Get<string>(); set => Set(value); }
         public string BackgroundSounds { get => Get<string>(); set => Set(value); }
         public string ThreatLanguage { get => Get<string>(); set => Set(value); }
+        public string ExactWordingOfThreat { get => Get<string>(); set => Set(value); }
         public string FamiliarSoundLike { get => Get<string>(); set => Set(value); }
         public string Others { get => Get<string>(); set => Set(value); }
     }

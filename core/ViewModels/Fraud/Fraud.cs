@@ -115,6 +115,7 @@ namespace BraveRel.Core.ViewModels.Fraud
         public string IfPersonalInfoProvided { get => Get<string>(); set => Set(value); }
         public string DidCustomerSpecficBillAmount { get => Get<string>(); set => Set(value); }
         public string DidRecallsExactBill { get => Get<string>(); set => Set(value); }
+        public string RecalledBillAmount { get => Get<string>(); set => Set(value); }
         public string DidCustomerVerfiyAmount { get => Get<string>(); set => Set(value); }
         public string DidFundProvidedToCaller { get => Get<string>(); set => Set(value); }
         public string DidLawEnforcementNotified { get => Get<string>(); set => Set(value); }
