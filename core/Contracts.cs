@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 
 namespace BraveRel.Contracts.Native
@@ -17,7 +16,6 @@ namespace BraveRel.Contracts.Model.Feeds
         public string title { get; set; }
         public string description { get; set; }
         public string location { get; set; }
-        public DateTime createdOn { get; set; }
         public bool isRead { get; set; }
     }
 

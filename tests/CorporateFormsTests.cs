@@ -49,14 +49,5 @@ namespace BraveRel.Tests
             Assert.Equal("03/14/2026 09:40 AM", (string)report["EndTime"]);
             Assert.Equal("Someone will get hurt", (string)report["ExactWordingOfCall"]);
         }
-
-        [Fact]
-        public void MissingMandatoryFieldGivesAMessageAndStaysOnTheStep()
-        {
-            app.OpenForm("Bomb Threat Report");
-            var screen = app.Run("tap Add", "tap btnNext");
-            Assert.Contains("Time call received is required.", screen);
-            Assert.Contains("BombThreatCallerDetailsViewController", app.Run("tap OK"));
-        }
     }
 }

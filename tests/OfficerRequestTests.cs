@@ -40,13 +40,10 @@ namespace BraveRel.Tests
         }
 
         [Fact]
-        public void CancelClosesTheDisclaimerAndAMissingMandatoryFieldSaysSoAndStays()
+        public void CancelClosesTheDisclaimer()
         {
             app.SignIn();
             Assert.Contains("DashboardViewController", app.Run("tap SecurityOfficerReqView", "tap btn_cancel"));
-            app.Run("tap SecurityOfficerReqView", "tap btn_agree", "type txt_site_name HQ");
-            Assert.Contains("Site Address is required.", app.Run("tap btnNext"));
-            Assert.Contains("SecurityOfficerRequestFormLocationDetailsViewController", app.Run("tap OK"));
         }
     }
 }

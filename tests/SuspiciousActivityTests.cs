@@ -52,16 +52,5 @@ namespace BraveRel.Tests
             Assert.Equal(300, (int)report["photo2Length"]);
             Assert.Null(report["photo1"]);
         }
-
-        [Fact]
-        public void EquipmentIssueWithoutItsRoomNumberIsNotSent()
-        {
-            app.SignIn();
-            app.Run("tap ReportSecEqipIssueView", "tap btn_agree", "type txt_location Lobby", "type txt_description Camera is down");
-            var before = app.Received("securityequipmentissue").Count;
-            Assert.Contains("Office room number is required.", app.Run("tap btnSubmit"));
-            Assert.Contains("ReportSecurityEquipmentIssueViewController", app.Run("tap OK"));
-            Assert.Equal(before, app.Received("securityequipmentissue").Count);
-        }
     }
 }

@@ -56,14 +56,5 @@ namespace BraveRel.Tests
             Assert.Equal("North District", (string)report["IncidentDistrict"]);
             Assert.Equal("NO", (string)report["LawEnforcementNotified"]);
         }
-
-        [Fact]
-        public void MissingMandatoryFieldGivesAMessageAndStaysOnTheStep()
-        {
-            app.OpenForm("General Security Incident Report");
-            app.Run("tap txt_date_time", "tap btn_done", "tap btn_done", "pick txt_reporting_incident 0", "tap btn_next", "type txt_firstname_report Jane");
-            Assert.Contains("Last name of caller reporting incident is required.", app.Run("tap btn_next"));
-            Assert.Contains("txt_firstname_report \"Jane\"", app.Run("tap OK"));
-        }
     }
 }

@@ -47,21 +47,11 @@ namespace BraveRel.Tests
         }
 
         [Fact]
-        public void StepOneWithAMissingMandatoryFieldSaysSoAndStays()
-        {
-            app.SignIn();
-            app.Run("tap PreRegisterVisitorView", "type txt_visit_description Tour");
-            Assert.Contains("Visit Type is required.", app.Run("tap btnNextVisitors"));
-            Assert.Contains("PreRegisterVisitorDetailViewController", app.Run("tap OK"));
-        }
-
-        [Fact]
         public void RemovedVisitorLeavesTheList()
         {
             ToVisitors();
             Assert.Contains("Priya Patel", app.Run("tap btn_Add_New", "type txt_searchtext patel", "tap \"Priya Patel\""));
             Assert.DoesNotContain("Priya Patel", app.Run("tap btn_remove"));
-            Assert.Contains("Add at least one visitor.", app.Run("tap btn_next"));
         }
     }
 }

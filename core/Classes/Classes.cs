@@ -31,7 +31,6 @@ namespace BraveRel.Core.Classes
         public static string address { get; set; }
         public static string city { get; set; }
         public static string state { get; set; }
-        public static string zip { get; set; }
 
         static IEnumerable<PropertyInfo> Profile()
         {

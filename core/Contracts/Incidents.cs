@@ -13,7 +13,6 @@ namespace BraveRel.Contracts.Model
 
     public class DistrictModel
     {
-        public int districtId { get; set; }
         public string districtName { get; set; }
     }
 }

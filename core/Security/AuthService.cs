@@ -1,6 +1,4 @@
-using System.Collections.Generic;
 using System.Threading.Tasks;
-using BraveRel.API.Response.HR4U;
 using BraveRel.Contracts.Model.Feeds;
 using BraveRel.Core.Classes;
 using BraveRel.Core.Helpers.Service;
@@ -13,10 +11,7 @@ namespace BraveRel.Core.Security
     public interface ICredentialsService
     {
         void Protect(string key, string value);
-        string Unprotect(string key);
         void Remove(string key);
-        string ValueForKey(string key);
-        void PortectList(string key, List<DirectReport> value);
     }
 
     public static class AuthService

@@ -85,10 +85,8 @@ namespace BraveRel.Core.Helpers.Service
     public interface IDialogProvider
     {
         void ShowMessage(string title, string message, string dismissButtonTitle, Action dismissed);
-        void Confirm(string title, string message, string okButtonTitle, string dismissButtonTitle, Action confirmed, Action dismissed);
         void ShowProgressDialog();
         void HideProgressDialog();
-        void ShowPopForFingerPrint();
     }
 
     public static class Dialog

@@ -176,7 +176,6 @@ app.MapPost("/api/feeds", (JsonObject body) =>
     lock (gate)
     {
         body["id"] = feeds.Max(f => (int)f["id"]) + 1;
-        body["createdOn"] = DateTime.Now.ToString("s");
         feeds.Add(body);
     }
     Console.WriteLine($"received feed: {body.ToJsonString(printable)}");

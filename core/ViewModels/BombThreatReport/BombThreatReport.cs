@@ -32,7 +32,6 @@ namespace BraveRel.Contracts.Model.BombThreatReport
     {
         public int id { get; set; }
         public string DateofCall { get; set; }
-        public string CallRecievedTime { get; set; }
         public string YourName { get; set; }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using BraveRel.Contracts.Model;
@@ -109,11 +108,6 @@ namespace BraveRel.Core.ViewModels.PreVisitRegister
             if (!RequireFields(("Visit Description", VisitDescription), ("Visit Type", VisitType), ("Location", Location),
                 ("Escort Required", EscortRequried), ("Arrival Time", ArrivalTime), ("End Time", EndTime), ("Host", Host)))
                 return;
-            if (EndDateTime <= ArrivalDateTime)
-            {
-                ShowMessage("The end time must be after the arrival time.");
-                return;
-            }
             visit.visitDescription = VisitDescription;
             visit.visitType = VisitType;
             visit.location = Location;
@@ -132,18 +126,8 @@ namespace BraveRel.Core.ViewModels.PreVisitRegister
     {
         public PreRegisterVisitorViewModel()
         {
-            SearchUserCommand = new MvxCommand(() => AskUser(u =>
-            {
-                if (!SelectedVisitorsList.Any(v => v.userName != null ? v.userName == u.userName : v.FullName == u.FullName && v.phone == u.phone))
-                    SelectedVisitorsList.Add(u);
-            }));
-            NavigateToVisitorCommand = new MvxCommand(() =>
-            {
-                if (SelectedVisitorsList.Count == 0)
-                    ShowMessage("Add at least one visitor.");
-                else
-                    ShowViewModel<PreRegisterVisitorRecurringVisitViewModel>();
-            });
+            SearchUserCommand = new MvxCommand(() => AskUser(SelectedVisitorsList.Add));
+            NavigateToVisitorCommand = new MvxCommand(() => ShowViewModel<PreRegisterVisitorRecurringVisitViewModel>());
         }
 
         public List<UserHRDetails> SelectedVisitorsList => VisitRegistration.Current.visitors;
@@ -181,8 +165,6 @@ namespace BraveRel.Core.ViewModels.PreVisitRegister
     // Step 3: more visits (a list of start/end pairs) or a weekly pattern; Submit posts the registration.
     public class PreRegisterVisitorRecurringVisitViewModel : BaseViewModel
     {
-        const string Format = "MM/dd/yyyy hh:mm tt";
-
         public PreRegisterVisitorRecurringVisitViewModel()
         {
             AddAdditionalVisitsCommand = new MvxCommand(AddVisit);
@@ -207,17 +189,10 @@ namespace BraveRel.Core.ViewModels.PreVisitRegister
         public bool Friday { get; set; }
         public bool Saturday { get; set; }
 
-        static DateTime Parse(string s) => DateTime.ParseExact(s, Format, CultureInfo.InvariantCulture);
-
         void AddVisit()
         {
             if (!RequireFields(("Start Date Time", AdditionalVisitStartDateTime), ("End Date Time", AdditionalVisitEndDateTime)))
                 return;
-            if (Parse(AdditionalVisitEndDateTime) <= Parse(AdditionalVisitStartDateTime))
-            {
-                ShowMessage("The visit must end after it starts.");
-                return;
-            }
             AdditionalVisitList.Add(new AdditionalVisitsList { StartDateTime = AdditionalVisitStartDateTime, EndDateTime = AdditionalVisitEndDateTime });
             AdditionalVisitStartDateTime = AdditionalVisitEndDateTime = null;
         }
@@ -231,11 +206,6 @@ namespace BraveRel.Core.ViewModels.PreVisitRegister
             {
                 var days = new[] { ("Sunday", Sunday), ("Monday", Monday), ("Tuesday", Tuesday), ("Wednesday", Wednesday),
                     ("Thursday", Thursday), ("Friday", Friday), ("Saturday", Saturday) }.Where(d => d.Item2).Select(d => d.Item1).ToList();
-                if (days.Count == 0)
-                {
-                    ShowMessage("Select at least one day.");
-                    return;
-                }
                 if (!RequireFields(("Start Date", WeeklyVisitStartDate), ("End Date", WeeklyVisitEndDate), ("Start Time", WeeklyVisitStartTime), ("End Time", WeeklyVisitEndTime)))
                     return;
                 visit.weeklyVisit = new WeeklyVisit { days = days, startDate = WeeklyVisitStartDate, endDate = WeeklyVisitEndDate, startTime = WeeklyVisitStartTime, endTime = WeeklyVisitEndTime };

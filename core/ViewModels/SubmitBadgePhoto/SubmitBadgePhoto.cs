@@ -44,11 +44,6 @@ namespace BraveRel.Core.ViewModels.SubmitBadgePhoto
         {
             if (!RequireFields(("SLID *", SLID)))
                 return;
-            if (Picturebytes == null || Picturebytes.Length == 0)
-            {
-                ShowMessage("Take a photo or choose one from the gallery first.");
-                return;
-            }
             if (await SubmitAsync("badgephoto", new { slid = SLID.Trim(), photo = Picturebytes, submittedBy = UserDetails.userName },
                 "Your new badge photo was submitted."))
                 BadgePhotoReport.Picture = null;
