@@ -425,11 +425,7 @@ namespace UIKit
                     s.Append($" rows={pv.RowsInComponent(0)}");
                     if (row >= 0 && pv.Model != null) s.Append(' ').Append(Q(pv.Model.GetTitle(pv, row, 0)));
                     break;
-                case UISegmentedControl sc:
-                    for (int i = 0; i < sc.NumberOfSegments; i++) s.Append(i == sc.SelectedSegment ? " [" + sc.TitleAt(i) + "]" : " " + Q(sc.TitleAt(i)));
-                    break;
                 case UIImageView iv: if (iv.Image != null) s.Append(" <" + (iv.Image.Name ?? "image") + ">"); break;
-                case UIActivityIndicatorView ai: if (ai.IsAnimating) s.Append(" busy"); break;
                 case UIWebView wv: s.Append(' ').Append(wv.Request?.Url?.AbsoluteString ?? "(blank)"); if (wv.Loading) s.Append(" loading"); break;
             }
             if (v is UIControl c) { if (c.Selected) s.Append(" selected"); if (!c.Enabled) s.Append(" disabled"); }

@@ -241,15 +241,6 @@ namespace UIKit
         public virtual nint Pages { get; set; }
     }
 
-    public class UISegmentedControl : UIControl
-    {
-        readonly List<string> segments = new List<string>();
-        public virtual nint SelectedSegment { get; set; } = -1;
-        public nint NumberOfSegments => segments.Count;
-        public void InsertSegment(string title, nint pos, bool animated) => segments.Insert((int)Math.Min(pos, segments.Count), title);
-        public string TitleAt(nint segment) => segments[(int)segment];
-    }
-
     public class UIDatePicker : UIControl
     {
         public virtual NSDate Date { get; set; } = NSDate.Now;

@@ -91,10 +91,4 @@ namespace UIKit
             return true;
         }
     }
-
-    public class UICollectionViewCell : UIView
-    {
-        UIView contentView;
-        public UIView ContentView { get { if (contentView == null) { contentView = new UIView(Bounds); InsertSubview(contentView, 0); } return contentView; } }
-    }
 }

@@ -88,11 +88,7 @@ namespace UIKit
         {
             ["view"] = "UIView", ["label"] = "UILabel", ["button"] = "UIButton", ["textField"] = "UITextField", ["textView"] = "UITextView",
             ["webView"] = "UIWebView", ["tableView"] = "UITableView", ["tableViewCell"] = "UITableViewCell", ["imageView"] = "UIImageView",
-            ["switch"] = "UISwitch", ["datePicker"] = "UIDatePicker", ["pickerView"] = "UIPickerView", ["scrollView"] = "UIScrollView",
-            ["stackView"] = "UIStackView", ["segmentedControl"] = "UISegmentedControl", ["activityIndicatorView"] = "UIActivityIndicatorView",
-            ["navigationBar"] = "UINavigationBar", ["collectionView"] = "UICollectionView", ["collectionViewCell"] = "UICollectionViewCell",
-            ["toolbar"] = "UIToolbar", ["progressView"] = "UIProgressView", ["slider"] = "UISlider",
-            ["viewController"] = "UIViewController", ["tableViewController"] = "UITableViewController", ["navigationController"] = "UINavigationController",
+            ["datePicker"] = "UIDatePicker", ["scrollView"] = "UIScrollView", ["viewController"] = "UIViewController",
         };
         readonly XDocument doc;
         readonly string name;
@@ -196,13 +192,8 @@ namespace UIKit
                 case UILabel l: if (text != null) l.Text = text; break;
                 case UITextField f: if (text != null) f.Text = text; f.Placeholder = a("placeholder") ?? f.Placeholder; if (a("secureTextEntry") == "YES") f.SecureTextEntry = true; break;
                 case UITextView tv: if (text != null) tv.Text = text; if (a("editable") == "NO") tv.Editable = false; break;
-                case UISwitch s: s.On = a("on") == "YES"; break;
                 case UIImageView iv: if (a("image") != null) iv.Image = UIImage.FromBundle(a("image")); break;
                 case UIDatePicker dp: if (a("datePickerMode") is string m) dp.Mode = m == "date" ? UIDatePickerMode.Date : m == "time" ? UIDatePickerMode.Time : UIDatePickerMode.DateAndTime; break;
-                case UISegmentedControl sc:
-                    foreach (var s in e.Elements("segments").Elements("segment")) sc.InsertSegment((string)s.Attribute("title"), sc.NumberOfSegments, false);
-                    if (a("selectedSegmentIndex") is string si) sc.SelectedSegment = nint.Parse(si, CultureInfo.InvariantCulture);
-                    break;
             }
             if (v is UIButton b)
                 foreach (var s in e.Elements("state"))
@@ -219,7 +210,7 @@ namespace UIKit
             var content = e.Elements().FirstOrDefault(x => (string)x.Attribute("key") == "contentView");
             if (content != null)
             {
-                var cv = v is UITableViewCell cell ? cell.ContentView : v is UICollectionViewCell cc ? cc.ContentView : null;
+                var cv = v is UITableViewCell cell ? cell.ContentView : null;
                 if (cv != null)
                 {
                     if ((string)content.Attribute("id") is string cid) ids[cid] = cv;
@@ -261,8 +252,6 @@ namespace UIKit
                         && Enum.TryParse<UIControlEvent>((string)c.Attribute("eventType"), true, out var ev))
                         ctl.AddTarget(target, new ObjCRuntime.Selector((string)c.Attribute("selector")), ev);
                     else if (c.Name.LocalName == "segue" && o is UIView container && (string)c.Attribute("kind") == "embed") embeds.Add((container, dest));
-                    else if (c.Name.LocalName == "segue" && o is UINavigationController nav && (string)c.Attribute("relationship") == "rootViewController")
-                        nav.SetViewControllers(new[] { Scene(dest) }, false);
                 }
             foreach (var (e, o) in made.ToArray())
                 if (e.Attribute("customClass") != null && o is NSObject n && n != owner) n.AwakeFromNib();

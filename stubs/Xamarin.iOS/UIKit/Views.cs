@@ -372,13 +372,6 @@ namespace UIKit
         public virtual UIImage ShadowImage { get; set; }
     }
 
-    public class UIActivityIndicatorView : UIView
-    {
-        public virtual bool IsAnimating { get; private set; }
-        public virtual void StartAnimating() => IsAnimating = true;
-        public virtual void StopAnimating() => IsAnimating = false;
-    }
-
     public class UIProgressView : UIView
     {
         public virtual float Progress { get; set; }
