@@ -356,7 +356,6 @@ namespace UIKit
             else if (vc is UIAlertController ac)
             {
                 o.Add($"== UIAlertController {Q(ac.Title)} {Q(ac.Message)}");
-                foreach (var f in ac.TextFields) View(o, f, 0);
                 foreach (var a in ac.Actions) Add(o, 0, "action " + Q(a.Title), "action", a, null, null, a.Title);
             }
             else if (vc == null) o.Add("== (nothing on the screen)");

@@ -265,16 +265,13 @@ namespace UIKit
     public class UIAlertController : UIViewController
     {
         readonly List<UIAlertAction> actions = new List<UIAlertAction>();
-        readonly List<UITextField> fields = new List<UITextField>();
         public UIAlertController() { ModalPresentationStyle = UIModalPresentationStyle.Custom; }
         public static UIAlertController Create(string title, string message, UIAlertControllerStyle preferredStyle) =>
             new UIAlertController { Title = title, Message = message, PreferredStyle = preferredStyle };
         public string Message { get; set; }
         public UIAlertControllerStyle PreferredStyle { get; private set; }
         public UIAlertAction[] Actions => actions.ToArray();
-        public UITextField[] TextFields => fields.ToArray();
         public void AddAction(UIAlertAction action) { action.Controller = this; actions.Add(action); }
-        public void AddTextField(Action<UITextField> configurationHandler) { var f = new UITextField(); fields.Add(f); View.AddSubview(f); configurationHandler?.Invoke(f); }
     }
 
     public class UIButtonEventArgs : EventArgs
@@ -297,40 +294,26 @@ namespace UIKit
         public UIAlertView(string title, string message, IUIAlertViewDelegate del, string cancelButtonTitle, params string[] otherButtons)
         {
             Title = title; Message = message; Delegate = del;
-            if (cancelButtonTitle != null) { Buttons.Add(cancelButtonTitle); CancelButtonIndex = 0; }
+            if (cancelButtonTitle != null) Buttons.Add(cancelButtonTitle);
             foreach (var b in otherButtons ?? new string[0]) if (b != null) Buttons.Add(b);
         }
         public string Title { get; set; }
         public string Message { get; set; }
         public IUIAlertViewDelegate Delegate { get; set; }
-        public nint CancelButtonIndex { get; set; } = -1;
         public event EventHandler<UIButtonEventArgs> Clicked;
-        public event EventHandler<UIButtonEventArgs> Dismissed;
-        public event EventHandler Presented;
-        public event EventHandler Canceled;
 
         public void Show()
         {
-            if (Shown.Contains(this)) return;
-            Shown.Add(this);
-            Presented?.Invoke(this, EventArgs.Empty);
+            if (!Shown.Contains(this)) Shown.Add(this);
         }
 
-        public void DismissWithClickedButtonIndex(nint index, bool animated)
-        {
-            if (!Shown.Remove(this)) return;
-            Dismissed?.Invoke(this, new UIButtonEventArgs(index));
-            TryInvokeExport(Delegate, "alertView:didDismissWithButtonIndex:", out _, this, index);
-        }
-
-        // Device hook: the user taps button `index` (cancel first, then the others).
+        // Device hook: the user taps button `index` (cancel first, then the others); the alert goes away.
         internal void Click(int index)
         {
             if (index < 0 || index >= Buttons.Count) throw new ArgumentOutOfRangeException(nameof(index));
             Clicked?.Invoke(this, new UIButtonEventArgs(index));
             TryInvokeExport(Delegate, "alertView:clickedButtonAtIndex:", out _, this, (nint)index);
-            if (index == CancelButtonIndex) Canceled?.Invoke(this, EventArgs.Empty);
-            DismissWithClickedButtonIndex(index, true);
+            Shown.Remove(this);
         }
     }
 

@@ -76,8 +76,6 @@ namespace UIKit
             return true;
         }
 
-        public bool CanOpenUrl(NSUrl url) => url != null;
-
         // APNs answers later with a token made on this device.
         public void RegisterForRemoteNotifications()
         {

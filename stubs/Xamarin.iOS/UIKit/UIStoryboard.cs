@@ -27,13 +27,6 @@ namespace UIKit
                 ?? throw new InvalidOperationException($"Storyboard ({Name}) doesn't contain a view controller with identifier '{identifier}'");
             return new NibReader(doc, Name, this, null).Controller(e);
         }
-
-        public UIViewController InstantiateInitialViewController()
-        {
-            var id = (string)doc.Root.Attribute("initialViewController");
-            var e = NibReader.Scenes(doc).FirstOrDefault(x => (string)x.Attribute("id") == id);
-            return e == null ? null : new NibReader(doc, Name, this, null).Controller(e);
-        }
     }
 
     public class UIStoryboardSegue : NSObject
