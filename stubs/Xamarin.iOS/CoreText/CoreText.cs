@@ -1,5 +1,5 @@
 // Stand-in for CoreText (Xamarin.iOS): the app only imports the namespace; one real enum keeps it declared.
 namespace CoreText
 {
-    public enum CTTextAlignment : byte { Left, Right, Center, Justified, Natural }
+    public enum CTTextAlignment : byte { }
 }

@@ -75,19 +75,6 @@ namespace Foundation
 
         protected virtual void Dispose(bool disposing) { }
 
-        public void InvokeOnMainThread(Action action)
-        {
-            var ctx = MainContext;
-            if (ctx == null || SynchronizationContext.Current == ctx) { action(); return; }
-            Exception error = null;
-            using (var done = new ManualResetEventSlim())
-            {
-                ctx.Post(_ => { try { action(); } catch (Exception e) { error = e; } finally { done.Set(); } }, null);
-                done.Wait();
-            }
-            if (error != null) throw error;
-        }
-
         public void BeginInvokeOnMainThread(Action action)
         {
             var ctx = MainContext;

@@ -5,7 +5,7 @@ using Foundation;
 
 namespace Security
 {
-    public enum SecKind { GenericPassword, InternetPassword }
+    public enum SecKind { GenericPassword }
 
     public enum SecStatusCode { Success = 0, Param = -50, DuplicateItem = -25299, ItemNotFound = -25300 }
 
