@@ -191,15 +191,8 @@ namespace UIKit
                     return null;
                 case UIAlertView av: av.Click((int)it.B); return null;
                 case UIWebView wv:
-                    var input = (UIWebView.Input)it.B;
-                    if (input.Type == "checkbox" || input.Type == "radio")
-                    {
-                        if (input.Type == "radio") foreach (var o in wv.Inputs.Where(i => i.Form == input.Form && i.Name == input.Name)) o.Checked = false;
-                        input.Checked = input.Type == "radio" || !input.Checked;
-                        return null;
-                    }
                     if (it.Kind != "submit") return $"use: type {it.Name} text";
-                    wv.Submit(input);
+                    wv.Submit((UIWebView.Input)it.B);
                     return null;
             }
             return "nothing to tap";
@@ -244,7 +237,7 @@ namespace UIKit
         {
             if (it.A is UIWebView && it.B is UIWebView.Input input)
             {
-                if (it.Kind != "input" || input.Type == "checkbox" || input.Type == "radio") return What(it) + " takes no text";
+                if (it.Kind != "input") return What(it) + " takes no text";
                 input.Value = text;
                 return null;
             }
@@ -481,8 +474,7 @@ namespace UIKit
                 switch (i.Type)
                 {
                     case "hidden": break;
-                    case "submit": case "image": case "button": Add(o, depth, "submit " + Q(i.Label), "submit", wv, i, id, i.Label); break;
-                    case "checkbox": case "radio": Add(o, depth, $"input {id} {i.Type} {(i.Checked ? "on" : "off")}", "input", wv, i, id, i.Label); break;
+                    case "submit": Add(o, depth, "submit " + Q(i.Label), "submit", wv, i, id, i.Label); break;
                     default: Add(o, depth, $"input {id} {Q(i.Type == "password" ? new string('*', i.Value.Length) : i.Value)} ({i.Type})", "input", wv, i, id, i.Label); break;
                 }
             }

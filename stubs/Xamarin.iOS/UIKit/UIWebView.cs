@@ -24,8 +24,8 @@ namespace UIKit
 
     public class UIWebView : UIView
     {
-        internal sealed class Input { public string Id, Name, Type, Value, Label; public bool Checked; public Form Form; }
-        internal sealed class Form { public string Action, Method; }
+        internal sealed class Input { public string Id, Name, Type, Value, Label; public Form Form; }
+        internal sealed class Form { public string Action; }
 
         static readonly HttpClient http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false, UseCookies = false });
         const RegexOptions I = RegexOptions.IgnoreCase | RegexOptions.Singleline;
@@ -80,7 +80,6 @@ namespace UIKit
                     Request = request;
                     Parse(html);
                     var auto = Regex.Match(html, @"<body[^>]*onload\s*=\s*[""'][^""']*document\.forms\[(\d+)\]\.submit\(\)", I);
-                    if (!auto.Success) auto = Regex.Match(html, @"<script[^>]*>[^<]*document\.forms\[(\d+)\]\.submit\(\)", I);
                     var form = auto.Success ? forms.ElementAtOrDefault(int.Parse(auto.Groups[1].Value)) : null;
                     request = form == null ? null : Submission(form, null);
                     type = UIWebViewNavigationType.FormSubmitted;
@@ -120,33 +119,31 @@ namespace UIKit
         void Parse(string html)
         {
             var spans = Regex.Matches(html, @"<form\b([^>]*)>(.*?)(</form>|$)", I).Cast<Match>()
-                .Select(m => (m.Index, End: m.Index + m.Length, Form: Attrs(m.Groups[1].Value) is var a ? new Form { Action = a.GetValueOrDefault("action", ""), Method = a.GetValueOrDefault("method", "get").ToUpperInvariant() } : null)).ToList();
+                .Select(m => (m.Index, End: m.Index + m.Length, Form: new Form { Action = Attrs(m.Groups[1].Value).GetValueOrDefault("action", "") })).ToList();
             var inputs = new List<Input>();
-            foreach (Match m in Regex.Matches(html, @"<input\b(?<a>[^>]*)>|<(?<t>button|textarea)\b(?<a>[^>]*)>(?<c>.*?)</\k<t>>", I))
+            foreach (Match m in Regex.Matches(html, @"<input\b(?<a>[^>]*)>|<(?<t>button)\b(?<a>[^>]*)>(?<c>.*?)</button>", I))
             {
                 var a = Attrs(m.Groups["a"].Value);
-                var tag = m.Groups["t"].Success ? m.Groups["t"].Value.ToLowerInvariant() : "input";
-                var type = tag == "button" ? a.GetValueOrDefault("type", "submit").ToLowerInvariant() : tag == "textarea" ? "textarea" : a.GetValueOrDefault("type", "text").ToLowerInvariant();
+                var button = m.Groups["t"].Success;
+                var type = a.GetValueOrDefault("type", button ? "submit" : "text").ToLowerInvariant();
                 inputs.Add(new Input
                 {
-                    Id = a.GetValueOrDefault("id"), Name = a.GetValueOrDefault("name"), Type = type, Checked = a.ContainsKey("checked"),
-                    Value = tag == "textarea" ? WebUtility.HtmlDecode(m.Groups["c"].Value) : a.GetValueOrDefault("value", ""),
-                    Label = tag == "button" ? Strip(m.Groups["c"].Value) : a.GetValueOrDefault("value", a.GetValueOrDefault("placeholder")),
+                    Id = a.GetValueOrDefault("id"), Name = a.GetValueOrDefault("name"), Type = type, Value = a.GetValueOrDefault("value", ""),
+                    Label = button ? Strip(m.Groups["c"].Value) : a.GetValueOrDefault("value", a.GetValueOrDefault("placeholder")),
                     Form = spans.FirstOrDefault(f => m.Index > f.Index && m.Index < f.End).Form,
                 });
             }
             Inputs = inputs;
             forms = spans.Select(f => f.Form).ToList();
-            Texts = Regex.Matches(html, @"<(title|h[1-3]|p|label)\b[^>]*>(.*?)</\1>|<div\b[^>]*class\s*=\s*[""'][^""']*error[^""']*[""'][^>]*>(.*?)</div>", I).Cast<Match>()
-                .Select(m => Strip(m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value)).Where(t => t.Length > 0).Take(8).ToList();
+            Texts = Regex.Matches(html, @"<(title|h1|p|label)\b[^>]*>(.*?)</\1>", I).Cast<Match>()
+                .Select(m => Strip(m.Groups[2].Value)).Where(t => t.Length > 0).Take(8).ToList();
         }
 
         NSUrlRequest Submission(Form form, Input submitter)
         {
-            var fields = Inputs.Where(i => i.Form == form && i.Name != null && (i.Type == "submit" || i.Type == "button" || i.Type == "image" || i.Type == "reset" ? i == submitter : i.Type != "checkbox" && i.Type != "radio" || i.Checked));
+            var fields = Inputs.Where(i => i.Form == form && i.Name != null && (i.Type != "submit" || i == submitter));
             var body = string.Join("&", fields.Select(i => WebUtility.UrlEncode(i.Name) + "=" + WebUtility.UrlEncode(i.Value ?? "")));
             var action = new Uri(new Uri(Request.Url.AbsoluteString), form.Action);
-            if (form.Method != "POST") return new NSUrlRequest(new NSUrl(new UriBuilder(action) { Query = body }.Uri.AbsoluteUri));
             return new NSUrlRequest(new NSUrl(action.AbsoluteUri)) { HttpMethod = "POST", Body = NSData.FromString(body) };
         }
 
