@@ -38,11 +38,11 @@ namespace MvvmCross.Core.ViewModels
     {
         static IMvxViewDispatcher Dispatcher => Mvx.Resolve<IMvxViewDispatcher>();
 
-        protected bool ShowViewModel<TViewModel>(object parameterValuesObject = null) where TViewModel : IMvxViewModel
-            => ShowViewModel(typeof(TViewModel), parameterValuesObject);
+        protected bool ShowViewModel<TViewModel>() where TViewModel : IMvxViewModel
+            => ShowViewModel(typeof(TViewModel));
 
-        protected bool ShowViewModel(Type viewModelType, object parameterValuesObject = null)
-            => Dispatcher.ShowViewModel(new MvxViewModelRequest(viewModelType, parameterValuesObject));
+        protected bool ShowViewModel(Type viewModelType)
+            => Dispatcher.ShowViewModel(new MvxViewModelRequest(viewModelType));
 
         protected bool ChangePresentation(MvxPresentationHint hint) => Dispatcher.ChangePresentation(hint);
 
@@ -63,13 +63,11 @@ namespace MvvmCross.Core.ViewModels
 
     public class MvxViewModelRequest
     {
-        public MvxViewModelRequest(Type viewModelType, object parameterValues = null)
+        public MvxViewModelRequest(Type viewModelType)
         {
             ViewModelType = viewModelType;
-            ParameterValues = parameterValues;
         }
         public Type ViewModelType { get; }
-        public object ParameterValues { get; }
     }
 
     public interface IMvxViewModelLoader
@@ -77,25 +75,14 @@ namespace MvvmCross.Core.ViewModels
         IMvxViewModel LoadViewModel(MvxViewModelRequest request);
     }
 
-    // Constructs the view model, calls its Init methods with the request's parameters (by name, or the whole object), then Start.
+    // Constructs the view model, then Start.
     public class MvxViewModelLoader : IMvxViewModelLoader
     {
         public IMvxViewModel LoadViewModel(MvxViewModelRequest request)
         {
             var vm = (IMvxViewModel)Mvx.IocConstruct(request.ViewModelType);
-            var values = request.ParameterValues;
-            foreach (var init in vm.GetType().GetMethods().Where(m => m.Name == "Init"))
-                init.Invoke(vm, init.GetParameters().Select(p => Argument(p, values)).ToArray());
             vm.Start();
             return vm;
-        }
-
-        static object Argument(ParameterInfo p, object values)
-        {
-            if (values != null && p.ParameterType.IsInstanceOfType(values) && values.GetType().Namespace != null && !(values is string)) return values;
-            var v = values is IDictionary<string, string> d ? (d.TryGetValue(p.Name, out var s) ? s : null) : values?.GetType().GetProperty(p.Name)?.GetValue(values);
-            if (v != null) return Binding.MvxValues.MakeSafe(v, p.ParameterType);
-            return p.HasDefaultValue ? p.DefaultValue : p.ParameterType.IsValueType ? Activator.CreateInstance(p.ParameterType) : null;
         }
     }
 

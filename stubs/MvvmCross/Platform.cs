@@ -12,7 +12,6 @@ namespace MvvmCross.Platform
     public static class Mvx
     {
         static MvxSimpleIoCContainer C => MvxSimpleIoCContainer.Instance;
-        public static bool CanResolve<T>() where T : class => C.CanResolve(typeof(T));
         public static T Resolve<T>() where T : class => (T)C.Resolve(typeof(T));
         public static bool TryResolve<T>(out T resolved) where T : class
         {
@@ -21,14 +20,7 @@ namespace MvvmCross.Platform
             return ok;
         }
         public static void RegisterSingleton<T>(T instance) where T : class => C.Register(typeof(T), () => instance);
-        public static void RegisterSingleton<T>(Func<T> constructor) where T : class
-        {
-            var lazy = new Lazy<T>(constructor);
-            C.Register(typeof(T), () => lazy.Value);
-        }
         public static void RegisterType<TFrom, TTo>() where TFrom : class where TTo : class, TFrom => C.Register(typeof(TFrom), () => C.IocConstruct(typeof(TTo)));
-        public static void LazyConstructAndRegisterSingleton<TInterface, TType>() where TInterface : class where TType : class, TInterface
-            => RegisterSingleton<TInterface>(() => (TInterface)C.IocConstruct(typeof(TType)));
         public static T IocConstruct<T>() where T : class => (T)C.IocConstruct(typeof(T));
         public static object IocConstruct(Type type) => C.IocConstruct(type);
 
