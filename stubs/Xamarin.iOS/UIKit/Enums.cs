@@ -33,7 +33,6 @@ namespace UIKit
     public enum UIAccessibilityScrollDirection : long { Down = 4 }
     public enum UIInterfaceOrientation : long { Portrait = 1, LandscapeRight = 3, LandscapeLeft = 4 }
     public enum UIImageOrientation : long { Up }
-    public enum NSLayoutAttribute : long { NoAttribute, Left, Right, Top, Bottom, Leading, Trailing, Width, Height, CenterX, CenterY }
 
     public struct UIEdgeInsets
     {

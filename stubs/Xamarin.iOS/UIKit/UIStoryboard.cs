@@ -138,19 +138,12 @@ namespace UIKit
             return o;
         }
 
-        internal UIViewController Controller(XElement e, bool finish = true)
+        internal UIViewController Controller(XElement e)
         {
             var vc = (UIViewController)Make(e, "UIViewController");
             var ve = e.Elements().FirstOrDefault(x => (string)x.Attribute("key") == "view");
-            if (ve != null)
-            {
-                var v = View(ve);
-                vc.View = v;
-                if (v is UITableView tv && vc.GetType().GetProperty("TableView") is { CanWrite: true } tp) tp.SetValue(vc, tv);
-            }
-            var title = (string)e.Elements("navigationItem").Attributes("title").FirstOrDefault();
-            if (title != null) vc.NavigationItem.Title = title;
-            if (finish) Finish();
+            if (ve != null) vc.View = View(ve);
+            Finish();
             vc.Storyboard = storyboard;
             return vc;
         }
@@ -165,7 +158,6 @@ namespace UIKit
                     var pid = (string)e.Attribute("id");
                     if ((string)e.Attribute("placeholderIdentifier") == "IBFilesOwner" && owner != null && pid != null) { ids[pid] = owner; made.Add((e, owner)); }
                 }
-                else if (classes.TryGetValue(e.Name.LocalName, out var c) && c.EndsWith("Controller")) top.Add(Controller(e, false));
                 else top.Add(View(e));
             }
             Finish();
@@ -178,27 +170,16 @@ namespace UIKit
             var a = (Func<string, string>)(n => (string)e.Attribute(n));
             if (a("tag") is string tag) v.Tag = nint.Parse(tag, CultureInfo.InvariantCulture);
             if (a("hidden") == "YES") v.Hidden = true;
-            if (a("userInteractionEnabled") == "NO") v.UserInteractionEnabled = false;
-            var text = a("text") ?? e.Elements("string").FirstOrDefault(s => (string)s.Attribute("key") == "text")?.Value;
+            var text = a("text");
             switch (v)
             {
                 case UILabel l: if (text != null) l.Text = text; break;
-                case UITextField f: if (text != null) f.Text = text; f.Placeholder = a("placeholder") ?? f.Placeholder; if (a("secureTextEntry") == "YES") f.SecureTextEntry = true; break;
-                case UITextView tv: if (text != null) tv.Text = text; if (a("editable") == "NO") tv.Editable = false; break;
-                case UIImageView iv: if (a("image") != null) iv.Image = UIImage.FromBundle(a("image")); break;
-                case UIDatePicker dp: if (a("datePickerMode") is string m) dp.Mode = m == "date" ? UIDatePickerMode.Date : m == "time" ? UIDatePickerMode.Time : UIDatePickerMode.DateAndTime; break;
+                case UITextField f: f.Placeholder = a("placeholder") ?? f.Placeholder; break;
+                case UITextView tv: if (text != null) tv.Text = text; break;
             }
             if (v is UIButton b)
                 foreach (var s in e.Elements("state"))
-                {
-                    var st = (string)s.Attribute("key") switch { "selected" => UIControlState.Selected, "highlighted" => UIControlState.Highlighted, "disabled" => UIControlState.Disabled, _ => UIControlState.Normal };
-                    if (s.Attribute("title") != null) b.SetTitle((string)s.Attribute("title"), st);
-                    if (s.Attribute("image") != null) b.SetImage(UIImage.FromBundle((string)s.Attribute("image")), st);
-                    if (s.Attribute("backgroundImage") != null) b.SetBackgroundImage(UIImage.FromBundle((string)s.Attribute("backgroundImage")), st);
-                }
-            if (v is UIControl ctl) { if (a("selected") == "YES") ctl.Selected = true; if (a("enabled") == "NO") ctl.Enabled = false; }
-            var r = e.Elements("rect").FirstOrDefault(x => (string)x.Attribute("key") == "frame");
-            if (r != null) v.Frame = new CGRect(D(r, "x"), D(r, "y"), D(r, "width"), D(r, "height"));
+                    if (s.Attribute("title") != null) b.SetTitle((string)s.Attribute("title"), UIControlState.Normal);
             Children(e, v);
             var content = e.Elements().FirstOrDefault(x => (string)x.Attribute("key") == "contentView");
             if (content != null)
@@ -220,12 +201,7 @@ namespace UIKit
         {
             foreach (var s in e.Elements("subviews").Elements()) v.AddSubview(View(s));
             foreach (var c in e.Elements("constraints").Elements("constraint"))
-            {
-                var k = new NSLayoutConstraint { Constant = (nfloat)D(c, "constant"), Identifier = (string)c.Attribute("identifier") };
-                if (Enum.TryParse<NSLayoutAttribute>((string)c.Attribute("firstAttribute"), true, out var fa)) k.FirstAttribute = fa;
-                if ((string)c.Attribute("id") is string id) ids[id] = k;
-                v.AddConstraint(k);
-            }
+                if ((string)c.Attribute("id") is string id) ids[id] = new NSLayoutConstraint { Constant = (nfloat)D(c, "constant") };
         }
 
         // Outlets and embed segues once every object of the scene exists; then awakeFromNib.

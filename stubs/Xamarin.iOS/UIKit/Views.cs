@@ -37,7 +37,6 @@ namespace UIKit
     {
         readonly List<UIView> subviews = new List<UIView>();
         readonly List<UIGestureRecognizer> recognizers = new List<UIGestureRecognizer>();
-        readonly List<NSLayoutConstraint> constraints = new List<NSLayoutConstraint>();
         CGRect frame;
         CALayer layer;
         internal string OutletName;
@@ -130,8 +129,6 @@ namespace UIKit
         }
         public void AddGestureRecognizer(UIGestureRecognizer recognizer) { if (!recognizers.Contains(recognizer)) recognizers.Add(recognizer); recognizer.View = this; }
 
-        public void AddConstraint(NSLayoutConstraint c) { constraints.Add(c); c.Active = true; }
-
         public static void Animate(double duration, double delay, UIViewAnimationOptions options, Action animation, Action completion) { animation?.Invoke(); completion?.Invoke(); }
         public static void BeginAnimations(string animationID) { }
         public static void SetAnimationBeginsFromCurrentState(bool fromCurrentState) { }
@@ -158,9 +155,6 @@ namespace UIKit
     {
         public NSLayoutConstraint() { }
         public nfloat Constant { get; set; }
-        public bool Active { get; set; } = true;
-        public string Identifier { get; set; }
-        public NSLayoutAttribute FirstAttribute { get; set; }
     }
 
     public partial class UIWindow : UIView
