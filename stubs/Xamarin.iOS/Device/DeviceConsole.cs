@@ -437,7 +437,6 @@ namespace UIKit
             if (src == null) return;
             for (int sec = 0; sec < src.NumberOfSections(tv); sec++)
             {
-                if (src.TitleForHeader(tv, sec) is string head) o.Add(new string(' ', depth * 2 + 4) + "-- " + head);
                 var n = Math.Min((int)src.RowsInSection(tv, sec), 100);
                 for (int r = 0; r < n; r++)
                 {

@@ -44,8 +44,6 @@ namespace UIKit
         public virtual void ViewDidLoad() { }
         public virtual void ViewWillAppear(bool animated) { }
         public virtual void ViewDidAppear(bool animated) { }
-        public virtual void ViewWillDisappear(bool animated) { }
-        public virtual void ViewDidDisappear(bool animated) { }
         public virtual void DidReceiveMemoryWarning() { }
         public virtual void WillMoveToParentViewController(UIViewController parent) { }
         public virtual void DidMoveToParentViewController(UIViewController parent) { }
@@ -106,8 +104,6 @@ namespace UIKit
             var l = new List<UIViewController>();
             Collect(l, false);
             if (l.Count > 0) view?.EndEditing(true);
-            foreach (var c in l) c.ViewWillDisappear(animated);
-            foreach (var c in l) c.ViewDidDisappear(animated);
         }
 
         // Presentation happens from the outermost container; every controller inside it sees the presented one.
@@ -267,9 +263,8 @@ namespace UIKit
         readonly List<UIAlertAction> actions = new List<UIAlertAction>();
         public UIAlertController() { ModalPresentationStyle = UIModalPresentationStyle.Custom; }
         public static UIAlertController Create(string title, string message, UIAlertControllerStyle preferredStyle) =>
-            new UIAlertController { Title = title, Message = message, PreferredStyle = preferredStyle };
+            new UIAlertController { Title = title, Message = message };
         public string Message { get; set; }
-        public UIAlertControllerStyle PreferredStyle { get; private set; }
         public UIAlertAction[] Actions => actions.ToArray();
         public void AddAction(UIAlertAction action) { action.Controller = this; actions.Add(action); }
     }
@@ -322,7 +317,6 @@ namespace UIKit
         public UIPopoverController(UIViewController contentViewController) { ContentViewController = contentViewController; }
         public UIViewController ContentViewController { get; set; }
         public CGSize PopoverContentSize { get; set; }
-        public UIPopoverArrowDirection PopoverArrowDirection { get; private set; } = UIPopoverArrowDirection.Unknown;
 
         public void PresentFromRect(CGRect rect, UIView view, UIPopoverArrowDirection arrowDirections, bool animated)
         {
@@ -330,7 +324,6 @@ namespace UIKit
             for (var v = view; v != null && owner == null; v = v.Superview) owner = v.ViewController;
             owner ??= UIWindow.Key?.RootViewController ?? throw new InvalidOperationException("Popover presented from a view that is not in a window");
             ContentViewController.ModalPresentationStyle = UIModalPresentationStyle.Popover;
-            PopoverArrowDirection = arrowDirections;
             owner.PresentViewController(ContentViewController, animated, null);
         }
     }

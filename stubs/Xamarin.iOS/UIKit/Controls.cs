@@ -53,9 +53,8 @@ namespace UIKit
         public UIButton() { }
         public UIButton(CGRect frame) : base(frame) { }
         public UIButton(IntPtr handle) : base(handle) { }
-        public UIButton(UIButtonType type) { ButtonType = type; }
+        public UIButton(UIButtonType type) { }
         public static UIButton FromType(UIButtonType type) => new UIButton(type);
-        public UIButtonType ButtonType { get; }
 
         static T ForState<T>(Dictionary<UIControlState, T> d, UIControlState s) =>
             d.TryGetValue(s, out var v) || (s.HasFlag(UIControlState.Selected) && d.TryGetValue(UIControlState.Selected, out v)) || d.TryGetValue(UIControlState.Normal, out v) ? v : default;
@@ -90,7 +89,6 @@ namespace UIKit
         public UITextField() { }
         public UITextField(CGRect frame) : base(frame) { }
         public UITextField(IntPtr handle) : base(handle) { }
-        public static readonly NSString TextFieldTextDidChangeNotification = new NSString("UITextFieldTextDidChangeNotification");
 
         string text = "";
         public virtual string Text { get => text; set => text = value ?? ""; } // as iOS: nil reads back as ""
@@ -150,7 +148,6 @@ namespace UIKit
             if (!ok) return false;
             Text = text;
             SendActionForControlEvents(UIControlEvent.EditingChanged);
-            NSNotificationCenter.DefaultCenter.PostNotificationName(TextFieldTextDidChangeNotification, this);
             return true;
         }
 
@@ -166,7 +163,6 @@ namespace UIKit
         public UITextView() { }
         public UITextView(CGRect frame) : base(frame) { }
         public UITextView(IntPtr handle) : base(handle) { }
-        public static readonly NSString TextDidChangeNotification = new NSString("UITextViewTextDidChangeNotification");
 
         string text = "";
         public virtual string Text { get => text; set => text = value ?? ""; }
@@ -216,7 +212,6 @@ namespace UIKit
             Text = text;
             Changed?.Invoke(this, EventArgs.Empty);
             TryInvokeExport(Delegate, "textViewDidChange:", out _, this);
-            NSNotificationCenter.DefaultCenter.PostNotificationName(TextDidChangeNotification, this);
             return true;
         }
     }
@@ -307,8 +302,7 @@ namespace UIKit
         public static UIBarButtonItemAppearance Appearance { get; } = new UIBarButtonItemAppearance();
         public class UIBarButtonItemAppearance
         {
-            public UIOffset BackButtonTitlePositionAdjustment { get; private set; }
-            public void SetBackButtonTitlePositionAdjustment(UIOffset adjustment, UIBarMetrics barMetrics) => BackButtonTitlePositionAdjustment = adjustment;
+            public void SetBackButtonTitlePositionAdjustment(UIOffset adjustment, UIBarMetrics barMetrics) { }
         }
     }
 

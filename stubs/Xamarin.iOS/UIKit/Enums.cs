@@ -25,7 +25,7 @@ namespace UIKit
     public enum UIBarButtonItemStyle : long { Plain, Done = 2 }
     public enum UIBarStyle : long { Default }
     public enum UIBarMetrics : long { Default }
-    public enum UIPopoverArrowDirection : ulong { Any = 15, Unknown = ulong.MaxValue }
+    public enum UIPopoverArrowDirection : ulong { Any = 15 }
     public enum UIAlertControllerStyle : long { ActionSheet, Alert }
     public enum UIAlertActionStyle : long { Default }
     [Flags] public enum UISwipeGestureRecognizerDirection : ulong { Right = 1, Left = 2 }

@@ -26,9 +26,7 @@ namespace UIKit
         public virtual nint RowsInSection(UITableView tableview, nint section) => 0;
         public virtual UITableViewCell GetCell(UITableView tableView, NSIndexPath indexPath) => null;
         public virtual void RowSelected(UITableView tableView, NSIndexPath indexPath) { }
-        public virtual void RowDeselected(UITableView tableView, NSIndexPath indexPath) { }
         public virtual NSIndexPath WillSelectRow(UITableView tableView, NSIndexPath indexPath) => indexPath;
-        public virtual string TitleForHeader(UITableView tableView, nint section) => null;
     }
 
     public class UITableViewCell : UIView
@@ -53,7 +51,6 @@ namespace UIKit
     public partial class UITableView : UIScrollView
     {
         readonly Dictionary<string, Func<UITableViewCell>> factories = new Dictionary<string, Func<UITableViewCell>>();
-        NSIndexPath selected;
         public UITableView() { }
         public UITableView(CGRect frame) : base(frame) { }
         public UITableView(IntPtr handle) : base(handle) { }
@@ -61,10 +58,8 @@ namespace UIKit
         public virtual nfloat RowHeight { get; set; } = 44;
         public virtual UIColor SeparatorColor { get; set; }
         public virtual UIView TableFooterView { get; set; }
-        public virtual bool AllowsSelection { get; set; } = true;
-        public nint ReloadCount { get; private set; }
 
-        public virtual void ReloadData() { ReloadCount++; selected = null; }
+        public virtual void ReloadData() { }
 
         // Device hook: how a nib-registered identifier makes its cell (device's RegisterNibForCellReuse fills this).
         internal void RegisterCellFactory(string reuseIdentifier, Func<UITableViewCell> factory) => factories[reuseIdentifier] = factory;
@@ -82,11 +77,8 @@ namespace UIKit
         // Device hook: the user taps a row; the source hears WillSelectRow and RowSelected.
         internal bool TapRow(NSIndexPath indexPath)
         {
-            if (Source == null || !AllowsSelection) return false;
-            var ip = Source.WillSelectRow(this, indexPath);
+            var ip = Source?.WillSelectRow(this, indexPath);
             if (ip == null) return false;
-            if (selected != null && !selected.Equals(ip)) Source.RowDeselected(this, selected);
-            selected = ip;
             Source.RowSelected(this, ip);
             return true;
         }

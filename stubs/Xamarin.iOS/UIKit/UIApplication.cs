@@ -14,10 +14,8 @@ namespace UIKit
 
     public class UIUserNotificationSettings : NSObject
     {
-        UIUserNotificationSettings(UIUserNotificationType types, NSSet categories) { Types = types; Categories = categories; }
-        public UIUserNotificationType Types { get; }
-        public NSSet Categories { get; }
-        public static UIUserNotificationSettings GetSettingsForTypes(UIUserNotificationType types, NSSet categories) => new UIUserNotificationSettings(types, categories);
+        UIUserNotificationSettings() { }
+        public static UIUserNotificationSettings GetSettingsForTypes(UIUserNotificationType types, NSSet categories) => new UIUserNotificationSettings();
     }
 
     public interface IUIApplicationDelegate { }
@@ -42,8 +40,6 @@ namespace UIKit
         public IUIApplicationDelegate Delegate { get; set; }
         public UIWindow KeyWindow => UIWindow.Key;
         public UIApplicationState ApplicationState { get; internal set; } = UIApplicationState.Inactive;
-        public UIUserNotificationSettings CurrentUserNotificationSettings { get; private set; }
-        public bool IsRegisteredForRemoteNotifications { get; private set; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Main(string[] args, string principalClassName, string delegateClassName)
@@ -81,14 +77,10 @@ namespace UIKit
         {
             var token = new byte[32];
             new Random().NextBytes(token);
-            DeviceConsole.Later(() =>
-            {
-                IsRegisteredForRemoteNotifications = true;
-                (Delegate as UIApplicationDelegate)?.RegisteredForRemoteNotifications(this, NSData.FromArray(token));
-            });
+            DeviceConsole.Later(() => (Delegate as UIApplicationDelegate)?.RegisteredForRemoteNotifications(this, NSData.FromArray(token)));
         }
 
-        public void RegisterUserNotificationSettings(UIUserNotificationSettings notificationSettings) => CurrentUserNotificationSettings = notificationSettings;
+        public void RegisterUserNotificationSettings(UIUserNotificationSettings notificationSettings) { }
 
         internal void Terminate()
         {

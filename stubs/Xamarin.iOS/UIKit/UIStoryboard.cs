@@ -31,10 +31,6 @@ namespace UIKit
 
     public class UIStoryboardSegue : NSObject
     {
-        public UIStoryboardSegue(string identifier, UIViewController source, UIViewController destination) { Identifier = identifier; SourceViewController = source; DestinationViewController = destination; }
-        public string Identifier { get; }
-        public UIViewController SourceViewController { get; }
-        public UIViewController DestinationViewController { get; }
     }
 
     public partial class UIViewController

@@ -70,7 +70,6 @@ namespace UIKit
             subviews.Add(view);
             view.Superview = this;
             view.MovedToSuperview();
-            DidAddSubview(view);
         }
         public void Add(UIView view) => AddSubview(view);
         public virtual void InsertSubview(UIView view, nint index)
@@ -84,7 +83,6 @@ namespace UIKit
             if (Superview == null) return;
             if (FirstResponder is UIView r && r.IsDescendantOfView(this)) r.ResignFirstResponder();
             WillMoveToSuperview(null);
-            Superview.WillRemoveSubview(this);
             Superview.subviews.Remove(this);
             Superview = null;
             MovedToSuperview();
@@ -94,8 +92,6 @@ namespace UIKit
 
         public virtual void WillMoveToSuperview(UIView newsuper) { }
         public virtual void MovedToSuperview() { }
-        public virtual void DidAddSubview(UIView uiview) { }
-        public virtual void WillRemoveSubview(UIView uiview) { }
         public virtual void LayoutSubviews() { }
         public virtual CGSize SizeThatFits(CGSize size) => frame.Size;
         public virtual void SizeToFit() { var s = SizeThatFits(frame.Size); Frame = new CGRect(frame.Location, s); }
@@ -244,14 +240,13 @@ namespace UIKit
         public UIImage(CGImage image) : this(image, 1, UIImageOrientation.Up) { }
         public UIImage(CGImage image, nfloat scale, UIImageOrientation orientation)
         {
-            CurrentScale = scale; Orientation = orientation;
+            CurrentScale = scale;
             if (image == null) return;
             Size = new CGSize(image.Width / scale, image.Height / scale);
             if (image.Data != null) Data = NSData.FromArray(image.Data);
         }
         public CGSize Size { get; private set; }
         public nfloat CurrentScale { get; private set; } = 1;
-        public UIImageOrientation Orientation { get; private set; }
         public CGImage CGImage => new CGImage((nint)(double)(Size.Width * CurrentScale), (nint)(double)(Size.Height * CurrentScale), Data?.ToArray());
 
         public static UIImage FromBundle(string name)
@@ -337,22 +332,20 @@ namespace UIKit
         public virtual CGPoint ContentOffset
         {
             get => offset;
-            set { offset = value; Scrolled?.Invoke(this, EventArgs.Empty); NSObject.TryInvokeExport(Delegate, "scrollViewDidScroll:", out _, this); }
+            set { offset = value; NSObject.TryInvokeExport(Delegate, "scrollViewDidScroll:", out _, this); }
         }
         public virtual UIEdgeInsets ContentInset { get; set; }
         public virtual UIEdgeInsets ScrollIndicatorInsets { get; set; }
         public virtual bool ScrollEnabled { get; set; } = true;
         public virtual bool Bounces { get; set; } = true;
         public virtual bool AlwaysBounceVertical { get; set; }
-        public event EventHandler Scrolled;
     }
 
     public class UIToolbar : UIView
     {
         public UIToolbar() { }
         public UIToolbar(CGRect frame) : base(frame) { }
-        public virtual UIBarButtonItem[] Items { get; set; } = new UIBarButtonItem[0];
-        public virtual void SetItems(UIBarButtonItem[] items, bool animated) => Items = items ?? new UIBarButtonItem[0];
+        public virtual void SetItems(UIBarButtonItem[] items, bool animated) { }
         public virtual UIBarStyle BarStyle { get; set; }
         public virtual bool Translucent { get; set; } = true;
         public override CGSize SizeThatFits(CGSize size) => new CGSize(size.Width > 0 ? size.Width : UIScreen.MainScreen.Bounds.Width, 44);
@@ -374,9 +367,7 @@ namespace UIKit
     public static class UIKeyboard
     {
         public static readonly NSString WillShowNotification = new NSString("UIKeyboardWillShowNotification");
-        public static readonly NSString DidShowNotification = new NSString("UIKeyboardDidShowNotification");
         public static readonly NSString WillHideNotification = new NSString("UIKeyboardWillHideNotification");
-        public static readonly NSString DidHideNotification = new NSString("UIKeyboardDidHideNotification");
         public static readonly NSString FrameBeginUserInfoKey = new NSString("UIKeyboardFrameBeginUserInfoKey");
         public static readonly NSString FrameEndUserInfoKey = new NSString("UIKeyboardFrameEndUserInfoKey");
         public static readonly NSString AnimationDurationUserInfoKey = new NSString("UIKeyboardAnimationDurationUserInfoKey");
@@ -399,7 +390,6 @@ namespace UIKit
             info.Add(AnimationDurationUserInfoKey, new NSNumber(0.25));
             info.Add(AnimationCurveUserInfoKey, new NSNumber(7));
             NSNotificationCenter.DefaultCenter.PostNotificationName(show ? WillShowNotification : WillHideNotification, null, info);
-            NSNotificationCenter.DefaultCenter.PostNotificationName(show ? DidShowNotification : DidHideNotification, null, info);
         }
     }
 }
