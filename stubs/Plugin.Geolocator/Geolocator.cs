@@ -26,7 +26,7 @@ namespace Plugin.Geolocator
             var parts = (Environment.GetEnvironmentVariable("IOS_LOCATION") ?? "").Split(',');
             if (parts.Length == 2 && double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var lat)
                 && double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var lon))
-                return new Position { Latitude = lat, Longitude = lon, Timestamp = DateTimeOffset.Now };
+                return new Position { Latitude = lat, Longitude = lon };
             return null;
         }
     }
@@ -43,7 +43,6 @@ namespace Plugin.Geolocator.Abstractions
     {
         public double Latitude { get; set; }
         public double Longitude { get; set; }
-        public DateTimeOffset Timestamp { get; set; }
     }
 
     public class GeolocationException : Exception

@@ -7,8 +7,7 @@ namespace Firebase.Core
 {
     public static class App
     {
-        public static bool Configured { get; private set; }
-        public static void Configure() => Configured = true;
+        public static void Configure() { }
     }
 }
 
@@ -41,8 +40,7 @@ namespace Firebase.CloudMessaging
             set { apns = value; if (value != null) InstanceID.InstanceId.SharedInstance.Refresh(); }
         }
 
-        public int MessagesReceived { get; private set; }
-        public void AppDidReceiveMessage(NSDictionary message) => MessagesReceived++;
+        public void AppDidReceiveMessage(NSDictionary message) { }
     }
 }
 

@@ -111,7 +111,7 @@ namespace Foundation
         }
     }
 
-    public enum NSStringEncoding : ulong { ASCIIStringEncoding = 1, UTF8 = 4, Unicode = 10, UTF16LittleEndian = 0x94000100 }
+    public enum NSStringEncoding : ulong { UTF8 = 4, Unicode = 10 }
 
     public class NSString : NSObject
     {
@@ -130,8 +130,7 @@ namespace Foundation
         readonly double value;
         public NSNumber(double v) { value = v; }
         public NSNumber(int v) { value = v; }
-        public NSNumber(bool v) { value = v ? 1 : 0; BoolValue = v; }
-        public bool BoolValue { get; }
+        public NSNumber(bool v) { value = v ? 1 : 0; }
         public nint NIntValue => (nint)value;
         public double DoubleValue => value;
         public override string ToString() => value.ToString(CultureInfo.InvariantCulture);
@@ -143,13 +142,7 @@ namespace Foundation
     {
         readonly byte[] bytes;
         NSData(byte[] b) { bytes = b; }
-        internal static Encoding Enc(NSStringEncoding e) => e switch
-        {
-            NSStringEncoding.Unicode => Encoding.Unicode,
-            NSStringEncoding.UTF16LittleEndian => Encoding.Unicode,
-            NSStringEncoding.ASCIIStringEncoding => Encoding.ASCII,
-            _ => new UTF8Encoding(false)
-        };
+        internal static Encoding Enc(NSStringEncoding e) => e == NSStringEncoding.Unicode ? Encoding.Unicode : new UTF8Encoding(false);
         public static NSData FromString(string s) => FromString(s, NSStringEncoding.UTF8);
         public static NSData FromString(string s, NSStringEncoding encoding)
         {
@@ -201,14 +194,6 @@ namespace Foundation
 
     public class NSError : NSObject
     {
-        public NSError() : this(new NSString("Foundation"), 0, null) { }
-        public NSError(NSString domain, nint code, NSDictionary userInfo) { Domain = domain; Code = code; UserInfo = userInfo ?? new NSDictionary(); }
-        public string Domain { get; }
-        public nint Code { get; }
-        public NSDictionary UserInfo { get; }
-        public string LocalizedDescription => (UserInfo[LocalizedDescriptionKey] as NSString)?.ToString() ?? $"The operation couldn't be completed. ({Domain} error {Code}.)";
-        public static readonly NSString LocalizedDescriptionKey = new NSString("NSLocalizedDescription");
-        public override string ToString() => LocalizedDescription;
     }
 
     public class NSArray : NSObject
@@ -225,7 +210,6 @@ namespace Foundation
     {
         internal readonly Dictionary<NSObject, NSObject> map = new Dictionary<NSObject, NSObject>();
         public NSDictionary() { }
-        public NSDictionary(NSObject key, NSObject value) { map[key] = value; }
         internal NSDictionary(NSObject[] objects, NSObject[] keys, int count) { for (int i = 0; i < count; i++) map[keys[i]] = objects[i]; }
         public virtual NSObject this[NSObject key] { get => ObjectForKey(key); set => throw new NotSupportedException("NSDictionary is read-only"); }
         public virtual NSObject this[NSString key] { get => ObjectForKey(key); set => this[(NSObject)key] = value; }
@@ -298,7 +282,6 @@ namespace Foundation
         }
         public static NSUrl FromString(string url) => url != null && Uri.TryCreate(url, UriKind.RelativeOrAbsolute, out _) ? new NSUrl(url) : null;
         public string AbsoluteString { get; }
-        public string Scheme => uri?.Scheme;
         public string Host => uri?.Host;
         // A relative reference ("?a=b", "page?x=1#f") keeps its path and query as written.
         string Relative => AbsoluteString.Split('#')[0];
@@ -370,12 +353,11 @@ namespace Foundation
         }
     }
 
-    public enum NSDocumentType { PlainText, RTF, RTFD, HTML }
+    public enum NSDocumentType { HTML = 3 }
 
     public class NSAttributedStringDocumentAttributes
     {
         public NSDocumentType DocumentType { get; set; }
-        public NSStringEncoding StringEncoding { get; set; }
     }
 
     public class NSAttributedString : NSObject
@@ -384,7 +366,7 @@ namespace Foundation
         public NSAttributedString(NSData data, NSAttributedStringDocumentAttributes options, ref NSError error)
         {
             string text;
-            using (var r = new StreamReader(data.AsStream(), NSData.Enc(options?.StringEncoding ?? NSStringEncoding.UTF8), true)) text = r.ReadToEnd();
+            using (var r = new StreamReader(data.AsStream(), NSData.Enc(NSStringEncoding.UTF8), true)) text = r.ReadToEnd();
             Value = options?.DocumentType == NSDocumentType.HTML ? HtmlToText(text) : text;
         }
         public string Value { get; }

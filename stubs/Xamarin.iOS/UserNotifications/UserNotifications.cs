@@ -15,14 +15,10 @@ namespace UserNotifications
     {
         public static UNUserNotificationCenter Current { get; } = new UNUserNotificationCenter();
         public IUNUserNotificationCenterDelegate Delegate { get; set; }
-        public UNAuthorizationOptions Authorized { get; private set; }
 
         // Permission is granted; the answer comes later, as iOS answers after the user's choice.
-        public void RequestAuthorization(UNAuthorizationOptions options, Action<bool, NSError> completionHandler)
-        {
-            Authorized |= options;
+        public void RequestAuthorization(UNAuthorizationOptions options, Action<bool, NSError> completionHandler) =>
             DeviceConsole.Later(() => completionHandler?.Invoke(true, null));
-        }
 
         internal string Present(string title, string body)
         {
