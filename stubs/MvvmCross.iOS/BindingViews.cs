@@ -42,8 +42,6 @@ namespace MvvmCross.Binding.iOS.Views
 
         protected virtual object GetItemAt(NSIndexPath indexPath) => ItemsSource?.Cast<object>().ElementAtOrDefault(indexPath.Row);
 
-        public override nint NumberOfSections(UITableView tableView) => 1;
-
         public override nint RowsInSection(UITableView tableview, nint section) => ItemsSource?.Cast<object>().Count() ?? 0;
 
         public override UITableViewCell GetCell(UITableView tableView, NSIndexPath indexPath)
@@ -112,7 +110,6 @@ namespace MvvmCross.Binding.iOS.Views
             }
         }
 
-        public override nint GetComponentCount(UIPickerView pickerView) => 1;
         public override nint GetRowsInComponent(UIPickerView pickerView, nint component) => ItemsSource?.Cast<object>().Count() ?? 0;
         public override string GetTitle(UIPickerView pickerView, nint row, nint component) => ItemsSource?.Cast<object>().ElementAtOrDefault((int)row)?.ToString();
     }

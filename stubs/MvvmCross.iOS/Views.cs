@@ -40,7 +40,6 @@ namespace MvvmCross.iOS.Views
 
         public MvxViewController() { }
         public MvxViewController(IntPtr handle) : base(handle) { }
-        public MvxViewController(string nibName, NSBundle bundle) : base(nibName, bundle) { }
 
         public IMvxBindingContext BindingContext
         {
@@ -68,7 +67,6 @@ namespace MvvmCross.iOS.Views
     {
         public MvxViewController() { }
         public MvxViewController(IntPtr handle) : base(handle) { }
-        public MvxViewController(string nibName, NSBundle bundle) : base(nibName, bundle) { }
 
         public new TViewModel ViewModel { get => base.ViewModel as TViewModel; set => base.ViewModel = value; }
     }

@@ -20,8 +20,6 @@ namespace MvvmCross.Core.ViewModels
 
         public void RaisePropertyChanged([CallerMemberName] string whichProperty = "") => RaisePropertyChanged(new PropertyChangedEventArgs(whichProperty));
 
-        public void RaisePropertyChanged<T>(Expression<Func<T>> property) => RaisePropertyChanged(((MemberExpression)property.Body).Member.Name);
-
         public virtual void RaisePropertyChanged(PropertyChangedEventArgs changedArgs)
             => MvxMainThread.Run(() => PropertyChanged?.Invoke(this, changedArgs));
 

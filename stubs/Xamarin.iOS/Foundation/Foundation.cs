@@ -115,7 +115,6 @@ namespace Foundation
 
     public class NSString : NSObject
     {
-        public static readonly NSString Empty = new NSString("");
         readonly string value;
         public NSString(string str) { value = str ?? throw new ArgumentNullException(nameof(str)); }
         public override string ToString() => value;
@@ -268,7 +267,6 @@ namespace Foundation
             foreach (var o in targets) o.Handler(n);
         }
 
-        public void PostNotificationName(string name, NSObject obj) => PostNotification(new NSNotification(name, obj, null));
         public void PostNotificationName(string name, NSObject obj, NSDictionary userInfo) => PostNotification(new NSNotification(name, obj, userInfo));
     }
 
@@ -282,10 +280,8 @@ namespace Foundation
         }
         public static NSUrl FromString(string url) => url != null && Uri.TryCreate(url, UriKind.RelativeOrAbsolute, out _) ? new NSUrl(url) : null;
         public string AbsoluteString { get; }
-        public string Host => uri?.Host;
-        // A relative reference ("?a=b", "page?x=1#f") keeps its path and query as written.
+        // A relative reference ("?a=b", "page?x=1#f") keeps its query as written.
         string Relative => AbsoluteString.Split('#')[0];
-        public string Path => uri != null ? uri.AbsolutePath : Relative.Split('?')[0];
         public string Query => uri != null ? (uri.Query.Length == 0 ? null : uri.Query.Substring(1)) : Relative.IndexOf('?') is int q && q >= 0 ? Relative.Substring(q + 1) : null;
         public override string ToString() => AbsoluteString;
         public override bool Equals(object obj) => obj is NSUrl u && u.AbsoluteString == AbsoluteString;

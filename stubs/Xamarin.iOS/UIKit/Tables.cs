@@ -41,7 +41,6 @@ namespace UIKit
         public UIView ContentView
         {
             get { if (contentView == null) { contentView = new UIView(Bounds); InsertSubview(contentView, 0); } return contentView; }
-            internal set { contentView?.RemoveFromSuperview(); contentView = value; if (value != null) InsertSubview(value, 0); }
         }
         public UILabel TextLabel { get { if (textLabel == null) { textLabel = new UILabel(); ContentView.AddSubview(textLabel); } return textLabel; } }
         public virtual UITableViewCellAccessory Accessory { get; set; }

@@ -53,7 +53,6 @@ namespace UIKit
     {
         public void RegisterNibForCellReuse(UINib nib, string reuseIdentifier) =>
             RegisterCellFactory(reuseIdentifier, () => nib.Instantiate(null, null).OfType<UITableViewCell>().First());
-        public void RegisterNibForCellReuse(UINib nib, NSString reuseIdentifier) => RegisterNibForCellReuse(nib, reuseIdentifier.ToString());
     }
 }
 

@@ -36,7 +36,6 @@ namespace UIKit
         internal bool Loading;
 
         public UIWebView() { }
-        public UIWebView(CGRect frame) : base(frame) { }
         public UIWebView(IntPtr handle) : base(handle) { }
 
         public IUIWebViewDelegate Delegate { get; set; }

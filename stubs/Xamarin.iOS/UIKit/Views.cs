@@ -316,7 +316,6 @@ namespace UIKit
         public virtual UIColor TextColor { get; set; } = UIColor.Black;
         public virtual UITextAlignment TextAlignment { get; set; }
         public virtual nint Lines { get; set; } = 1;
-        public virtual bool Enabled { get; set; } = true;
     }
 
     public interface IUIScrollViewDelegate { }
