@@ -191,15 +191,8 @@ namespace UIKit
                     return null;
                 case UIAlertView av: av.Click((int)it.B); return null;
                 case UIWebView wv:
-                    var input = (UIWebView.Input)it.B;
-                    if (input.Type == "checkbox" || input.Type == "radio")
-                    {
-                        if (input.Type == "radio") foreach (var o in wv.Inputs.Where(i => i.Form == input.Form && i.Name == input.Name)) o.Checked = false;
-                        input.Checked = input.Type == "radio" || !input.Checked;
-                        return null;
-                    }
                     if (it.Kind != "submit") return $"use: type {it.Name} text";
-                    wv.Submit(input);
+                    wv.Submit((UIWebView.Input)it.B);
                     return null;
             }
             return "nothing to tap";
@@ -244,7 +237,7 @@ namespace UIKit
         {
             if (it.A is UIWebView && it.B is UIWebView.Input input)
             {
-                if (it.Kind != "input" || input.Type == "checkbox" || input.Type == "radio") return What(it) + " takes no text";
+                if (it.Kind != "input") return What(it) + " takes no text";
                 input.Value = text;
                 return null;
             }
@@ -356,7 +349,6 @@ namespace UIKit
             else if (vc is UIAlertController ac)
             {
                 o.Add($"== UIAlertController {Q(ac.Title)} {Q(ac.Message)}");
-                foreach (var f in ac.TextFields) View(o, f, 0);
                 foreach (var a in ac.Actions) Add(o, 0, "action " + Q(a.Title), "action", a, null, null, a.Title);
             }
             else if (vc == null) o.Add("== (nothing on the screen)");
@@ -425,11 +417,7 @@ namespace UIKit
                     s.Append($" rows={pv.RowsInComponent(0)}");
                     if (row >= 0 && pv.Model != null) s.Append(' ').Append(Q(pv.Model.GetTitle(pv, row, 0)));
                     break;
-                case UISegmentedControl sc:
-                    for (int i = 0; i < sc.NumberOfSegments; i++) s.Append(i == sc.SelectedSegment ? " [" + sc.TitleAt(i) + "]" : " " + Q(sc.TitleAt(i)));
-                    break;
                 case UIImageView iv: if (iv.Image != null) s.Append(" <" + (iv.Image.Name ?? "image") + ">"); break;
-                case UIActivityIndicatorView ai: if (ai.IsAnimating) s.Append(" busy"); break;
                 case UIWebView wv: s.Append(' ').Append(wv.Request?.Url?.AbsoluteString ?? "(blank)"); if (wv.Loading) s.Append(" loading"); break;
             }
             if (v is UIControl c) { if (c.Selected) s.Append(" selected"); if (!c.Enabled) s.Append(" disabled"); }
@@ -449,7 +437,6 @@ namespace UIKit
             if (src == null) return;
             for (int sec = 0; sec < src.NumberOfSections(tv); sec++)
             {
-                if (src.TitleForHeader(tv, sec) is string head) o.Add(new string(' ', depth * 2 + 4) + "-- " + head);
                 var n = Math.Min((int)src.RowsInSection(tv, sec), 100);
                 for (int r = 0; r < n; r++)
                 {
@@ -486,8 +473,7 @@ namespace UIKit
                 switch (i.Type)
                 {
                     case "hidden": break;
-                    case "submit": case "image": case "button": Add(o, depth, "submit " + Q(i.Label), "submit", wv, i, id, i.Label); break;
-                    case "checkbox": case "radio": Add(o, depth, $"input {id} {i.Type} {(i.Checked ? "on" : "off")}", "input", wv, i, id, i.Label); break;
+                    case "submit": Add(o, depth, "submit " + Q(i.Label), "submit", wv, i, id, i.Label); break;
                     default: Add(o, depth, $"input {id} {Q(i.Type == "password" ? new string('*', i.Value.Length) : i.Value)} ({i.Type})", "input", wv, i, id, i.Label); break;
                 }
             }

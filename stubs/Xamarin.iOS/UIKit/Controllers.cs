@@ -44,8 +44,6 @@ namespace UIKit
         public virtual void ViewDidLoad() { }
         public virtual void ViewWillAppear(bool animated) { }
         public virtual void ViewDidAppear(bool animated) { }
-        public virtual void ViewWillDisappear(bool animated) { }
-        public virtual void ViewDidDisappear(bool animated) { }
         public virtual void DidReceiveMemoryWarning() { }
         public virtual void WillMoveToParentViewController(UIViewController parent) { }
         public virtual void DidMoveToParentViewController(UIViewController parent) { }
@@ -106,8 +104,6 @@ namespace UIKit
             var l = new List<UIViewController>();
             Collect(l, false);
             if (l.Count > 0) view?.EndEditing(true);
-            foreach (var c in l) c.ViewWillDisappear(animated);
-            foreach (var c in l) c.ViewDidDisappear(animated);
         }
 
         // Presentation happens from the outermost container; every controller inside it sees the presented one.
@@ -265,16 +261,12 @@ namespace UIKit
     public class UIAlertController : UIViewController
     {
         readonly List<UIAlertAction> actions = new List<UIAlertAction>();
-        readonly List<UITextField> fields = new List<UITextField>();
         public UIAlertController() { ModalPresentationStyle = UIModalPresentationStyle.Custom; }
         public static UIAlertController Create(string title, string message, UIAlertControllerStyle preferredStyle) =>
-            new UIAlertController { Title = title, Message = message, PreferredStyle = preferredStyle };
+            new UIAlertController { Title = title, Message = message };
         public string Message { get; set; }
-        public UIAlertControllerStyle PreferredStyle { get; private set; }
         public UIAlertAction[] Actions => actions.ToArray();
-        public UITextField[] TextFields => fields.ToArray();
         public void AddAction(UIAlertAction action) { action.Controller = this; actions.Add(action); }
-        public void AddTextField(Action<UITextField> configurationHandler) { var f = new UITextField(); fields.Add(f); View.AddSubview(f); configurationHandler?.Invoke(f); }
     }
 
     public class UIButtonEventArgs : EventArgs
@@ -297,40 +289,26 @@ namespace UIKit
         public UIAlertView(string title, string message, IUIAlertViewDelegate del, string cancelButtonTitle, params string[] otherButtons)
         {
             Title = title; Message = message; Delegate = del;
-            if (cancelButtonTitle != null) { Buttons.Add(cancelButtonTitle); CancelButtonIndex = 0; }
+            if (cancelButtonTitle != null) Buttons.Add(cancelButtonTitle);
             foreach (var b in otherButtons ?? new string[0]) if (b != null) Buttons.Add(b);
         }
         public string Title { get; set; }
         public string Message { get; set; }
         public IUIAlertViewDelegate Delegate { get; set; }
-        public nint CancelButtonIndex { get; set; } = -1;
         public event EventHandler<UIButtonEventArgs> Clicked;
-        public event EventHandler<UIButtonEventArgs> Dismissed;
-        public event EventHandler Presented;
-        public event EventHandler Canceled;
 
         public void Show()
         {
-            if (Shown.Contains(this)) return;
-            Shown.Add(this);
-            Presented?.Invoke(this, EventArgs.Empty);
+            if (!Shown.Contains(this)) Shown.Add(this);
         }
 
-        public void DismissWithClickedButtonIndex(nint index, bool animated)
-        {
-            if (!Shown.Remove(this)) return;
-            Dismissed?.Invoke(this, new UIButtonEventArgs(index));
-            TryInvokeExport(Delegate, "alertView:didDismissWithButtonIndex:", out _, this, index);
-        }
-
-        // Device hook: the user taps button `index` (cancel first, then the others).
+        // Device hook: the user taps button `index` (cancel first, then the others); the alert goes away.
         internal void Click(int index)
         {
             if (index < 0 || index >= Buttons.Count) throw new ArgumentOutOfRangeException(nameof(index));
             Clicked?.Invoke(this, new UIButtonEventArgs(index));
             TryInvokeExport(Delegate, "alertView:clickedButtonAtIndex:", out _, this, (nint)index);
-            if (index == CancelButtonIndex) Canceled?.Invoke(this, EventArgs.Empty);
-            DismissWithClickedButtonIndex(index, true);
+            Shown.Remove(this);
         }
     }
 
@@ -339,7 +317,6 @@ namespace UIKit
         public UIPopoverController(UIViewController contentViewController) { ContentViewController = contentViewController; }
         public UIViewController ContentViewController { get; set; }
         public CGSize PopoverContentSize { get; set; }
-        public UIPopoverArrowDirection PopoverArrowDirection { get; private set; } = UIPopoverArrowDirection.Unknown;
 
         public void PresentFromRect(CGRect rect, UIView view, UIPopoverArrowDirection arrowDirections, bool animated)
         {
@@ -347,7 +324,6 @@ namespace UIKit
             for (var v = view; v != null && owner == null; v = v.Superview) owner = v.ViewController;
             owner ??= UIWindow.Key?.RootViewController ?? throw new InvalidOperationException("Popover presented from a view that is not in a window");
             ContentViewController.ModalPresentationStyle = UIModalPresentationStyle.Popover;
-            PopoverArrowDirection = arrowDirections;
             owner.PresentViewController(ContentViewController, animated, null);
         }
     }

@@ -27,21 +27,10 @@ namespace UIKit
                 ?? throw new InvalidOperationException($"Storyboard ({Name}) doesn't contain a view controller with identifier '{identifier}'");
             return new NibReader(doc, Name, this, null).Controller(e);
         }
-
-        public UIViewController InstantiateInitialViewController()
-        {
-            var id = (string)doc.Root.Attribute("initialViewController");
-            var e = NibReader.Scenes(doc).FirstOrDefault(x => (string)x.Attribute("id") == id);
-            return e == null ? null : new NibReader(doc, Name, this, null).Controller(e);
-        }
     }
 
     public class UIStoryboardSegue : NSObject
     {
-        public UIStoryboardSegue(string identifier, UIViewController source, UIViewController destination) { Identifier = identifier; SourceViewController = source; DestinationViewController = destination; }
-        public string Identifier { get; }
-        public UIViewController SourceViewController { get; }
-        public UIViewController DestinationViewController { get; }
     }
 
     public partial class UIViewController
@@ -64,7 +53,6 @@ namespace UIKit
     {
         public void RegisterNibForCellReuse(UINib nib, string reuseIdentifier) =>
             RegisterCellFactory(reuseIdentifier, () => nib.Instantiate(null, null).OfType<UITableViewCell>().First());
-        public void RegisterNibForCellReuse(UINib nib, NSString reuseIdentifier) => RegisterNibForCellReuse(nib, reuseIdentifier.ToString());
     }
 }
 
@@ -88,11 +76,7 @@ namespace UIKit
         {
             ["view"] = "UIView", ["label"] = "UILabel", ["button"] = "UIButton", ["textField"] = "UITextField", ["textView"] = "UITextView",
             ["webView"] = "UIWebView", ["tableView"] = "UITableView", ["tableViewCell"] = "UITableViewCell", ["imageView"] = "UIImageView",
-            ["switch"] = "UISwitch", ["datePicker"] = "UIDatePicker", ["pickerView"] = "UIPickerView", ["scrollView"] = "UIScrollView",
-            ["stackView"] = "UIStackView", ["segmentedControl"] = "UISegmentedControl", ["activityIndicatorView"] = "UIActivityIndicatorView",
-            ["navigationBar"] = "UINavigationBar", ["collectionView"] = "UICollectionView", ["collectionViewCell"] = "UICollectionViewCell",
-            ["toolbar"] = "UIToolbar", ["progressView"] = "UIProgressView", ["slider"] = "UISlider",
-            ["viewController"] = "UIViewController", ["tableViewController"] = "UITableViewController", ["navigationController"] = "UINavigationController",
+            ["datePicker"] = "UIDatePicker", ["scrollView"] = "UIScrollView", ["viewController"] = "UIViewController",
         };
         readonly XDocument doc;
         readonly string name;
@@ -149,19 +133,12 @@ namespace UIKit
             return o;
         }
 
-        internal UIViewController Controller(XElement e, bool finish = true)
+        internal UIViewController Controller(XElement e)
         {
             var vc = (UIViewController)Make(e, "UIViewController");
             var ve = e.Elements().FirstOrDefault(x => (string)x.Attribute("key") == "view");
-            if (ve != null)
-            {
-                var v = View(ve);
-                vc.View = v;
-                if (v is UITableView tv && vc.GetType().GetProperty("TableView") is { CanWrite: true } tp) tp.SetValue(vc, tv);
-            }
-            var title = (string)e.Elements("navigationItem").Attributes("title").FirstOrDefault();
-            if (title != null) vc.NavigationItem.Title = title;
-            if (finish) Finish();
+            if (ve != null) vc.View = View(ve);
+            Finish();
             vc.Storyboard = storyboard;
             return vc;
         }
@@ -176,7 +153,6 @@ namespace UIKit
                     var pid = (string)e.Attribute("id");
                     if ((string)e.Attribute("placeholderIdentifier") == "IBFilesOwner" && owner != null && pid != null) { ids[pid] = owner; made.Add((e, owner)); }
                 }
-                else if (classes.TryGetValue(e.Name.LocalName, out var c) && c.EndsWith("Controller")) top.Add(Controller(e, false));
                 else top.Add(View(e));
             }
             Finish();
@@ -189,37 +165,21 @@ namespace UIKit
             var a = (Func<string, string>)(n => (string)e.Attribute(n));
             if (a("tag") is string tag) v.Tag = nint.Parse(tag, CultureInfo.InvariantCulture);
             if (a("hidden") == "YES") v.Hidden = true;
-            if (a("userInteractionEnabled") == "NO") v.UserInteractionEnabled = false;
-            var text = a("text") ?? e.Elements("string").FirstOrDefault(s => (string)s.Attribute("key") == "text")?.Value;
+            var text = a("text");
             switch (v)
             {
                 case UILabel l: if (text != null) l.Text = text; break;
-                case UITextField f: if (text != null) f.Text = text; f.Placeholder = a("placeholder") ?? f.Placeholder; if (a("secureTextEntry") == "YES") f.SecureTextEntry = true; break;
-                case UITextView tv: if (text != null) tv.Text = text; if (a("editable") == "NO") tv.Editable = false; break;
-                case UISwitch s: s.On = a("on") == "YES"; break;
-                case UIImageView iv: if (a("image") != null) iv.Image = UIImage.FromBundle(a("image")); break;
-                case UIDatePicker dp: if (a("datePickerMode") is string m) dp.Mode = m == "date" ? UIDatePickerMode.Date : m == "time" ? UIDatePickerMode.Time : UIDatePickerMode.DateAndTime; break;
-                case UISegmentedControl sc:
-                    foreach (var s in e.Elements("segments").Elements("segment")) sc.InsertSegment((string)s.Attribute("title"), sc.NumberOfSegments, false);
-                    if (a("selectedSegmentIndex") is string si) sc.SelectedSegment = nint.Parse(si, CultureInfo.InvariantCulture);
-                    break;
+                case UITextField f: f.Placeholder = a("placeholder") ?? f.Placeholder; break;
+                case UITextView tv: if (text != null) tv.Text = text; break;
             }
             if (v is UIButton b)
                 foreach (var s in e.Elements("state"))
-                {
-                    var st = (string)s.Attribute("key") switch { "selected" => UIControlState.Selected, "highlighted" => UIControlState.Highlighted, "disabled" => UIControlState.Disabled, _ => UIControlState.Normal };
-                    if (s.Attribute("title") != null) b.SetTitle((string)s.Attribute("title"), st);
-                    if (s.Attribute("image") != null) b.SetImage(UIImage.FromBundle((string)s.Attribute("image")), st);
-                    if (s.Attribute("backgroundImage") != null) b.SetBackgroundImage(UIImage.FromBundle((string)s.Attribute("backgroundImage")), st);
-                }
-            if (v is UIControl ctl) { if (a("selected") == "YES") ctl.Selected = true; if (a("enabled") == "NO") ctl.Enabled = false; }
-            var r = e.Elements("rect").FirstOrDefault(x => (string)x.Attribute("key") == "frame");
-            if (r != null) v.Frame = new CGRect(D(r, "x"), D(r, "y"), D(r, "width"), D(r, "height"));
+                    if (s.Attribute("title") != null) b.SetTitle((string)s.Attribute("title"), UIControlState.Normal);
             Children(e, v);
             var content = e.Elements().FirstOrDefault(x => (string)x.Attribute("key") == "contentView");
             if (content != null)
             {
-                var cv = v is UITableViewCell cell ? cell.ContentView : v is UICollectionViewCell cc ? cc.ContentView : null;
+                var cv = v is UITableViewCell cell ? cell.ContentView : null;
                 if (cv != null)
                 {
                     if ((string)content.Attribute("id") is string cid) ids[cid] = cv;
@@ -236,12 +196,7 @@ namespace UIKit
         {
             foreach (var s in e.Elements("subviews").Elements()) v.AddSubview(View(s));
             foreach (var c in e.Elements("constraints").Elements("constraint"))
-            {
-                var k = new NSLayoutConstraint { Constant = (nfloat)D(c, "constant"), Identifier = (string)c.Attribute("identifier") };
-                if (Enum.TryParse<NSLayoutAttribute>((string)c.Attribute("firstAttribute"), true, out var fa)) k.FirstAttribute = fa;
-                if ((string)c.Attribute("id") is string id) ids[id] = k;
-                v.AddConstraint(k);
-            }
+                if ((string)c.Attribute("id") is string id) ids[id] = new NSLayoutConstraint { Constant = (nfloat)D(c, "constant") };
         }
 
         // Outlets and embed segues once every object of the scene exists; then awakeFromNib.
@@ -261,8 +216,6 @@ namespace UIKit
                         && Enum.TryParse<UIControlEvent>((string)c.Attribute("eventType"), true, out var ev))
                         ctl.AddTarget(target, new ObjCRuntime.Selector((string)c.Attribute("selector")), ev);
                     else if (c.Name.LocalName == "segue" && o is UIView container && (string)c.Attribute("kind") == "embed") embeds.Add((container, dest));
-                    else if (c.Name.LocalName == "segue" && o is UINavigationController nav && (string)c.Attribute("relationship") == "rootViewController")
-                        nav.SetViewControllers(new[] { Scene(dest) }, false);
                 }
             foreach (var (e, o) in made.ToArray())
                 if (e.Attribute("customClass") != null && o is NSObject n && n != owner) n.AwakeFromNib();
