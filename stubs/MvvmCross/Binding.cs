@@ -400,7 +400,6 @@ namespace MvvmCross.Binding.BindingContext
         readonly IMvxBindingContextOwner _owner;
         readonly TTarget _target;
         string _targetName, _sourcePath, _converterName;
-        IMvxValueConverter _converter;
         object _parameter;
 
         public MvxFluentBindingDescription(IMvxBindingContextOwner owner, TTarget target) { _owner = owner; _target = target; }
@@ -415,18 +414,12 @@ namespace MvvmCross.Binding.BindingContext
             _parameter = converterParameter;
             return this;
         }
-        public MvxFluentBindingDescription<TTarget, TSource> WithConversion(IMvxValueConverter converter, object converterParameter = null)
-        {
-            _converter = converter;
-            _parameter = converterParameter;
-            return this;
-        }
 
         public void Apply()
         {
             if (_target == null) throw new InvalidOperationException("MvxBind: null target for " + typeof(TTarget).Name + " bound to " + _sourcePath + " (outlet not connected?)");
-            var converter = _converter ?? (_converterName == null ? null : MvxValueConverterRegistry.Instance.Find(_converterName)
-                ?? throw new InvalidOperationException("MvxBind: no value converter named " + _converterName));
+            var converter = _converterName == null ? null : MvxValueConverterRegistry.Instance.Find(_converterName)
+                ?? throw new InvalidOperationException("MvxBind: no value converter named " + _converterName);
             var binding = new MvxFullBinding(MvxTargetBindingFactoryRegistry.Instance.Create(_target, _targetName), _sourcePath, converter, _parameter, MvxBindingMode.Default);
             _owner.BindingContext.RegisterBinding(_target, binding);
         }

@@ -186,12 +186,6 @@ namespace MvvmCross.Platform.Converters
         object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture);
     }
 
-    public abstract class MvxValueConverter : IMvxValueConverter
-    {
-        public virtual object Convert(object value, Type targetType, object parameter, CultureInfo culture) => value;
-        public virtual object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture) => value;
-    }
-
     public abstract class MvxValueConverter<TFrom, TTo> : IMvxValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)

@@ -349,7 +349,7 @@ namespace Foundation
         }
     }
 
-    public enum NSDocumentType { HTML = 3 }
+    public enum NSDocumentType { PlainText, HTML = 3 }
 
     public class NSAttributedStringDocumentAttributes
     {

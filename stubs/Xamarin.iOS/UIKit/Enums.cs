@@ -10,7 +10,7 @@ namespace UIKit
     public enum UIViewContentMode : long { ScaleToFill, ScaleAspectFit, ScaleAspectFill, Center = 4 }
     [Flags] public enum UIViewAutoresizing : ulong { None = 0, FlexibleWidth = 2, FlexibleHeight = 16, FlexibleBottomMargin = 32 }
     [Flags] public enum UIViewAnimationOptions : ulong { BeginFromCurrentState = 4, CurveEaseOut = 2 << 16 }
-    public enum UIViewAnimationCurve : long { EaseInOut, EaseIn, EaseOut, Linear }
+    public enum UIViewAnimationCurve : long { EaseInOut }
     public enum UIButtonType : long { Custom, System }
     [Flags] public enum UIControlState : ulong { Normal = 0, Highlighted = 1, Disabled = 2, Selected = 4 }
     [Flags] public enum UIControlEvent : ulong { TouchDown = 1, TouchUpInside = 64, ValueChanged = 4096, EditingDidBegin = 65536, EditingChanged = 131072, EditingDidEnd = 262144 }

@@ -8,7 +8,7 @@ namespace UIKit
 {
     public enum UIApplicationState : long { Active, Inactive, Background }
 
-    public enum UIBackgroundFetchResult : ulong { NewData, NoData, Failed }
+    public enum UIBackgroundFetchResult : ulong { NewData }
 
     [Flags] public enum UIUserNotificationType : ulong { None = 0, Badge = 1, Sound = 2, Alert = 4 }
 

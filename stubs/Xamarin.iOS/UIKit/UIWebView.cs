@@ -12,7 +12,7 @@ using Foundation;
 
 namespace UIKit
 {
-    public enum UIWebViewNavigationType : long { LinkClicked, FormSubmitted, BackForward, Reload, FormResubmitted, Other }
+    public enum UIWebViewNavigationType : long { LinkClicked, FormSubmitted, Other = 5 }
 
     public interface IUIWebViewDelegate { }
 

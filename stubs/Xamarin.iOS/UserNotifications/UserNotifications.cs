@@ -7,7 +7,7 @@ namespace UserNotifications
 {
     [Flags] public enum UNAuthorizationOptions : ulong { None = 0, Badge = 1, Sound = 2, Alert = 4 }
 
-    [Flags] public enum UNNotificationPresentationOptions : ulong { None = 0, Badge = 1, Sound = 2, Alert = 4 }
+    [Flags] public enum UNNotificationPresentationOptions : ulong { None = 0 }
 
     public interface IUNUserNotificationCenterDelegate { }
 
