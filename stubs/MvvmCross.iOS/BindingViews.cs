@@ -130,7 +130,6 @@ namespace MvvmCross.Binding.iOS
             r.RegisterFactory(typeof(UIButton), "TouchUpInside", t => new MvxEventCommandTargetBinding(t, "TouchUpInside"), true);
             r.RegisterFactory(typeof(UIBarButtonItem), "Clicked", t => new MvxEventCommandTargetBinding(t, "Clicked"), true);
             r.RegisterDefaultName(typeof(UIImageView), "Image");
-            r.RegisterFactory(typeof(UISwitch), "On", t => new MvxPropertyEventTargetBinding(t, "On", "ValueChanged"), true);
             r.RegisterFactory(typeof(UIDatePicker), "Date", t => new MvxPropertyEventTargetBinding(t, "Date", "ValueChanged"), true);
             r.RegisterDefaultName(typeof(MvxTableViewSource), "ItemsSource");
             r.RegisterDefaultName(typeof(MvxPickerViewModel), "ItemsSource");

@@ -211,10 +211,6 @@ namespace UIKit
                 case UITextView _:
                     v.BecomeFirstResponder();
                     return null;
-                case UISwitch sw:
-                    sw.On = !sw.On;
-                    sw.SendActionForControlEvents(UIControlEvent.ValueChanged);
-                    return null;
                 case UIControl ctl:
                     ctl.SendActionForControlEvents(UIControlEvent.TouchDown);
                     ctl.SendActionForControlEvents(UIControlEvent.TouchUpInside);
@@ -410,7 +406,6 @@ namespace UIKit
                     var img = (b.ImageForState(UIControlState.Normal) ?? b.BackgroundImageForState(UIControlState.Normal))?.Name;
                     s.Append(label != null ? " " + Q(label) : img != null ? " <" + img + ">" : "");
                     break;
-                case UISwitch sw: s.Append(sw.On ? " on" : " off"); break;
                 case UIDatePicker dp: s.Append(' ').Append(((DateTime)dp.Date).ToLocalTime().ToString(dp.Mode == UIDatePickerMode.Time ? "HH:mm" : dp.Mode == UIDatePickerMode.Date ? "yyyy-MM-dd" : "yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture)); break;
                 case UIPickerView pv:
                     var row = pv.SelectedRowInComponent(0);
