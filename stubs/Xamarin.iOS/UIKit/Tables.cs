@@ -1,4 +1,4 @@
-// Stand-in for UIKit's tables and collections (Xamarin.iOS): a table asks its source for sections, rows and cells.
+// Stand-in for UIKit's tables (Xamarin.iOS): a table asks its source for sections, rows and cells.
 using System;
 using System.Collections.Generic;
 using System.Linq;
