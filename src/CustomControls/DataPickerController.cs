@@ -1,3 +1,4 @@
+using System;
 using UIKit;
 using System.Drawing;
 using System.Runtime.CompilerServices;
@@ -58,8 +59,8 @@ namespace BraveRel.iOS.CustomControls
             // Alpha applies to subviews too, so the picker and the button are also translucent.
             View.Alpha = 0.4f;
 
-            // The view is split in thirds. For a 600-point height the picker fills 400–600 and the
-            // button sits at 350–400, just above it.
+            // The view becomes the bottom third of its height with the button strip above it. For a
+            // 600-point height it sits at 350–600: the button at its top 50 points, the picker below.
             var height = (float)View.Bounds.Height / 3;
 
             // Only phones get a Done button; elsewhere the popover has to be dismissed some other
@@ -68,7 +69,7 @@ namespace BraveRel.iOS.CustomControls
             {
                 buttonHeight = 50;
                 var closeButton = UIButton.FromType(UIButtonType.System);
-                closeButton.Frame = new RectangleF(0, height + height - 50, (float)View.Bounds.Width, buttonHeight);
+                closeButton.Frame = new RectangleF(0, 0, (float)View.Bounds.Width, buttonHeight);
                 closeButton.AutoresizingMask = UIViewAutoresizing.FlexibleWidth;
                 closeButton.SetTitle("Done", UIControlState.Normal);
                 View.AddSubview(closeButton);
@@ -80,21 +81,21 @@ namespace BraveRel.iOS.CustomControls
                 Mode = UIDatePickerMode.Date
             };
             picker.BackgroundColor = UIColor.Gray;
-            picker.Frame = new RectangleF(0, height + height, (float)View.Bounds.Width, height);
+            picker.Frame = new RectangleF(0, buttonHeight, (float)View.Bounds.Width, height);
             picker.AutoresizingMask = UIViewAutoresizing.FlexibleWidth | UIViewAutoresizing.FlexibleHeight | UIViewAutoresizing.FlexibleBottomMargin;
 
             View.AddSubview(picker);
     
-            picker.ValueChanged += (sender, args) => DateViewModel.Instance.LabelText =picker.Date.ToString();
+            picker.ValueChanged += (sender, args) => DateViewModel.Instance.LabelText =((DateTime)picker.Date).ToLocalTime().ToShortDateString();
 
-                View.Frame = new RectangleF(0, height + height, (float)View.Frame.Size.Width, height);
+                View.Frame = new RectangleF(0, height + height - buttonHeight, (float)View.Frame.Size.Width, height + buttonHeight);
         }
 
         public void PresentFromPopover(UIView sender)
         {
             popover = new UIPopoverController(this);
             popover.PopoverContentSize = new SizeF(300f, 150f);
-            var rect = new RectangleF((float)sender.Frame.X, 0, (float)sender.Frame.Width, (float)sender.Frame.Height);
+            var rect = new RectangleF(0, 0, (float)sender.Frame.Width, (float)sender.Frame.Height);
             popover.PresentFromRect(rect, sender, UIPopoverArrowDirection.Any, true);
         }
     }

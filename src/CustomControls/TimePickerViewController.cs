@@ -113,7 +113,7 @@ namespace BraveRel.iOS.CustomControls
             popover = new UIPopoverController(this);
             // Fixed 300×150 content size, independent of the view's own bounds.
             popover.PopoverContentSize = new SizeF(300f, 150f);
-            var rect = new RectangleF((float)sender.Frame.X, 0, (float)sender.Frame.Width, (float)sender.Frame.Height);
+            var rect = new RectangleF(0, 0, (float)sender.Frame.Width, (float)sender.Frame.Height);
             popover.PresentFromRect(rect, sender, UIPopoverArrowDirection.Any, true);
         }
     }
