@@ -68,6 +68,7 @@ namespace BraveRel.iOS.CustomControls
             {
                 if (this.Text == Placeholder)
                 {
+                    this.Text = string.Empty;
                     this._floatingLabel.Text = Placeholder;
                     this._floatingLabel.SizeToFit();
                     this._floatingLabel.Frame = new CGRect(0, this._floatingLabel.Font.LineHeight, this._floatingLabel.Frame.Size.Width, this._floatingLabel.Frame.Size.Height);

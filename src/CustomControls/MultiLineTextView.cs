@@ -33,6 +33,8 @@ namespace BraveRel.iOS.CustomControls
         {
 
             Placeholder = "Enter the text";
+            if (string.IsNullOrEmpty(this.Text))
+                this.Text = this.Placeholder;
             CGRect frame = new CGRect((float)this.Frame.X, (float)this.Frame.Y, (float)this.Frame.Width, (float)this.Frame.Height);
             // Forces the height to 60 pt and keeps the x, y and width as they were.
             frame.Size = new CGSize((float)this.Frame.Width, 60f);
