@@ -60,7 +60,7 @@ namespace BraveRel.iOS.CustomControls
 
             _bottomLayer = new CALayer();
             // Placed at y equal to the frame height, the 1.2 pt underline sits just below the
-            // visible bounds and uses the frame as it stands now, so later resizes do not move it.
+            // visible bounds; LayoutSubviews fits it again to the current frame.
             _bottomLayer.Frame = new RectangleF(0.0f, (float)Frame.Height, (float)Frame.Size.Width, 1.2f);
             Layer.AddSublayer(_bottomLayer);
             AddSubview(_floatingLabel);
@@ -103,6 +103,7 @@ namespace BraveRel.iOS.CustomControls
         public override void LayoutSubviews()
         { // Should We Animate ?
             base.LayoutSubviews();
+            _bottomLayer.Frame = new RectangleF(0.0f, (float)Frame.Height, (float)Frame.Size.Width, 1.2f);
 
             Action updateLabel = new Action(() =>
             {

@@ -56,8 +56,8 @@ namespace BraveRel.iOS.CustomControls
             _edgeInsets = new UIEdgeInsets(0, 20, 0, 0);
 
             _bottomLayer = new CALayer();
-            // A 0.9 pt underline 5 pt below the bottom edge of the frame, measured when the label
-            // is set up.
+            // A 0.9 pt underline 5 pt below the bottom edge of the frame; LayoutSubviews fits it
+            // again to the current frame.
             _bottomLayer.Frame = new RectangleF(0.0f, (float)Frame.Height + 5f, (float)Frame.Width, 0.9f);
             Layer.AddSublayer(_bottomLayer);
             AddSubview(_floatingLabel);
@@ -104,6 +104,7 @@ namespace BraveRel.iOS.CustomControls
         public override void LayoutSubviews()
         { // Should We Animate ?
             base.LayoutSubviews();
+            _bottomLayer.Frame = new RectangleF(0.0f, (float)Frame.Height + 5f, (float)Frame.Width, 0.9f);
 
             Action updateLabel = new Action(() =>
             {
