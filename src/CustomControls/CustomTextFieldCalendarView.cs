@@ -60,9 +60,8 @@ namespace BraveRel.iOS.CustomControls
             RightView = rightView;
 
             rightView.ContentMode = UIViewContentMode.Center;
-            // Icon width is the field width minus 370, which is zero or negative for fields 370 pt
-            // wide or less; e.g. a 400 pt field gives a 30 pt icon area.
-            rightView.Frame = new CGRect(0, 0, this.Frame.Size.Width - 370, this.Frame.Size.Height);
+            // A 20 pt icon area, whatever the field's width.
+            rightView.Frame = new CGRect(0, 0, 20, this.Frame.Size.Height);
             RightViewMode = UITextFieldViewMode.Always;
         }
 

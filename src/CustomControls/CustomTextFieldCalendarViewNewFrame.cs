@@ -54,9 +54,8 @@ namespace BraveRel.iOS.CustomControls
             // it is the same view object.
             RightView = imgCalendarIcon;
             imgCalendarIcon.ContentMode = UIViewContentMode.Center;
-            // The icon width follows the field width at construction: a 425-point field gives a
-            // 20-point-wide icon view.
-            imgCalendarIcon.Frame = new CGRect(0, 0, Frame.Size.Width - 405, Frame.Size.Height);
+            // A 20-point-wide icon view, whatever the field's width.
+            imgCalendarIcon.Frame = new CGRect(0, 0, 20, Frame.Size.Height);
             RightViewMode = UITextFieldViewMode.Always;
         }
 

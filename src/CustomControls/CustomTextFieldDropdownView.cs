@@ -56,9 +56,8 @@ namespace BraveRel.iOS.CustomControls
             var rightImage = UIImage.FromBundle("dropdown_icon");
             rightView.Image = rightImage;
             rightView.ContentMode = UIViewContentMode.Center;
-            // Width is the field width minus 370, taken at creation, so the arrow area is empty
-            // unless the field is wider than 370 pt.
-            rightView.Frame = new CGRect(0, 0, this.Frame.Size.Width - 370, this.Frame.Size.Height);
+            // A 20 pt arrow area, whatever the field's width.
+            rightView.Frame = new CGRect(0, 0, 20, this.Frame.Size.Height);
             RightView = rightView;
         }
 

@@ -50,9 +50,8 @@ namespace BraveRel.iOS.CustomControls
             UIImage image = UIImage.FromBundle("dropdown_icon");
             imageView.Image = image;
             imageView.ContentMode = UIViewContentMode.Center;
-            // The width is derived once from the field's frame at this point: a 420-point-wide
-            // field gives a 15-point icon view.
-            imageView.Frame = new CGRect(0, 0, Frame.Size.Width - 405, Frame.Size.Height);
+            // A 20-point-wide icon view, whatever the field's width.
+            imageView.Frame = new CGRect(0, 0, 20, Frame.Size.Height);
             RightView = imageView;
         }
 

@@ -51,9 +51,8 @@ namespace BraveRel.iOS.CustomControls
             var rightImage = UIImage.FromBundle("User_Search");
             rightView.Image = rightImage;
             rightView.ContentMode = UIViewContentMode.Center;
-            // Icon area is 20 pt high and as wide as the field minus 370, taken at creation;
-            // fields 370 pt wide or less get no visible icon.
-            rightView.Frame = new CGRect(0, 0, this.Frame.Size.Width - 370, 20);
+            // Icon area is 20 pt high and 20 pt wide, whatever the field's width.
+            rightView.Frame = new CGRect(0, 0, 20, 20);
             RightView = rightView;
         }
 

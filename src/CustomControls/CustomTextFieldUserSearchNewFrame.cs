@@ -49,7 +49,7 @@ namespace BraveRel.iOS.CustomControls
             imgUserSearchIcon.ContentMode = UIViewContentMode.Center;
             // Unlike the calendar and dropdown fields, the icon height is fixed at 20 instead of
             // following the field height.
-            imgUserSearchIcon.Frame = new CGRect(0, 0, Frame.Size.Width - 405, 20);
+            imgUserSearchIcon.Frame = new CGRect(0, 0, 20, 20);
             RightView = imgUserSearchIcon; 
         }
 

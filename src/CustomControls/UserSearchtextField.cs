@@ -53,9 +53,8 @@ namespace BraveRel.iOS.CustomControls
             UIImage image = UIImage.FromBundle("User_Search");
             imgUserArrowIcon.Image = image;
             imgUserArrowIcon.ContentMode = UIViewContentMode.Center;
-            // This subtracts 380 rather than 405: a 400-point-wide field gives a 20-point icon
-            // view.
-            imgUserArrowIcon.Frame = new CGRect(0, 0, Frame.Size.Width - 380, Frame.Size.Height);
+            // A 20-point-wide icon view, whatever the field's width.
+            imgUserArrowIcon.Frame = new CGRect(0, 0, 20, Frame.Size.Height);
             RightView = imgUserArrowIcon;
         }
 
