@@ -148,12 +148,10 @@ namespace BraveRel.iOS
                         new Action<DateTime>((dateTime) =>
                         {
                         // Joins the chosen date with the chosen time, e.g. 03/14/2024 plus 02:05
-                        // PM gives "03/14/2024 02:05 PM". The date part uses the invariant
-                        // culture, the time part the current culture.
-                        string date = selectedDate + " " + dateTime.ToString("hh:mm tt");
+                        // PM gives "03/14/2024 02:05 PM". Both parts use the invariant culture,
+                        // as ParseExact below does.
+                        string date = selectedDate + " " + dateTime.ToString("hh:mm tt", CultureInfo.InvariantCulture);
                             txt_DateTimeRecieved.Text = date;
-                            // ParseExact uses the invariant culture, so it throws if the current
-                            // culture's AM/PM designators differ from "AM"/"PM".
                             DateTime parsedDate = DateTime.ParseExact(date, "MM/dd/yyyy hh:mm tt", CultureInfo.InvariantCulture);
 
                         _vm.DateTimeRecieved = txt_DateTimeRecieved.Text;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using Xunit;
 
@@ -65,6 +66,27 @@ namespace BraveRel.Tests
             Assert.Contains("FraudCustomerDetailsViewController", app.Run("tap OK"));
             Assert.Contains("txt_customer_account_number \"\" disabled", app.Run("tap btn_no_account"));
             Assert.Contains("FraudThreatDetailsViewController", app.Run("tap btn_Next"));
+        }
+
+        [Fact]
+        public void FraudContactTimeIsTakenOnADeviceWithOtherAmPmDesignators()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            var uiCulture = CultureInfo.CurrentUICulture;
+            var threadCulture = CultureInfo.DefaultThreadCurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("ja-JP");
+                app.OpenForm("Fraud Report");
+                Assert.Contains("txt_DateTimeRecieved \"03/14/2026 02:05 PM\"", app.Run(new[] { "type txt_customer_account_number 4455", "tap btn_Next" }
+                    .Concat(AppFixture.When("txt_DateTimeRecieved", "2026-03-14", "14:05")).ToArray()));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+                CultureInfo.CurrentUICulture = uiCulture;
+                CultureInfo.DefaultThreadCurrentCulture = threadCulture;
+            }
         }
     }
 }
