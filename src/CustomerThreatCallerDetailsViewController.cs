@@ -49,7 +49,7 @@ namespace BraveRel.iOS
             stepperview.label3.Text = "Additional Details";
             stepperview.firstBtn.Selected = true;
             progressLevelView.AddSubview(stepperview);
-            stepperview.Frame = progressLevelView.Frame;
+            stepperview.Frame = progressLevelView.Bounds;
 
             SetMandotoryFieldLabel(firstname_hint, "<font color='#000000'>First name of person making threat</font> <font color='#ff4d4d'>*</font>");
             SetMandotoryFieldLabel(lastname_hint, "<font color='#000000'>Last name of person making threat</font> <font color='#ff4d4d'>*</font>");

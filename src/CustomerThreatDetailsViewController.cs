@@ -273,10 +273,8 @@ namespace BraveRel.iOS
             view.secondBtn.Selected = true;
             view.thirdBtn.Selected = false;
             view.ProgressLine_one.BackgroundColor = UIColor.FromRGB(118, 188, 33);
-            // The header takes the placeholder's Frame, which is in the parent's coordinates, yet
-            // it is added inside the placeholder. It only lines up when the placeholder sits at
-            // its parent's origin.
-            view.Frame = progresslevelView.Frame;
+            // The header fills the placeholder it is added to: its Bounds, in its own coordinates.
+            view.Frame = progresslevelView.Bounds;
 
             progresslevelView.AddSubview(view);
             #endregion
@@ -395,6 +393,7 @@ namespace BraveRel.iOS
             // model navigates to the next step.
             txt_date_occured.ResignFirstResponder();
             txt_calarification_of_threat.ResignFirstResponder();
+            txt_classification_of_person_making_threat.ResignFirstResponder();
             txt_account_number.ResignFirstResponder();
             txt_teephonenumber.ResignFirstResponder();
             txt_personthreat.ResignFirstResponder();

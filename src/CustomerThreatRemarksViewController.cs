@@ -48,7 +48,7 @@ namespace BraveRel.iOS
             loadView.firstBtn.Selected = true;
             loadView.secondBtn.Selected = true;
             loadView.thirdBtn.Selected = true;
-            loadView.Frame = progresslevelView.Frame;
+            loadView.Frame = progresslevelView.Bounds;
             this.progresslevelView.AddSubview(loadView);
 
             SetPickerView("Account Noted", txt_account_noted);

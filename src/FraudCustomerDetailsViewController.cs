@@ -51,9 +51,8 @@ namespace BraveRel.iOS
             // Marks the first of the three steps as the current one.
             stepperview.firstBtn.Selected = true;
             progressLevelView.AddSubview(stepperview);
-            // The stepper takes the container's Frame, which is in the superview's coordinates; it
-            // lines up only while the container sits at the origin of its parent.
-            stepperview.Frame = progressLevelView.Frame;
+            // The stepper fills the container: its Bounds, in the container's own coordinates.
+            stepperview.Frame = progressLevelView.Bounds;
             SetMandotoryFieldLabel(firstname_hint, "<font color='#000000'>Caller's name(first and last name)</font> <font color='#ff4d4d'>*</font>");
             SetMandotoryFieldLabel(customeraccount_hint, "<font color='#000000'>Customer bill account number</font> <font color='#ff4d4d'>*</font>");
             SetMandotoryFieldLabel(callback_hint, "<font color='#000000'>Call back phone number</font> <font color='#ff4d4d'>*</font>");

@@ -113,7 +113,7 @@ namespace BraveRel.iOS
 				personal_Info_view.Hidden = false;
 				if(isheightIncreased)
 				{
-					view_Height_Constraint.Constant = 900;
+					view_Height_Constraint.Constant = 1110;
 				}
 				else{
 					view_Height_Constraint.Constant = 800;

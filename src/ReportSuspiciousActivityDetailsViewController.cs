@@ -45,7 +45,7 @@ namespace BraveRel.iOS
             (view.firstBtn).Selected = true;
 
             this.progressLevelView.AddSubview(view);
-            view.Frame = progressLevelView.Frame;
+            view.Frame = progressLevelView.Bounds;
 
 			SetMandotoryFieldLabel(lbl_facility, "<font color='#000000'>Facility</font> <font color='#ff4d4d'>*</font>");
 		}

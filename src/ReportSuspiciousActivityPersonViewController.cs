@@ -50,7 +50,7 @@ namespace BraveRel.iOS
             progressView.secondBtn.Selected = true;
             progressView.thirdBtn.Selected = false;
             progressView.ProgressLine_one.BackgroundColor =  UIColor.FromRGB(118, 188, 33);
-            progressView.Frame = progressLevelView.Frame;
+            progressView.Frame = progressLevelView.Bounds;
             progressLevelView.AddSubview(progressView);
         }
 

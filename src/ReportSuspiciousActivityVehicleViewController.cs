@@ -64,9 +64,8 @@ namespace BraveRel.iOS
             progressView.ProgressLine_one.BackgroundColor = UIColor.FromRGB(118, 188, 33);
             progressView.ProgressLine_Two.BackgroundColor = UIColor.FromRGB(118, 188, 33);
 
-            // The progress view copies the placeholder's Frame, which is in the superview's
-            // coordinates, so it lines up only while the placeholder sits at origin zero.
-            progressView.Frame = progressLevelViews.Frame;
+            // The progress view fills the placeholder: its Bounds, in its own coordinates.
+            progressView.Frame = progressLevelViews.Bounds;
             progressLevelViews.AddSubview(progressView);
         }
 

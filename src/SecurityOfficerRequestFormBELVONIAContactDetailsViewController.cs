@@ -46,7 +46,7 @@ namespace BraveRel.iOS
             progressView.label1.Text = "Location Details";
             progressView.label2.Text = "Officer Duty/ Facility Details";
             progressView.label3.Text = "Contoso Contact Details";
-            progressView.Frame = progressLevelView.Frame;
+            progressView.Frame = progressLevelView.Bounds;
             progressView.label2.TextColor = UIColor.FromRGB(118, 188, 33);
             progressView.label3.TextColor = UIColor.FromRGB(118, 188, 33);
 

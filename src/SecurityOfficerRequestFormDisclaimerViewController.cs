@@ -29,7 +29,11 @@ namespace BraveRel.iOS
             base.ViewDidLoad();
         }
 
-        public override void ViewWillAppear(bool animated) => NavigationController.SetNavigationBarHidden(true, true);
+        public override void ViewWillAppear(bool animated)
+        {
+            base.ViewWillAppear(animated);
+            NavigationController.SetNavigationBarHidden(true, true);
+        }
 
         void InitBindings()
         {

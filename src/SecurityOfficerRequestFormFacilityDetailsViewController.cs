@@ -225,7 +225,7 @@ namespace BraveRel.iOS
             progressBarLevel.thirdBtn.Selected = false;
             progressBarLevel.ProgressLine_one.BackgroundColor = UIColor.FromRGB(118, 188, 33);
             progressBarLevel.label2.TextColor = UIColor.FromRGB(118, 188, 33);
-            progressBarLevel.Frame = progressLevelView.Frame;
+            progressBarLevel.Frame = progressLevelView.Bounds;
             progressLevelView.AddSubview(progressBarLevel);
 
             //Phone Access

@@ -44,8 +44,8 @@ namespace BraveRel.iOS
             progressLevel.label2.Text = "Officer Duty/ Facility Details";
             progressLevel.label3.Text = "Contoso Contact Details";
             progressLevel.firstBtn.Selected = true;
-            // The progress control takes the frame of the placeholder view it is added to.
-            progressLevel.Frame = progressLevelView.Frame; 
+            // The progress control fills the placeholder view it is added to.
+            progressLevel.Frame = progressLevelView.Bounds; 
             progressLevelView.AddSubview(progressLevel);
 
             btnNext.TouchUpInside += BtnNext_TouchUpInside;
@@ -86,8 +86,11 @@ namespace BraveRel.iOS
             txt_site_address.ResignFirstResponder();
             txt_city.ResignFirstResponder();
             txt_state.ResignFirstResponder();
+            txt_zipcode.ResignFirstResponder();
             txt_local_police_dept.ResignFirstResponder();
             txt_local_police_dept_phone.ResignFirstResponder();
+            txt_site_security_phone.ResignFirstResponder();
+            txt_Directions.ResignFirstResponder();
             _vm.NavigateToFacilityDetailsViewModel.Execute();
         }
 

@@ -40,7 +40,7 @@ namespace BraveRel.iOS
             ProgressView.label1.Text = "Customer Details";
             ProgressView.label2.Text = "Theft Details";
             ProgressView.label3.Text = "Remarks";
-            ProgressView.Frame = progressLevelViews.Frame;
+            ProgressView.Frame = progressLevelViews.Bounds;
             ProgressView.label2.TextColor = UIColor.FromRGB(118, 188, 33);
             ProgressView.label3.TextColor = UIColor.FromRGB(118, 188, 33);
             ProgressView.label3.TextColor = UIColor.FromRGB(118, 188, 33);

@@ -47,7 +47,7 @@ namespace BraveRel.iOS
             progressView.label3.Text = "Remarks";
             progressView.firstBtn.Selected = true;
 
-            progressView.Frame = this.progressLevelViews.Frame;
+            progressView.Frame = this.progressLevelViews.Bounds;
             this.progressLevelViews.AddSubview(progressView);
             
             SetMandotoryFieldLabel(worklocation_caption, "<font color='#000000'>Your work location</font> <font color='#ff4d4d'>*</font>");

@@ -111,9 +111,8 @@ namespace BraveRel.iOS
             progressView.secondBtn.Selected = true;
             progressView.thirdBtn.Selected = false;
             progressView.ProgressLine_one.BackgroundColor = UIColor.FromRGB(118, 188, 33);
-            // The progress view copies the container's frame, including its origin, not its
-            // bounds. A container that is not at 0,0 offsets the view.
-            progressView.Frame = this.progressLevelViews.Frame;
+            // The progress view fills the container: its bounds, in its own coordinates.
+            progressView.Frame = this.progressLevelViews.Bounds;
             this.progressLevelViews.AddSubview(progressView);
 
             //First view details
