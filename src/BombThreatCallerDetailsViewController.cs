@@ -100,6 +100,7 @@ namespace BraveRel.iOS
 
         public override void ViewDidLoad()
         {
+            base.ViewDidLoad();
             DismissKeyboardOnBackgroundTap();
 
             if (ViewModel == null)
