@@ -37,7 +37,6 @@ namespace BraveRel.iOS
             InitBindings();
             InitEvents();
             SetTitle();
-            base.ViewDidLoad();
         }
 
         private void InitViews()

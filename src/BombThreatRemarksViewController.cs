@@ -37,7 +37,6 @@ namespace BraveRel.iOS
             InitViews();
             InitBindings();
             SetTitle();
-            base.ViewDidLoad();
 
 
         }
