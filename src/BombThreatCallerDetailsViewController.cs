@@ -171,7 +171,7 @@ namespace BraveRel.iOS
             progressLevelView.AddSubview(levelview);
             levelview.firstBtn.Selected = true;
 
-            levelview.Frame = progressLevelView.Frame;
+            levelview.Frame = progressLevelView.Bounds;
             SetMandotoryFieldLabel(label_Received_hint, "<font color='#000000'>Time call received</font> <font color='#ff4d4d'>*</font>");
             SetMandotoryFieldLabel(label_Ended_hint, "<font color='#000000'>Time call ended</font> <font color='#ff4d4d'>*</font>");
             if (UIDevice.CurrentDevice.UserInterfaceIdiom == UIUserInterfaceIdiom.Phone)

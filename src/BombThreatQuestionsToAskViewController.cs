@@ -54,7 +54,7 @@ namespace BraveRel.iOS
             progressbar.ProgressLine_one.BackgroundColor = UIColor.FromRGB(118, 188, 33);
             progressLevelView.AddSubview(progressbar);
 
-            progressbar.Frame = progressLevelView.Frame;
+            progressbar.Frame = progressLevelView.Bounds;
         }
 
         private void InitEvents()

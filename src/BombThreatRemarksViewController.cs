@@ -57,9 +57,7 @@ namespace BraveRel.iOS
             view.thirdBtn.Selected = true;
             view.ProgressLine_one.BackgroundColor= UIColor.FromRGB(118, 188, 33);
             view.ProgressLine_Two.BackgroundColor = UIColor.FromRGB(118, 188, 33);
-            // The progress view takes the outlet's frame, so it lines up only while the outlet
-            // sits at the origin of its parent.
-            view.Frame = progressLevelView.Frame;
+            view.Frame = progressLevelView.Bounds;
 
             // The red asterisk marks the date as a required field.
             SetMandotoryFieldLabel(lable_Date_hint, "<font color='#000000'>Date </font> <font color='#ff4d4d'>*</font>");

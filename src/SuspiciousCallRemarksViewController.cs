@@ -50,10 +50,7 @@ namespace BraveRel.iOS
             screenLevel.thirdBtn.Selected = true;
             screenLevel.ProgressLine_one.BackgroundColor = UIColor.FromRGB(118, 188, 33);
             screenLevel.ProgressLine_Two.BackgroundColor = UIColor.FromRGB(118, 188, 33);
-            // The bar takes the placeholder's frame, which is in the placeholder's superview's
-            // coordinates; it lines up inside the placeholder only while that frame's origin is
-            // zero.
-            screenLevel.Frame = this.progressLevelViews.Frame;
+            screenLevel.Frame = this.progressLevelViews.Bounds;
             this.progressLevelViews.AddSubview(screenLevel);
             // Bindings are applied before base.ViewDidLoad, so the view model values are in the
             // fields before base setup runs.

@@ -76,9 +76,7 @@ namespace BraveRel.iOS
             screenLevel.secondBtn.Selected = true;
             screenLevel.thirdBtn.Selected = false;
             screenLevel.ProgressLine_one.BackgroundColor = UIColor.FromRGB(118, 188, 33);
-            // The bar takes the placeholder's frame, which is in the superview's coordinates, so
-            // it is offset by any nonzero origin.
-            screenLevel.Frame = this.progressLevelViews.Frame;
+            screenLevel.Frame = this.progressLevelViews.Bounds;
             this.progressLevelViews.AddSubview(screenLevel);
 
         }

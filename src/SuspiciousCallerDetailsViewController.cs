@@ -43,7 +43,7 @@ namespace BraveRel.iOS
             progressView.label2.Text = "Threat Details";
             progressView.label3.Text = "Additional Details";
             progressView.firstBtn.Selected = true;
-            progressView.Frame = progressLevelViews.Frame;
+            progressView.Frame = progressLevelViews.Bounds;
             this.progressLevelViews.AddSubview(progressView);
             SetPickerView("Caller Race", this.txt_caller_race);
             InitBindings();
