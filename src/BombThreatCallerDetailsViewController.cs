@@ -301,6 +301,7 @@ namespace BraveRel.iOS
                 if (Values[i].Item2)
                     strText += Values[i].Item1 + ", ";
             }
+            strText = strText?.Substring(0, strText.Length - 2);
             switch (Helpers.Constants.BombThreatConstants.SelectedMenu)
             {
                 case "Caller Voice":

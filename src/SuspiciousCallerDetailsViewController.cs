@@ -209,6 +209,7 @@ namespace BraveRel.iOS
                 if (Values[i].Item2)
                     Result += Values[i].Item1 + ", ";
             }
+            Result = Result?.Substring(0, Result.Length - 2);
             switch (BombThreatConstants.SelectedMenu)
             {
                 case "Suspicious Caller Voice":

@@ -23,7 +23,7 @@ namespace BraveRel.Tests
             app.Run("tap txt_date", "date datePicker 2026-03-14", "tap btn_done", "type txt_remarks Caller hung up");
             Assert.Contains("submitted", app.Run("tap btnSubmit"));
             var report = app.Received("bombthreat").Last();
-            Assert.Equal("Calm, Accent, ", (string)report["CallerVoice"]);
+            Assert.Equal("Calm, Accent", (string)report["CallerVoice"]);
             Assert.Equal("It goes off at noon", (string)report["ExactWordingOfThreat"]);
             Assert.Equal("Jane Roe", (string)report["YourName"]);
             Assert.Equal("No", (string)report["BombPlaced"]);
@@ -44,7 +44,7 @@ namespace BraveRel.Tests
             app.Run("type txt_ExcatWord Someone will get hurt", "tap btn_Next", "type txt_FullName John Doe", "type txt_Title Analyst", "type txt_Remarks Reported");
             Assert.Contains("submitted", app.Run("tap btn_Submit"));
             var report = app.Received("suspiciouscall").Last();
-            Assert.Equal("Calm, ", (string)report["CallerVoice"]);
+            Assert.Equal("Calm", (string)report["CallerVoice"]);
             Assert.Equal("Hispanic", (string)report["RaceOfCaller"]);
             Assert.Equal("03/14/2026 09:40 AM", (string)report["EndTime"]);
             Assert.Equal("Someone will get hurt", (string)report["ExactWordingOfCall"]);
