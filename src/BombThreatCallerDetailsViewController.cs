@@ -100,6 +100,7 @@ namespace BraveRel.iOS
 
         public override void ViewDidLoad()
         {
+            base.ViewDidLoad();
             DismissKeyboardOnBackgroundTap();
 
             if (ViewModel == null)
@@ -170,7 +171,7 @@ namespace BraveRel.iOS
             progressLevelView.AddSubview(levelview);
             levelview.firstBtn.Selected = true;
 
-            levelview.Frame = progressLevelView.Frame;
+            levelview.Frame = progressLevelView.Bounds;
             SetMandotoryFieldLabel(label_Received_hint, "<font color='#000000'>Time call received</font> <font color='#ff4d4d'>*</font>");
             SetMandotoryFieldLabel(label_Ended_hint, "<font color='#000000'>Time call ended</font> <font color='#ff4d4d'>*</font>");
             if (UIDevice.CurrentDevice.UserInterfaceIdiom == UIUserInterfaceIdiom.Phone)
@@ -300,6 +301,7 @@ namespace BraveRel.iOS
                 if (Values[i].Item2)
                     strText += Values[i].Item1 + ", ";
             }
+            strText = strText?.Substring(0, strText.Length - 2);
             switch (Helpers.Constants.BombThreatConstants.SelectedMenu)
             {
                 case "Caller Voice":
