@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using Newtonsoft.Json.Linq;
 using UIKit;
 using Xunit;
@@ -41,12 +43,24 @@ namespace BraveRel.Tests
         {
             app.SignIn();
             app.Run("tap ManageBadgeView", "tap \"Badge Lost\"", "type txt_MailCode MC-204", "type SLID JD4821");
+            var screen = TopScreen();
             Assert.Contains("Your lost badge request was submitted.", app.Run("tap btnSubmit"));
             var received = (JObject)app.Received("badgerequest").Last();
             Assert.Equal("Lost", (string)received["request"]);
             Assert.Equal("MC-204", (string)received["mailCode"]);
             Assert.Equal("JD4821", (string)received["slid"]);
+
+            // The closed screen is let go, keyboard observers and all.
+            Assert.Contains("DashboardViewController", app.Run("tap OK"));
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            GC.Collect();
+            Assert.False(screen.TryGetTarget(out _));
         }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static WeakReference<UIViewController> TopScreen() =>
+            new WeakReference<UIViewController>(((UINavigationController)UIApplication.SharedApplication.KeyWindow.RootViewController).TopViewController);
 
         [Fact]
         public void RequestTheBackEndCannotTakeIsToldAndStaysOnItsScreen()

@@ -223,8 +223,25 @@ namespace BraveRel.iOS.ViewController.Base
 
         protected virtual void RegisterForKeyboardNotifications()
         {
-            NSNotificationCenter.DefaultCenter.AddObserver(UIKeyboard.WillHideNotification, OnKeyboardNotification);
-            NSNotificationCenter.DefaultCenter.AddObserver(UIKeyboard.WillShowNotification, OnKeyboardNotification);
+            keyboardWillHideObserver = NSNotificationCenter.DefaultCenter.AddObserver(UIKeyboard.WillHideNotification, OnKeyboardNotification);
+            keyboardWillShowObserver = NSNotificationCenter.DefaultCenter.AddObserver(UIKeyboard.WillShowNotification, OnKeyboardNotification);
+        }
+
+        NSObject keyboardWillHideObserver, keyboardWillShowObserver;
+
+        /// <summary>
+        /// Taken out of its navigation controller the screen is closed, so its keyboard observers
+        /// go; they would keep it alive and handling the keyboard.
+        /// </summary>
+        public override void DidMoveToParentViewController(UIViewController parent)
+        {
+            base.DidMoveToParentViewController(parent);
+            if (parent == null && keyboardWillShowObserver != null)
+            {
+                NSNotificationCenter.DefaultCenter.RemoveObserver(keyboardWillHideObserver);
+                NSNotificationCenter.DefaultCenter.RemoveObserver(keyboardWillShowObserver);
+                keyboardWillHideObserver = keyboardWillShowObserver = null;
+            }
         }
         
         protected virtual UIView KeyboardGetActiveView()
@@ -247,11 +264,6 @@ namespace BraveRel.iOS.ViewController.Base
             UIView.SetAnimationDuration(UIKeyboard.AnimationDurationFromNotification(notification));
             UIView.SetAnimationCurve((UIViewAnimationCurve) UIKeyboard.AnimationCurveFromNotification(notification));
 
-            // In landscape the keyboard extent is taken from the frame width rather than the
-            // height.
-            bool isLandscape = InterfaceOrientation == UIInterfaceOrientation.LandscapeLeft ||
-                               InterfaceOrientation == UIInterfaceOrientation.LandscapeRight;
-            
             // On hide the begin frame is used, because the end frame is off screen at that point.
             CoreGraphics.CGRect keyboardFrame = visible
                 ? UIKeyboard.FrameEndFromNotification(notification)
@@ -259,7 +271,9 @@ namespace BraveRel.iOS.ViewController.Base
 
             // Adjustments made inside OnKeyboardChanged run within this animation block, so they
             // follow the keyboard's own timing and curve.
-            OnKeyboardChanged(visible, isLandscape ? (float) keyboardFrame.Width : (float) keyboardFrame.Height);
+            // The frame is in screen coordinates that follow the orientation, so its height is the
+            // keyboard's extent in landscape too.
+            OnKeyboardChanged(visible, (float) keyboardFrame.Height);
 
             UIView.CommitAnimations();
         }
@@ -296,10 +310,7 @@ namespace BraveRel.iOS.ViewController.Base
             CoreGraphics.CGRect relativeFrame = viewToCenter.Superview.ConvertRectToView(viewToCenter.Frame, scrollView);
 
             //View area height (taking keyboard + amount of covered scrollview area into account)
-            var visibleSpaceHeight = (InterfaceOrientation == UIInterfaceOrientation.LandscapeLeft ||
-                                      InterfaceOrientation == UIInterfaceOrientation.LandscapeRight
-                                         ? scrollView.Frame.Width
-                                         : scrollView.Frame.Height) - keyboardHeight;
+            var visibleSpaceHeight = scrollView.Frame.Height - keyboardHeight;
 
             // On iPad the field is placed about a fifth of the way down the visible space; on
             // phones about a third.

@@ -258,6 +258,8 @@ namespace Foundation
             return o;
         }
 
+        public void RemoveObserver(NSObject observer) { lock (observers) observers.Remove(observer as Observer); }
+
         internal void RemoveAllObservers() { lock (observers) observers.Clear(); }
 
         public void PostNotification(NSNotification n)
