@@ -158,10 +158,11 @@ namespace BraveRel.iOS
                 System.Diagnostics.Debug.WriteLine(userInfo);
 
                 NSDictionary aps = userInfo["aps"] as NSDictionary;
-                NSDictionary alerts = aps["alert"] as NSDictionary;
-                NSString alert = alerts["body"] as NSString;
-                NSString title = alerts["title"] as NSString;
+                NSDictionary alerts = aps?["alert"] as NSDictionary;
+                NSString alert = alerts?["body"] as NSString;
+                NSString title = alerts?["title"] as NSString;
             }
+            completionHandler(UIBackgroundFetchResult.NewData);
         }
 
         #region UNUserNotificationCenterDelegate
@@ -173,6 +174,8 @@ namespace BraveRel.iOS
             string message = notification.Request.Content.Body;
 
             debugAlert(notificationTitle, message);
+            // The alert above shows it, so the system adds no banner of its own.
+            completionHandler(UNNotificationPresentationOptions.None);
         }
         #endregion
 
