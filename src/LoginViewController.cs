@@ -24,7 +24,7 @@ namespace BraveRel.iOS
         #region Declaration
         private LoginViewModel _vm;
         private Foundation.NSError error;
-        ICredentialsService oCredentialsService;
+        ICredentialsService oCredentialsService = new CredentialsService();
         string Test;
         private LAContext context = new LAContext();
         #endregion

@@ -14,7 +14,7 @@ namespace BraveRel.iOS.Security
         public void PortectList(string key, System.Collections.Generic.List<DirectReport> value)
         {
             var ud = NSUserDefaults.StandardUserDefaults;
-            ud.SetString(key, value.ToString());
+            ud.SetString(key, Newtonsoft.Json.JsonConvert.SerializeObject(value));
         }
 
         /// <summary>
