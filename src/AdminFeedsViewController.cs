@@ -66,33 +66,34 @@ namespace BraveRel.iOS
         }
 
 		/// <summary>
-		/// Trims only one character on each start of editing, so a title of 33 characters needs
-		/// three edits to reach the 30 limit.
+		/// Trims the title to the 30 limit on each start of editing.
 		/// </summary>
 		void Txt_Title_EditingDidBegin(object sender, EventArgs e)
 		{
             var text = txt_Title.Text;
 			if (text.Length > limit)
 			{
-				text = text.Remove(text.Length - 1);
+				text = text.Remove(limit);
 				txt_Title.Text = text;
 			}
 		}
 
         /// <summary>
-        /// Entering the field preselects the first location so a value is set even if the picker
-        /// never changes; with no locations it runs validation instead.
+        /// Entering the field preselects the picker's row (the first location until one is picked)
+        /// so a value is set even if the picker never changes; with no locations it runs
+        /// validation instead.
         /// </summary>
         private void Txt_Location_EditingDidBegin(object sender, EventArgs e)
         {
             if (_vm.LocationsList.Count != 0)
             {
-                _vm.Location = _vm.LocationsList[0].locationName;
+                var row = (int)((UIPickerView)txt_location.InputView).SelectedRowInComponent(0);
+                _vm.Location = _vm.LocationsList[row].locationName;
 				// A fresh LocationsForNotifications copy is assigned rather than the list entry
 				// itself.
 				Contracts.Model.LocationsForNotifications locationsForNotifications = new Contracts.Model.LocationsForNotifications();
-				locationsForNotifications.locationid = _vm.LocationsList[0].locationid;
-				locationsForNotifications.locationName = _vm.LocationsList[0].locationName;
+				locationsForNotifications.locationid = _vm.LocationsList[row].locationid;
+				locationsForNotifications.locationName = _vm.LocationsList[row].locationName;
 				_vm.SelectedLocation = locationsForNotifications;
 			}
             else

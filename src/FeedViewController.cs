@@ -28,6 +28,7 @@ namespace BraveRel.iOS
             }
             _vm = (FeedsViewModel)ViewModel;
             btn_send_Notifications.TouchUpInside += Btn_Send_Notifications_TouchUpInside;
+            InitBindings();
             base.ViewDidLoad();
         }
 

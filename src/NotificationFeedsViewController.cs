@@ -26,8 +26,8 @@ namespace BraveRel.iOS
         }
 
         /// <summary>
-        /// Runs once per load. Bindings are built later in ViewWillAppear, so this only prepares
-        /// the view model, the title and the navigation bar.
+        /// Runs once per load. Bindings are built later, at the first ViewWillAppear, so this only
+        /// prepares the view model, the title and the navigation bar.
         /// </summary>
         public override void ViewDidLoad()
         {
@@ -60,9 +60,10 @@ namespace BraveRel.iOS
 
         public override void ViewWillAppear(bool animated)
         {
-            // Runs on every appearance and before base, so each appearance creates a new table
-            // source and binding set.
-            InitBindings();
+            // Runs on every appearance and before base; the table source and binding set are made
+            // at the first one only.
+            if (Feeds_TableView.Source == null)
+                InitBindings();
             base.ViewWillAppear(animated);
         }
 
