@@ -23,7 +23,7 @@ namespace BraveRel.iOS
             var v = Runtime.GetNSObject<Appbar>(arr.ValueAt(0));
             return v;
         }
-        public string Title { get; set; }
+        public string Title { get { return ViewTitle.Text; } set { ViewTitle.Text = value; } }
 
         public override void AwakeFromNib()
         {

@@ -22,7 +22,7 @@ namespace BraveRel.iOS
             }
             catch(Exception)
             {
-
+                throw;
             }
         }
     }

@@ -39,7 +39,7 @@ namespace BraveRel.iOS
             // Requires the screen to be shown inside a navigation controller; NavigationController
             // is dereferenced without a null check.
             NavigationController.NavigationBarHidden = false;
-            NavigationController.NavigationItem.BackBarButtonItem = new UIBarButtonItem(UIBarButtonSystemItem.Bookmarks);
+            NavigationItem.BackBarButtonItem = new UIBarButtonItem(UIBarButtonSystemItem.Bookmarks);
             InitBindings();
             SetTitle();
             base.ViewDidLoad();

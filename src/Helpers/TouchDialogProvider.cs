@@ -56,6 +56,7 @@ namespace BraveRel.iOS.Helpers
                 var screenBounds = UIScreen.MainScreen.Bounds;
 
                 // to cover tabbar as well
+                loading?.Hide();
                 loading = new LoadingOverlay(screenBounds);
                 UIWindow window = UIApplication.SharedApplication.KeyWindow;
                 UIViewController vc = window.RootViewController;
@@ -80,8 +81,8 @@ namespace BraveRel.iOS.Helpers
         }
         public void HideProgressDialog()
         {
-            // Only the most recent overlay is tracked; calling show twice loses the reference to
-            // the first one.
+            // Only the most recent overlay is tracked; showing again first takes away the one
+            // already shown.
             if (loading != null)
             {
 
