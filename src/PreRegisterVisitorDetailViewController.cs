@@ -146,7 +146,7 @@ namespace BraveRel.iOS
                 {
                     // The date part comes from the first dialog and the time part from the second.
                     // Only the time of day is taken from this picker.
-                    var selectedDateTime = selectedDate + " " + dateTime.ToString("hh:mm tt");
+                    var selectedDateTime = selectedDate + " " + dateTime.ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
 
                     txt_arrival_time.Text = selectedDateTime;
                     // Parsing uses the same pattern the text was built with, so the two must
@@ -180,7 +180,7 @@ namespace BraveRel.iOS
                 var timeDialog = new PreRegisterDatePickerDialog();
                 timeDialog.Show("Select time", "Done", "Cancel", UIDatePickerMode.Time, (dateTime) =>
                 {
-                    var selectedDateTime = selectedDate + " " + dateTime.ToString("hh:mm tt");
+                    var selectedDateTime = selectedDate + " " + dateTime.ToString("hh:mm tt", System.Globalization.CultureInfo.InvariantCulture);
 
                     txt_end_time.Text = selectedDateTime;
                     // Same date-then-time flow as arrival, and the same format rule: build and

@@ -240,11 +240,11 @@ namespace BraveRel.iOS
                 var startTimeDialog = new PreRegisterDatePickerDialog();
                 startTimeDialog.Show("Select time", "Done", "Cancel", UIDatePickerMode.Time, (dateTime =>
                 {
-                    // This builds "MM/dd/yyyy hh:mm tt". The date part uses the invariant culture,
+                    // This builds "MM/dd/yyyy hh:mm tt". Both parts use the invariant culture,
                     // and the same pattern is parsed back just below. If the pattern here changes,
                     // the ParseExact format has to change with it, or ParseExact throws
                     // FormatException.
-                    var t = selectedDate + " " + dateTime.ToString("hh:mm tt");
+                    var t = selectedDate + " " + dateTime.ToString("hh:mm tt", CultureInfo.InvariantCulture);
                     txt_End_Time.Text = t;
 
                     DateTime dateValue = DateTime.ParseExact(t, "MM/dd/yyyy hh:mm tt", CultureInfo.InvariantCulture);
@@ -272,7 +272,7 @@ namespace BraveRel.iOS
                 var startTimeDialog = new PreRegisterDatePickerDialog();
                 startTimeDialog.Show("Select time", "Done", "Cancel", UIDatePickerMode.Time, (dateTime =>
                 {
-                    var t = selectedDate+" "+ dateTime.ToString("hh:mm tt");
+                    var t = selectedDate+" "+ dateTime.ToString("hh:mm tt", CultureInfo.InvariantCulture);
                     txt_Start_Time.Text = t;
 
                     DateTime dateValue =DateTime.ParseExact(t, "MM/dd/yyyy hh:mm tt", CultureInfo.InvariantCulture);

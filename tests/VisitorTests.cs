@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using Xunit;
 
@@ -52,6 +53,28 @@ namespace BraveRel.Tests
             ToVisitors();
             Assert.Contains("Priya Patel", app.Run("tap btn_Add_New", "type txt_searchtext patel", "tap \"Priya Patel\""));
             Assert.DoesNotContain("Priya Patel", app.Run("tap btn_remove"));
+        }
+
+        [Fact]
+        public void VisitTimesArePickedOnAKoreanDevice()
+        {
+            var culture = CultureInfo.CurrentCulture;
+            var uiCulture = CultureInfo.CurrentUICulture;
+            var threadCulture = CultureInfo.DefaultThreadCurrentCulture;
+            var ko = new CultureInfo("ko-KR");
+            CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = CultureInfo.DefaultThreadCurrentCulture = ko;
+            try
+            {
+                ToVisitors();
+                app.Run(new[] { "tap btn_next" }.Concat(AppFixture.When("txt_Start_Time", "2030-03-14", "09:00")).Concat(AppFixture.When("txt_End_Time", "2030-03-14", "11:30")).ToArray());
+                Assert.Contains("\"03/14/2030 11:30 AM\"", app.Run("tap btn_additional_Date"));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+                CultureInfo.CurrentUICulture = uiCulture;
+                CultureInfo.DefaultThreadCurrentCulture = threadCulture;
+            }
         }
     }
 }
