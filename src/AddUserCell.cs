@@ -8,6 +8,8 @@ namespace BraveRel.iOS
 {
     public partial class AddUserCell : UITableViewCell
     {
+        EventHandler removeHandler;
+
         public AddUserCell (IntPtr handle) : base (handle)
         {
         }
@@ -17,11 +19,13 @@ namespace BraveRel.iOS
             lbl_name.Text = oUserHRDetails.FullName;
             lbl_Id.Text = oUserHRDetails.department;
 
-            // Handlers pile up across reuse: one tap calls RemoveUser.RemoveObj once for each user
-            // this cell has ever displayed.
-            btn_remove.TouchUpInside += (object sender, EventArgs e) => {
+            // A reused cell drops the handler of the user it showed before, so a tap removes only
+            // the user it shows now.
+            btn_remove.TouchUpInside -= removeHandler;
+            removeHandler = (object sender, EventArgs e) => {
                 removeUser.RemoveObj(oUserHRDetails);
             };
+            btn_remove.TouchUpInside += removeHandler;
         }
 
 

@@ -9,23 +9,26 @@ namespace BraveRel.iOS
 {
     public partial class AdditionalDateCell : UITableViewCell
     {
-        
+        EventHandler deleteHandler;
+
         public AdditionalDateCell (IntPtr handle) : base (handle)
         {
         }
         
 		/// <summary>
-		/// Each call adds another TouchUpInside handler, so a reused cell will call RemoveObj for
-		/// every item it has shown, including earlier ones.
+		/// A reused cell drops the handler of the item it showed before, so a tap calls RemoveObj
+		/// only for the item it shows now.
 		/// </summary>
 		public void UpdateCell(AdditionalVisitsList oAdditionalVisitsList, IRemoveItem removeItem)
         {
             lbl_startDate.Text = oAdditionalVisitsList.StartDateTime;
             lbl_endDate.Text = oAdditionalVisitsList.EndDateTime;
 
-            btn_delete.TouchUpInside += (object sender, EventArgs e) => {
+            btn_delete.TouchUpInside -= deleteHandler;
+            deleteHandler = (object sender, EventArgs e) => {
 				removeItem.RemoveObj(oAdditionalVisitsList);
 			};
+            btn_delete.TouchUpInside += deleteHandler;
         }
     }
 }
