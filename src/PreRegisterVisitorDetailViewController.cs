@@ -69,8 +69,8 @@ namespace BraveRel.iOS
             progressLevelViewUI.label2.Text = "Visitors";
             progressLevelViewUI.firstBtn.Selected = true;
 
-            // The progress bar is given the placeholder view's frame before it is added into it.
-            progressLevelViewUI.Frame = progressLevelView.Frame;
+            // The progress bar fills the placeholder view it is added into.
+            progressLevelViewUI.Frame = progressLevelView.Bounds;
 
             progressLevelView.AddSubview(progressLevelViewUI);
         }

@@ -109,8 +109,7 @@ namespace BraveRel.iOS
 
 
             // The progress bar marks this as the third step, with the first two step buttons shown
-            // as done. It takes progress_view's frame, which is in the superview's coordinates, so
-            // it lines up only when progress_view sits at its parent's origin.
+            // as done. It fills progress_view, taking its bounds.
             ProgressBarLevel progressBar = ProgressBarLevel.Create();
             progressBar.label1.Text = "Visit Details";
             progressBar.label2.Text = "Visitor";
@@ -120,7 +119,7 @@ namespace BraveRel.iOS
             progressBar.ProgressLine_one.BackgroundColor = UIColor.FromRGB(1, 150, 214);
             progressBar.label2.TextColor = UIColor.FromRGB(1, 150, 214);
             progressBar.label3.TextColor = UIColor.FromRGB(1, 150, 214);
-            progressBar.Frame = progress_view.Frame;
+            progressBar.Frame = progress_view.Bounds;
             progress_view.AddSubview(progressBar);
         }
 

@@ -110,7 +110,7 @@ namespace BraveRel.iOS
             progressView.firstBtn.Selected = true;
             progressView.secondBtn.Selected = true;
             progressView.ProgressLine_one.BackgroundColor = UIColor.FromRGB(118, 188, 33);
-            progressView.Frame = progress_view.Frame;
+            progressView.Frame = progress_view.Bounds;
             progress_view.AddSubview(progressView);
         }
 
