@@ -33,12 +33,13 @@ namespace BraveRel.iOS
         }
 
         /// <summary>
-        /// The order matters: _vm must be assigned before the bindings and events that use it are
-        /// wired. customNavigationBar reads NavigationController, so this screen must be shown
-        /// inside a navigation controller.
+        /// The order matters: the base loads the navigated view model, and _vm must be assigned
+        /// before the bindings and events that use it are wired. customNavigationBar reads
+        /// NavigationController, so this screen must be shown inside a navigation controller.
         /// </summary>
         public override void ViewDidLoad()
         {
+            base.ViewDidLoad();
             // Falls back to building the view model from the IoC container when the screen was
             // created from the storyboard without navigation supplying one.
             if (ViewModel == null)
@@ -55,7 +56,6 @@ namespace BraveRel.iOS
             IntialView();
             SetTitle();
             NavBar();
-            base.ViewDidLoad();
         }
 
         /// <summary>

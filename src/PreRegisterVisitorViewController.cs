@@ -27,6 +27,7 @@ namespace BraveRel.iOS
         }
         public override void ViewDidLoad()
         {
+            base.ViewDidLoad();
             if (this.ViewModel == null)
             {
                 this.ViewModel = Mvx.IocConstruct<PreRegisterVisitorViewModel>();
@@ -37,7 +38,6 @@ namespace BraveRel.iOS
             SetTitle();
             InitViews();
             InitBindings();
-            base.ViewDidLoad();
         }
 
         public override void ViewDidAppear(bool animated)
