@@ -33,12 +33,13 @@ namespace BraveRel.iOS
         }
 
         /// <summary>
-        /// The order matters: _vm must be assigned before the bindings and events that use it are
-        /// wired. customNavigationBar reads NavigationController, so this screen must be shown
-        /// inside a navigation controller.
+        /// The order matters: the base loads the navigated view model, and _vm must be assigned
+        /// before the bindings and events that use it are wired. customNavigationBar reads
+        /// NavigationController, so this screen must be shown inside a navigation controller.
         /// </summary>
         public override void ViewDidLoad()
         {
+            base.ViewDidLoad();
             // Falls back to building the view model from the IoC container when the screen was
             // created from the storyboard without navigation supplying one.
             if (ViewModel == null)
@@ -55,7 +56,6 @@ namespace BraveRel.iOS
             IntialView();
             SetTitle();
             NavBar();
-            base.ViewDidLoad();
         }
 
         /// <summary>
@@ -109,8 +109,7 @@ namespace BraveRel.iOS
 
 
             // The progress bar marks this as the third step, with the first two step buttons shown
-            // as done. It takes progress_view's frame, which is in the superview's coordinates, so
-            // it lines up only when progress_view sits at its parent's origin.
+            // as done. It fills progress_view, taking its bounds.
             ProgressBarLevel progressBar = ProgressBarLevel.Create();
             progressBar.label1.Text = "Visit Details";
             progressBar.label2.Text = "Visitor";
@@ -120,7 +119,7 @@ namespace BraveRel.iOS
             progressBar.ProgressLine_one.BackgroundColor = UIColor.FromRGB(1, 150, 214);
             progressBar.label2.TextColor = UIColor.FromRGB(1, 150, 214);
             progressBar.label3.TextColor = UIColor.FromRGB(1, 150, 214);
-            progressBar.Frame = progress_view.Frame;
+            progressBar.Frame = progress_view.Bounds;
             progress_view.AddSubview(progressBar);
         }
 
@@ -240,11 +239,11 @@ namespace BraveRel.iOS
                 var startTimeDialog = new PreRegisterDatePickerDialog();
                 startTimeDialog.Show("Select time", "Done", "Cancel", UIDatePickerMode.Time, (dateTime =>
                 {
-                    // This builds "MM/dd/yyyy hh:mm tt". The date part uses the invariant culture,
+                    // This builds "MM/dd/yyyy hh:mm tt". Both parts use the invariant culture,
                     // and the same pattern is parsed back just below. If the pattern here changes,
                     // the ParseExact format has to change with it, or ParseExact throws
                     // FormatException.
-                    var t = selectedDate + " " + dateTime.ToString("hh:mm tt");
+                    var t = selectedDate + " " + dateTime.ToString("hh:mm tt", CultureInfo.InvariantCulture);
                     txt_End_Time.Text = t;
 
                     DateTime dateValue = DateTime.ParseExact(t, "MM/dd/yyyy hh:mm tt", CultureInfo.InvariantCulture);
@@ -272,7 +271,7 @@ namespace BraveRel.iOS
                 var startTimeDialog = new PreRegisterDatePickerDialog();
                 startTimeDialog.Show("Select time", "Done", "Cancel", UIDatePickerMode.Time, (dateTime =>
                 {
-                    var t = selectedDate+" "+ dateTime.ToString("hh:mm tt");
+                    var t = selectedDate+" "+ dateTime.ToString("hh:mm tt", CultureInfo.InvariantCulture);
                     txt_Start_Time.Text = t;
 
                     DateTime dateValue =DateTime.ParseExact(t, "MM/dd/yyyy hh:mm tt", CultureInfo.InvariantCulture);

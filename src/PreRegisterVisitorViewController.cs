@@ -27,6 +27,7 @@ namespace BraveRel.iOS
         }
         public override void ViewDidLoad()
         {
+            base.ViewDidLoad();
             if (this.ViewModel == null)
             {
                 this.ViewModel = Mvx.IocConstruct<PreRegisterVisitorViewModel>();
@@ -37,7 +38,6 @@ namespace BraveRel.iOS
             SetTitle();
             InitViews();
             InitBindings();
-            base.ViewDidLoad();
         }
 
         public override void ViewDidAppear(bool animated)
@@ -110,7 +110,7 @@ namespace BraveRel.iOS
             progressView.firstBtn.Selected = true;
             progressView.secondBtn.Selected = true;
             progressView.ProgressLine_one.BackgroundColor = UIColor.FromRGB(118, 188, 33);
-            progressView.Frame = progress_view.Frame;
+            progressView.Frame = progress_view.Bounds;
             progress_view.AddSubview(progressView);
         }
 
