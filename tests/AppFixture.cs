@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Http;
@@ -108,6 +109,25 @@ namespace BraveRel.Tests
             finally
             {
                 Environment.SetEnvironmentVariable("BRAVEREL_API_URL", url);
+            }
+        }
+
+        /// <summary>Runs the action on a device set to the given culture (its own AM/PM marks and separators).</summary>
+        public static void InCulture(string name, Action action)
+        {
+            var culture = CultureInfo.CurrentCulture;
+            var uiCulture = CultureInfo.CurrentUICulture;
+            var threadCulture = CultureInfo.DefaultThreadCurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo(name);
+                action();
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+                CultureInfo.CurrentUICulture = uiCulture;
+                CultureInfo.DefaultThreadCurrentCulture = threadCulture;
             }
         }
 

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Linq;
 using Xunit;
 
@@ -71,22 +70,12 @@ namespace BraveRel.Tests
         [Fact]
         public void FraudContactTimeIsTakenOnADeviceWithOtherAmPmDesignators()
         {
-            var culture = CultureInfo.CurrentCulture;
-            var uiCulture = CultureInfo.CurrentUICulture;
-            var threadCulture = CultureInfo.DefaultThreadCurrentCulture;
-            try
+            AppFixture.InCulture("ja-JP", () =>
             {
-                CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("ja-JP");
                 app.OpenForm("Fraud Report");
                 Assert.Contains("txt_DateTimeRecieved \"03/14/2026 02:05 PM\"", app.Run(new[] { "type txt_customer_account_number 4455", "tap btn_Next" }
                     .Concat(AppFixture.When("txt_DateTimeRecieved", "2026-03-14", "14:05")).ToArray()));
-            }
-            finally
-            {
-                CultureInfo.CurrentCulture = culture;
-                CultureInfo.CurrentUICulture = uiCulture;
-                CultureInfo.DefaultThreadCurrentCulture = threadCulture;
-            }
+            });
         }
     }
 }

@@ -1,4 +1,3 @@
-using System.Globalization;
 using System.Linq;
 using Xunit;
 
@@ -58,23 +57,12 @@ namespace BraveRel.Tests
         [Fact]
         public void VisitTimesArePickedOnAKoreanDevice()
         {
-            var culture = CultureInfo.CurrentCulture;
-            var uiCulture = CultureInfo.CurrentUICulture;
-            var threadCulture = CultureInfo.DefaultThreadCurrentCulture;
-            var ko = new CultureInfo("ko-KR");
-            CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = CultureInfo.DefaultThreadCurrentCulture = ko;
-            try
+            AppFixture.InCulture("ko-KR", () =>
             {
                 ToVisitors();
                 app.Run(new[] { "tap btn_next" }.Concat(AppFixture.When("txt_Start_Time", "2030-03-14", "09:00")).Concat(AppFixture.When("txt_End_Time", "2030-03-14", "11:30")).ToArray());
                 Assert.Contains("\"03/14/2030 11:30 AM\"", app.Run("tap btn_additional_Date"));
-            }
-            finally
-            {
-                CultureInfo.CurrentCulture = culture;
-                CultureInfo.CurrentUICulture = uiCulture;
-                CultureInfo.DefaultThreadCurrentCulture = threadCulture;
-            }
+            });
         }
     }
 }
