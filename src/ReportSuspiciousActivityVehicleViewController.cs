@@ -28,8 +28,10 @@ namespace BraveRel.iOS
 
         public override void ViewDidLoad()
         {
-            // When presented without MvvmCross navigation, no view model is set, so one is built
-            // from the IoC container so the bindings below have a source.
+            // The base loads the navigated view model first. When presented without MvvmCross
+            // navigation, no view model is set, so one is built from the IoC container so the
+            // bindings below have a source.
+            base.ViewDidLoad();
             if (ViewModel == null)
             {
                 ViewModel = Mvx.IocConstruct<ReportSuspiciousActivityVehicleViewModel>();
@@ -39,9 +41,6 @@ namespace BraveRel.iOS
             SetTitle();
             InitViews();
             InitBindings();
-            // base.ViewDidLoad runs after the bindings are applied, so any base-class setup sees
-            // them already in place.
-            base.ViewDidLoad();
 
         }
 
