@@ -59,10 +59,10 @@ namespace BraveRel.iOS.Helpers
                 loading?.Hide();
                 loading = new LoadingOverlay(screenBounds);
                 UIWindow window = UIApplication.SharedApplication.KeyWindow;
-                UIViewController vc = window.RootViewController;
+                UIViewController vc = window?.RootViewController;
                 // Walks to the topmost presented controller so the overlay is not hidden behind a
                 // modal.
-                while (vc.PresentedViewController != null)
+                while (vc?.PresentedViewController != null)
                 {
                     vc = vc.PresentedViewController;
                 }
