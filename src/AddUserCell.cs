@@ -38,7 +38,7 @@ namespace BraveRel.iOS
             this.BackgroundColor = UIColor.Clear;
             card_View.Layer.BackgroundColor = UIColor.White.CGColor;
             card_View.Layer.CornerRadius = 5.0F;
-            card_View.Layer.BorderColor = (UIColor.LightGray).CGColor;
+            card_View.Layer.BorderColor = UIColor.LightGray.CGColor;
             card_View.Layer.BorderWidth = 0.2F;
 
             card_View.Layer.ShadowColor = UIColor.FromRGB(225, 228, 228).CGColor;

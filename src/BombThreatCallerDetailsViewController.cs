@@ -295,7 +295,7 @@ namespace BraveRel.iOS
         public void GetSelectedValue(List<Tuple<string, bool>> Values)
         {
 
-            var strText = default(string);
+            string strText = null;
             for (int i = 0; i < Values.Count; i++)
             {
                 if (Values[i].Item2)

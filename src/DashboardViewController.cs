@@ -152,8 +152,8 @@ namespace BraveRel.iOS
         {
             //Layout views constants
             var kIconDimension = (float)btn.Frame.Size.Height / 3;
-            var kLabelVerticalPadding = (float)kIconDimension;
-            var kTopPadding = (float)0;
+            var kLabelVerticalPadding = kIconDimension;
+            var kTopPadding = 0f;
             var frame = new RectangleF(0, kTopPadding, (float)btn.Frame.Size.Width, kIconDimension + kIconDimension);
             var cardView = new UIView(frame);
             cardView.BackgroundColor = UIColor.LightGray;

@@ -233,8 +233,7 @@ namespace BraveRel.iOS
 
 			UIBarButtonItem okButton = new UIBarButtonItem(UIBarButtonSystemItem.Done);
 
-            String placeholder2 = fieldName;
-			switch (placeholder2)
+			switch (fieldName)
 			{
 				case "Personal Info":
 					var model = new ChoicePickerModel(_vm._personalInfo);

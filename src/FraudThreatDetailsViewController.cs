@@ -140,12 +140,12 @@ namespace BraveRel.iOS
 
             DatePickerDialog datePicker = new DatePickerDialog();
             datePicker.Show("Select date", "Done", "Cancel", UIDatePickerMode.Date,
-                new Action<DateTime>((dt) =>
+                (dt) =>
                 {
                 string selectedDate = dt.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                     DatePickerDialog timePicker = new DatePickerDialog();
                     timePicker.Show("Select time", "Done", "Cancel", UIDatePickerMode.Time,
-                        new Action<DateTime>((dateTime) =>
+                        (dateTime) =>
                         {
                         // Joins the chosen date with the chosen time, e.g. 03/14/2024 plus 02:05
                         // PM gives "03/14/2024 02:05 PM". Both parts use the invariant culture,
@@ -158,10 +158,10 @@ namespace BraveRel.iOS
                             // The chosen day joined with the chosen time.
                             _vm.DateTimeRecievedDateTime = parsedDate;
                             txt_DateTimeRecieved.ResignFirstResponder();
-                        }),
+                        },
                         startingTime);
                     txt_DateTimeRecieved.ResignFirstResponder();
-                }),
+                },
                 startingTime);
             txt_DateTimeRecieved.ResignFirstResponder();
         }

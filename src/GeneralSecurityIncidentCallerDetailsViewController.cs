@@ -210,7 +210,7 @@ namespace BraveRel.iOS
 
             foreach (UIView item in containersView)
             {
-                if ((int)item.Subviews[0].Tag == 110)
+                if (item.Subviews[0].Tag == 110)
                 {
                     UILabel title = (UILabel)item.Subviews[0];
                     title.Text = "Add General Security Incident";

@@ -27,7 +27,7 @@ namespace BraveRel.iOS
 			{
 				ViewModel = Mvx.IocConstruct<PhotoPictureSelectionViewModel>();
 			}
-			_vm = (PhotoPictureSelectionViewModel)ViewModel;
+			_vm = ViewModel;
 
 			base.ViewDidLoad();
 

@@ -42,7 +42,7 @@ namespace BraveRel.iOS
             view.label1.Text = "Details";
             view.label2.Text = "Report Person";
             view.label3.Text = "Report Vehicle";
-            (view.firstBtn).Selected = true;
+            view.firstBtn.Selected = true;
 
             this.progressLevelView.AddSubview(view);
             view.Frame = progressLevelView.Bounds;

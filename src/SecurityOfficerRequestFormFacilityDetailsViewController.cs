@@ -79,12 +79,12 @@ namespace BraveRel.iOS
         private void Txt_Enddate_EditingDidBegin(object sender, EventArgs e)
         {
             var startingTime = DateTime.Now;
-            Action<DateTime> action = new Action<DateTime>((dt) =>
+            Action<DateTime> action = (dt) =>
             {
                 string selectedDate = dt.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                 txt_enddate.ResignFirstResponder();
                 PreRegisterDatePickerDialog dialogTime = new PreRegisterDatePickerDialog();
-                dialogTime.Show("Select time", "Done", "Cancel", UIDatePickerMode.Time, new Action<DateTime>((dateTime) =>
+                dialogTime.Show("Select time", "Done", "Cancel", UIDatePickerMode.Time, (dateTime) =>
                 {
                     string selectedTime = selectedDate + " " + dateTime.ToString("hh:mm tt", CultureInfo.InvariantCulture);
                     txt_enddate.Text = selectedTime;
@@ -92,9 +92,9 @@ namespace BraveRel.iOS
                     _vm.EndTime = txt_enddate.Text;
                     _vm.EndDateAndTime = dateTimeValue;
                     txt_enddate.ResignFirstResponder();
-                }), TimeRoundUp(startingTime));
+                }, TimeRoundUp(startingTime));
                 txt_enddate.ResignFirstResponder();
-            });
+            };
             PreRegisterDatePickerDialog dialog = new PreRegisterDatePickerDialog();
             dialog.Show("Select date", "Done", "Cancel", UIDatePickerMode.Date, action, startingTime);
             txt_enddate.ResignFirstResponder();
@@ -104,12 +104,12 @@ namespace BraveRel.iOS
         private void Txt_Start_Date_EditingDidBegin(object sender, EventArgs e)
         {
             var startingTime = DateTime.Now;
-            Action<DateTime> action = new Action<DateTime>((dt) =>
+            Action<DateTime> action = (dt) =>
             {
                 string selectedDate = dt.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                 txt_start_date.ResignFirstResponder();
                 PreRegisterDatePickerDialog dialogTime = new PreRegisterDatePickerDialog();
-                dialogTime.Show("Select time", "Done", "Cancel", UIDatePickerMode.Time, new Action<DateTime>((dateTime) =>
+                dialogTime.Show("Select time", "Done", "Cancel", UIDatePickerMode.Time, (dateTime) =>
                 {
                     string selectedTime = selectedDate + " " + dateTime.ToString("hh:mm tt", CultureInfo.InvariantCulture);
                     txt_start_date.Text = selectedTime;
@@ -117,9 +117,9 @@ namespace BraveRel.iOS
                     _vm.StartTime = txt_start_date.Text;
                     _vm.StartDateAndTime = dateTimeValue;
                     txt_start_date.ResignFirstResponder();
-                }), TimeRoundUp(startingTime));
+                }, TimeRoundUp(startingTime));
                 txt_start_date.ResignFirstResponder();
-            });
+            };
             PreRegisterDatePickerDialog dialog = new PreRegisterDatePickerDialog();
             dialog.Show("Select date", "Done", "Cancel", UIDatePickerMode.Date, action, startingTime);
             txt_start_date.ResignFirstResponder();

@@ -48,11 +48,10 @@ namespace BraveRel.iOS
                    oCredentialsService.Protect("UPass", oPassw);
             }
            
-            var requestBody = request;
 
-            if (requestBody.Body != null)
+            if (request.Body != null)
             {
-                var data = requestBody.Body.ToString();
+                var data = request.Body.ToString();
                 data = data.Replace("SAMLResponse", "?SAMLResponse");
 
                 var samldataAddOyher = new NSUrlComponents(data);

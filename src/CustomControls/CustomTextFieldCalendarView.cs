@@ -45,7 +45,7 @@ namespace BraveRel.iOS.CustomControls
 
             // Returning false turns down every edit, including paste, so the value can only be set
             // in code.
-            ShouldChangeCharacters = ShouldChangeCharacters + delegate (UITextField textField, NSRange range, string replacementString)
+            ShouldChangeCharacters += delegate (UITextField textField, NSRange range, string replacementString)
             {
                 return false;
             };

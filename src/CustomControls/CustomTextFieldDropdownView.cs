@@ -41,7 +41,7 @@ namespace BraveRel.iOS.CustomControls
 
 
             // Blocks all typing and pasting into the field.
-            ShouldChangeCharacters = ShouldChangeCharacters + delegate (UITextField textField, NSRange range, string replacementString)
+            ShouldChangeCharacters += delegate (UITextField textField, NSRange range, string replacementString)
             {
                 return false;
             };

@@ -37,7 +37,7 @@ namespace BraveRel.iOS.CustomControls
             BorderStyle = UITextBorderStyle.Line;
 
             // Returning false blocks all typed or pasted input.
-            ShouldChangeCharacters = ShouldChangeCharacters + delegate (UITextField textField, NSRange range, string replacementString)
+            ShouldChangeCharacters += delegate (UITextField textField, NSRange range, string replacementString)
             {
                 return false;
             };
