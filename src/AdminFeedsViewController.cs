@@ -147,7 +147,7 @@ namespace BraveRel.iOS
 		{
                 // The flexible-space item pushes Done to the right edge of a 44-point toolbar.
                 UIToolbar toolbar = new UIToolbar(new CGRect(0.0f, 0.0f, 320.0f, 44.0f));
-                UIBarButtonItem doneButton = new UIBarButtonItem(UIBarButtonSystemItem.FlexibleSpace, null, null);
+                UIBarButtonItem flexibleSpace = new UIBarButtonItem(UIBarButtonSystemItem.FlexibleSpace, null, null);
                 UIPickerView pickerview = new UIPickerView(new CGRect(0.0f, 44.0f, 320.0f, 216.0f));
                 UIBarButtonItem btnDone = new UIBarButtonItem(UIBarButtonSystemItem.Done);
 
@@ -177,7 +177,7 @@ namespace BraveRel.iOS
 						textField.ResignFirstResponder();
 					};
 
-					toolbar.SetItems(new UIBarButtonItem[] { doneButton, btnDone }, false);
+					toolbar.SetItems(new UIBarButtonItem[] { flexibleSpace, btnDone }, false);
 					textField.InputAccessoryView = toolbar;
 					textField.InputView = pickerview;
 				}

@@ -209,7 +209,7 @@ namespace BraveRel.iOS
         {
             DismissKeyboardOnBackgroundTap();
             Helpers.Constants.BombThreatConstants.SelectedMenu = "Background Sound";
-            Helpers.Constants.BombThreatConstants.BombThreatCallerLanguage = BackgroundSoundsList;
+            Helpers.Constants.BombThreatConstants.BombThreatBackgroundSounds = BackgroundSoundsList;
             CallerDetailViewController callerScreen = new CallerDetailViewController();
             callerScreen.ProvidesPresentationContextTransitionStyle = true;
             callerScreen.DefinesPresentationContext = true;

@@ -36,10 +36,10 @@ namespace BraveRel.iOS
             base.ViewDidLoad();
             this.Title = "Bomb Threat Report";
             // The Add button starts a new report through the view model's command.
-            var doneBtn = new UIBarButtonItem("Add", UIBarButtonItemStyle.Plain, (sender, e) => { this._vm.AddBombThreatCommand.Execute(); });
-            doneBtn.TintColor = UIColor.White;
+            var addButton = new UIBarButtonItem("Add", UIBarButtonItemStyle.Plain, (sender, e) => { this._vm.AddBombThreatCommand.Execute(); });
+            addButton.TintColor = UIColor.White;
 
-            this.NavigationItem.RightBarButtonItem = doneBtn;
+            this.NavigationItem.RightBarButtonItem = addButton;
 
 
             // Cells are loaded from the nib named here and reused under
@@ -53,9 +53,9 @@ namespace BraveRel.iOS
 
             // Rows appear once the report list is bound to the source. Replacing the list on the
             // view model refreshes the table through this binding.
-            var set1 = this.CreateBindingSet<BombThreatReportViewController, BombThreatReportViewModel>();
-            set1.Bind(bomb_threat_source).To(vm => vm.BombThreatReportList);
-            set1.Apply();
+            var set = this.CreateBindingSet<BombThreatReportViewController, BombThreatReportViewModel>();
+            set.Bind(bomb_threat_source).To(vm => vm.BombThreatReportList);
+            set.Apply();
 
         }
 

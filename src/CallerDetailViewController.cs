@@ -60,7 +60,7 @@ namespace BraveRel.iOS
                     Data = staticBombThreatlistCallerVoice;
                     break;
                 case "Background Sound":
-                    var backgroundSounds = BraveRel.iOS.Helpers.Constants.BombThreatConstants.BombThreatCallerLanguage;
+                    var backgroundSounds = BraveRel.iOS.Helpers.Constants.BombThreatConstants.BombThreatBackgroundSounds;
                     if (IsNew == true)
                         staticBombThreatlistBackGroundSound.Clear();
                     if (staticBombThreatlistBackGroundSound.Count == 0)

@@ -357,7 +357,7 @@ namespace BraveRel.iOS
                 SetPickerView("Classification Of Person", txt_classification_of_person_making_threat);
                 SetPickerView("Incident District", txt_district);
             }
-            txt_personthreat.EditingDidBegin += Txt_Personthreat_EditingDidBegin1;
+            txt_personthreat.EditingDidBegin += Txt_Personthreat_EditingDidBegin;
             // The person field cannot be typed into. Its value comes only from the search command
             // started when editing begins.
             txt_personthreat.ShouldChangeCharacters += (UITextField textField, NSRange range, string replacementString) =>
@@ -381,7 +381,7 @@ namespace BraveRel.iOS
             txt_supervisior.ResignFirstResponder();
         }
 
-        private void Txt_Personthreat_EditingDidBegin1(object sender, EventArgs e)
+        private void Txt_Personthreat_EditingDidBegin(object sender, EventArgs e)
         {
             _vm.SearchPersonCommand.Execute();
             txt_personthreat.ResignFirstResponder();
@@ -411,7 +411,7 @@ namespace BraveRel.iOS
         void Txt_Date_Occured_EditingDidBegin(object sender, EventArgs e)
         {
             // The date dialog opens on today's date.
-            DateTime strDate = DateTime.Now;
+            DateTime currentDate = DateTime.Now;
             var dialog = new DatePickerDialog();
             dialog.Show("Select date", "Done", "Cancel", UIDatePickerMode.Date, dt =>
             {
@@ -422,7 +422,7 @@ namespace BraveRel.iOS
                 _vm.DateOccured = dt.ToShortDateString();
                 _vm.DateOccuredDateTime = dt;
                 txt_date_occured.ResignFirstResponder();
-            }, strDate);
+            }, currentDate);
             // Focus is dropped straight away so the field's own keyboard does not show under the
             // dialog. The callback above resigns again once a date is picked.
             txt_date_occured.ResignFirstResponder();

@@ -37,16 +37,16 @@ namespace BraveRel.iOS
 
         void InitBindings()
         {
-            var set2 = new MvxSimpleTableViewSource(feeds_tableview, "FeedsViewTableViewCell", FeedsViewTableViewCell.Key);
+            var source = new MvxSimpleTableViewSource(feeds_tableview, "FeedsViewTableViewCell", FeedsViewTableViewCell.Key);
             feeds_tableview.RowHeight = 40;
             feeds_tableview.SeparatorColor = UIColor.White;
             feeds_tableview.BackgroundColor = UIColor.FromRGB(234, 233, 233);
             var feedsBinding = this.CreateBindingSet<FeedViewController, FeedsViewModel>();
-            feedsBinding.Bind(set2).To(vm => vm.FeedsNotificationsList);
-            feedsBinding.Bind(set2).For(s => s.SelectionChangedCommand).To(vm => vm.ItemSelectedCommand);
+            feedsBinding.Bind(source).To(vm => vm.FeedsNotificationsList);
+            feedsBinding.Bind(source).For(s => s.SelectionChangedCommand).To(vm => vm.ItemSelectedCommand);
 
             feedsBinding.Apply();
-            feeds_tableview.Source = set2;
+            feeds_tableview.Source = source;
             feeds_tableview.TableFooterView = new UIView();
             feeds_tableview.ReloadData();
         }

@@ -224,7 +224,7 @@ namespace BraveRel.iOS
 		{
 			// Fixed 320-point toolbar. The flexible space pushes Done to the right edge.
 			UIToolbar toolbar = new UIToolbar(new CGRect(0.0f, 0.0f,320f, 44.0f));     
-			var doneButton = new UIBarButtonItem(UIBarButtonSystemItem.FlexibleSpace, null, null);
+			var flexibleSpace = new UIBarButtonItem(UIBarButtonSystemItem.FlexibleSpace, null, null);
 
             UIPickerView picker = new UIPickerView(new CGRect(0f, 44f, 320f, 216f))
 			{
@@ -297,7 +297,7 @@ namespace BraveRel.iOS
 				textField.ResignFirstResponder();
             };
 
-			UIBarButtonItem[] toolbarItems = new UIBarButtonItem[] { doneButton, okButton };
+			UIBarButtonItem[] toolbarItems = new UIBarButtonItem[] { flexibleSpace, okButton };
 			toolbar.SetItems(toolbarItems, false);
 
 			textField.InputAccessoryView = toolbar;

@@ -176,9 +176,8 @@ namespace BraveRel.iOS
         public void SetPickerView(string fieldName, UITextField textField)
         {
             UIToolbar toolBar = new UIToolbar(new CGRect(0.0f, 0.0f, 320f, 44.0f));
-            // A flexible space, not a real button, so the toolbar offers only Cancel, pushed to
-            // the right edge.
-            UIBarButtonItem doneButton = new UIBarButtonItem(UIBarButtonSystemItem.FlexibleSpace, null, null);
+            // The flexible space pushes Cancel, the toolbar's only button, to the right edge.
+            UIBarButtonItem flexibleSpace = new UIBarButtonItem(UIBarButtonSystemItem.FlexibleSpace, null, null);
             UIPickerView picker = new UIPickerView(new CGRect(0.0f, 44f, 320f, 216f));
             UIBarButtonItem cancelButton = new UIBarButtonItem(UIBarButtonSystemItem.Cancel);
             picker.ShowSelectionIndicator = true;
@@ -188,11 +187,11 @@ namespace BraveRel.iOS
                 case "Contact Type":
                     if (_vm.ListFraudulentContactTypes != null && _vm.ListFraudulentContactTypes.Count > 0)
                     {
-                        var expensetypepickermodel = new FaudulentContactTypesPickerModel(_vm.ListFraudulentContactTypes);
-                        picker.Model = expensetypepickermodel;
+                        var contactTypePickerModel = new FaudulentContactTypesPickerModel(_vm.ListFraudulentContactTypes);
+                        picker.Model = contactTypePickerModel;
                         // The selection is written to the view model on each picker change; Cancel
                         // only closes the picker and does not undo it.
-                        expensetypepickermodel.PickerChanged += (sender, e) =>
+                        contactTypePickerModel.PickerChanged += (sender, e) =>
                         {
                             _vm.TypeOfFraudulentContact = e.SelectedValue;
                         };
@@ -206,7 +205,7 @@ namespace BraveRel.iOS
             {
                 textField.ResignFirstResponder();
             };
-            toolBar.SetItems(new UIBarButtonItem[] { doneButton, cancelButton }, false);
+            toolBar.SetItems(new UIBarButtonItem[] { flexibleSpace, cancelButton }, false);
             textField.InputAccessoryView = toolBar;
             textField.InputView = picker;
         }

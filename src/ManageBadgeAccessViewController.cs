@@ -38,16 +38,16 @@ namespace BraveRel.iOS
 
         void InitViews()
         {
-            var set2 = new MvxSimpleTableViewSource(badge_tableview, "ManageBadgeAccessTableViewViewCell", ManageBadgeAccessTableViewViewCell.Key);
+            var source = new MvxSimpleTableViewSource(badge_tableview, "ManageBadgeAccessTableViewViewCell", ManageBadgeAccessTableViewViewCell.Key);
             badge_tableview.RowHeight = 40;
             badge_tableview.SeparatorColor = UIColor.White;
             badge_tableview.BackgroundColor = UIColor.FromRGB(234, 233, 233);
-            var Badge = this.CreateBindingSet<ManageBadgeAccessViewController, ManageBadgeAccessViewModel>();
-            Badge.Bind(set2).To(vm => vm.BadgeMenuList);
-            Badge.Bind(set2).For(s => s.SelectionChangedCommand).To(vm => vm.ItemSelectedCommand);
+            var set = this.CreateBindingSet<ManageBadgeAccessViewController, ManageBadgeAccessViewModel>();
+            set.Bind(source).To(vm => vm.BadgeMenuList);
+            set.Bind(source).For(s => s.SelectionChangedCommand).To(vm => vm.ItemSelectedCommand);
 
-            Badge.Apply();
-            badge_tableview.Source = set2;
+            set.Apply();
+            badge_tableview.Source = source;
             badge_tableview.TableFooterView = new UIView();
             badge_tableview.ReloadData();
         }

@@ -128,12 +128,10 @@ namespace BraveRel.iOS
             txt_visit_type.ResignFirstResponder();
 
             var startingTime = DateTime.Now;
-            var dialog1 = new PreRegisterDatePickerDialog();
-
             var dialog = new PreRegisterDatePickerDialog();
             // The date dialog opens first. The time dialog opens only from its Done callback, so
             // arrival is set only after both dialogs are confirmed.
-            dialog1.Show("Select date", "Done", "Cancel", UIDatePickerMode.Date, (dt) =>
+            dialog.Show("Select date", "Done", "Cancel", UIDatePickerMode.Date, (dt) =>
             {
 
                 // Invariant culture keeps the "/" separators literal, so ParseExact below gets the

@@ -170,8 +170,8 @@ namespace BraveRel.iOS
         private void Txt_Scheduled_End_Time_EditingDidBegin(object sender, EventArgs e)
         {
             DateTime startingTime = DateTime.Now;
-            var startTimeDialog = new PreRegisterDatePickerDialog();
-            startTimeDialog.Show("Select time", "Done", "Cancel", UIDatePickerMode.Time, (dt) =>
+            var timeDialog = new PreRegisterDatePickerDialog();
+            timeDialog.Show("Select time", "Done", "Cancel", UIDatePickerMode.Time, (dt) =>
             {
                 txt_Scheduled_end_time.Text = dt.ToString("hh:mm tt");
                 _vm.WeeklyVisitEndTime = dt.ToString("hh:mm tt");
@@ -185,8 +185,8 @@ namespace BraveRel.iOS
         private void Txt_Scheduled_Start_Time_EditingDidBegin(object sender, EventArgs e)
         {
             DateTime startingTime = DateTime.Now;
-            var endTimeDialog = new PreRegisterDatePickerDialog();
-            endTimeDialog.Show("Select time", "Done", "Cancel", UIDatePickerMode.Time, (dt) =>
+            var timeDialog = new PreRegisterDatePickerDialog();
+            timeDialog.Show("Select time", "Done", "Cancel", UIDatePickerMode.Time, (dt) =>
             {
                 txt_scheduled_Start_time.Text = dt.ToString("hh:mm tt");
                 _vm.WeeklyVisitStartTime = dt.ToString("hh:mm tt");
@@ -198,8 +198,8 @@ namespace BraveRel.iOS
         private void Txt_Scheduled_End_Date_EditingDidBegin(object sender, EventArgs e)
         {
             DateTime startingTime = DateTime.Now;
-            var startingDateTimeDialog = new PreRegisterDatePickerDialog();
-            startingDateTimeDialog.Show("Select date", "Done", "Cancel", UIDatePickerMode.Date, (dt) =>
+            var dateDialog = new PreRegisterDatePickerDialog();
+            dateDialog.Show("Select date", "Done", "Cancel", UIDatePickerMode.Date, (dt) =>
             {
                 // Weekly dates are stored as "MM/dd/yyyy" strings formatted with the current
                 // culture. Whatever parses them must expect that format.
@@ -213,8 +213,8 @@ namespace BraveRel.iOS
         private void Txt_Scheduled_Start_Date_EditingDidBegin(object sender, EventArgs e)
         {
             DateTime startingTime = DateTime.Now;
-            var startingDateTimeDialog = new PreRegisterDatePickerDialog();
-            startingDateTimeDialog.Show("Select date", "Done", "Cancel", UIDatePickerMode.Date, (dt) =>
+            var dateDialog = new PreRegisterDatePickerDialog();
+            dateDialog.Show("Select date", "Done", "Cancel", UIDatePickerMode.Date, (dt) =>
             {
                 txt_scheduled_start_date.Text = dt.ToString("MM/dd/yyyy");
                 _vm.WeeklyVisitStartDate = dt.ToString("MM/dd/yyyy");
@@ -232,12 +232,12 @@ namespace BraveRel.iOS
         {
             DateTime startingTime = DateTime.Now;
 
-            var startingDateTimeDialog = new PreRegisterDatePickerDialog();
-            startingDateTimeDialog.Show("Select date", "Done", "Cancel", UIDatePickerMode.Date, (dt) =>
+            var dateDialog = new PreRegisterDatePickerDialog();
+            dateDialog.Show("Select date", "Done", "Cancel", UIDatePickerMode.Date, (dt) =>
             {
                 var selectedDate = dt.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-                var startTimeDialog = new PreRegisterDatePickerDialog();
-                startTimeDialog.Show("Select time", "Done", "Cancel", UIDatePickerMode.Time, (dateTime =>
+                var timeDialog = new PreRegisterDatePickerDialog();
+                timeDialog.Show("Select time", "Done", "Cancel", UIDatePickerMode.Time, (dateTime =>
                 {
                     // This builds "MM/dd/yyyy hh:mm tt". Both parts use the invariant culture,
                     // and the same pattern is parsed back just below. If the pattern here changes,
@@ -264,12 +264,12 @@ namespace BraveRel.iOS
         {
             DateTime startingTime = DateTime.Now;
 
-            var startingDateTimeDialog = new PreRegisterDatePickerDialog();
-            startingDateTimeDialog.Show("Select date", "Done", "Cancel", UIDatePickerMode.Date, (dt) =>
+            var dateDialog = new PreRegisterDatePickerDialog();
+            dateDialog.Show("Select date", "Done", "Cancel", UIDatePickerMode.Date, (dt) =>
             {
                 var selectedDate = dt.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-                var startTimeDialog = new PreRegisterDatePickerDialog();
-                startTimeDialog.Show("Select time", "Done", "Cancel", UIDatePickerMode.Time, (dateTime =>
+                var timeDialog = new PreRegisterDatePickerDialog();
+                timeDialog.Show("Select time", "Done", "Cancel", UIDatePickerMode.Time, (dateTime =>
                 {
                     var t = selectedDate+" "+ dateTime.ToString("hh:mm tt", CultureInfo.InvariantCulture);
                     txt_Start_Time.Text = t;
@@ -552,14 +552,14 @@ namespace BraveRel.iOS
         /// </summary>
         public void customNavigationBar()
         {
-            UIImage imageView = UIImage.FromBundle("CSLogo");
-            UIImageView NavBarImage = new UIImageView(imageView);
+            UIImage logo = UIImage.FromBundle("CSLogo");
+            UIImageView NavBarImage = new UIImageView(logo);
             UIView titleViewData = new UIView();
             titleViewData.AddSubview(NavBarImage);
             nfloat navbarWidth = this.NavigationController.NavigationBar.Frame.Size.Width;
             nfloat navbarHeight = this.NavigationController.NavigationBar.Frame.Size.Height;
-            nfloat imgWidthData = (navbarWidth)/12 - (imageView.Size.Width/2);
-            nfloat imgHtData = (navbarHeight)/12 - (imageView.Size.Height/2);
+            nfloat imgWidthData = (navbarWidth)/12 - (logo.Size.Width/2);
+            nfloat imgHtData = (navbarHeight)/12 - (logo.Size.Height/2);
             NavBarImage.Frame = new CoreGraphics.CGRect(0f, 0f, 100f,100f);
             NavBarImage.ContentMode = UIViewContentMode.ScaleAspectFit;
             this.NavigationItem.TitleView = NavBarImage;

@@ -235,7 +235,7 @@ namespace BraveRel.iOS
         {
 
             var toolBar = new UIToolbar(new CoreGraphics.CGRect(0, 0, 320, 44f));
-            var labelBarButton = new UIBarButtonItem(UIBarButtonSystemItem.FlexibleSpace, null, null);
+            var flexibleSpace = new UIBarButtonItem(UIBarButtonSystemItem.FlexibleSpace, null, null);
             var pickerView = new UIPickerView(new CoreGraphics.CGRect(0, 44, 320, 216f));
             var doneButton = new UIBarButtonItem(UIBarButtonSystemItem.Done);
             pickerView.ShowSelectionIndicator = true;
@@ -256,7 +256,7 @@ namespace BraveRel.iOS
             {
                 textField.ResignFirstResponder();
             };
-            UIBarButtonItem[] barButtonItems = { labelBarButton, doneButton };
+            UIBarButtonItem[] barButtonItems = { flexibleSpace, doneButton };
             toolBar.SetItems(barButtonItems, false);
             textField.InputAccessoryView = toolBar;
             textField.InputView = pickerView;

@@ -173,11 +173,11 @@ namespace BraveRel.iOS
 
 
             this.txt_PropertyOwnership.EditingDidBegin += Txt_PropertyOwnership_EditingDidBegin;            
-            this.txt_IncidentDistrict.EditingDidBegin += Txt_IncidentDistrict_EditingChanged;
-            this.txt_camera_at_sight.EditingDidBegin += Txt_Camera_At_Sight_EditingChanged;
+            this.txt_IncidentDistrict.EditingDidBegin += Txt_IncidentDistrict_EditingDidBegin;
+            this.txt_camera_at_sight.EditingDidBegin += Txt_Camera_At_Sight_EditingDidBegin;
         }
 
-        void Txt_Camera_At_Sight_EditingChanged(object sender, EventArgs e)
+        void Txt_Camera_At_Sight_EditingDidBegin(object sender, EventArgs e)
         {
             // A picker does not report its first row until the user scrolls, so opening an empty
             // field fills it with item 0. A value that is already set is left untouched. The index
@@ -186,7 +186,7 @@ namespace BraveRel.iOS
                 _vm.IsCameraAvailable = _vm._cameraAtSight[0].Item;
         }
 
-        void Txt_IncidentDistrict_EditingChanged(object sender, EventArgs e)
+        void Txt_IncidentDistrict_EditingDidBegin(object sender, EventArgs e)
         {
             // The same default-to-first-row rule as the camera field. It only applies when
             // ValidateInputData passes, which is also the condition for the district picker being

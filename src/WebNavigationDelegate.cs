@@ -54,14 +54,14 @@ namespace BraveRel.iOS
                 var data = request.Body.ToString();
                 data = data.Replace("SAMLResponse", "?SAMLResponse");
 
-                var samldataAddOyher = new NSUrlComponents(data);
+                var samlQuery = new NSUrlComponents(data);
 
-                if(samldataAddOyher.QueryItems != null)
+                if(samlQuery.QueryItems != null)
                 {
-                    var valueSample = samldataAddOyher.QueryItems.ElementAt(0);
-                    if (valueSample.Name == "SAMLResponse") 
+                    var queryItem = samlQuery.QueryItems.ElementAt(0);
+                    if (queryItem.Name == "SAMLResponse") 
                     {
-                        SAMLUserDataFromWebview = valueSample.Value;
+                        SAMLUserDataFromWebview = queryItem.Value;
                         Core.Classes.UserDetails.SAMLUserData = SAMLUserDataFromWebview;
                         oCredentialsService.Protect("SAMLDATA", SAMLUserDataFromWebview);
                         viewController.CheckFingerPrintAsync();

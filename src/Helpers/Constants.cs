@@ -66,7 +66,7 @@ namespace BraveRel.iOS.Helpers
             /// Each pair holds an option label and whether it is selected.
             /// </summary>
             public static List<Tuple<string, bool>> BombThreatCallerVoice;
-            public static List<Tuple<string, bool>> BombThreatCallerLanguage;
+            public static List<Tuple<string, bool>> BombThreatBackgroundSounds;
             public static List<Tuple<string, bool>> BombThreatThreatLanguage;
             #endregion
         }
