@@ -125,10 +125,10 @@ namespace BraveRel.iOS
 		/// </summary>
 		void SetTitle()
 		{
-			var subView = TitleContainer.Subviews;
-			var subView1 = subView[0].Subviews;
+			var subviews = TitleContainer.Subviews;
+			var titleViews = subviews[0].Subviews;
 
-			foreach (var item in subView1)
+			foreach (var item in titleViews)
 			{
 				if (item.Subviews[0].Tag == 110)
 				{

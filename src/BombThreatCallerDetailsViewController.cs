@@ -129,8 +129,8 @@ namespace BraveRel.iOS
         }
         void NavBar()
         {
-            UIImage image1 = UIImage.FromBundle("CSLogo");
-            UIImageView imageview = new UIImageView(image1);
+            UIImage logo = UIImage.FromBundle("CSLogo");
+            UIImageView imageview = new UIImageView(logo);
 
             UIView titleview = new UIView();
             titleview.AddSubview(imageview);
@@ -138,8 +138,8 @@ namespace BraveRel.iOS
             nfloat viewwidth = NavigationController.NavigationBar.Frame.Size.Width;
             nfloat viewheight = NavigationController.NavigationBar.Frame.Size.Height;
 
-            nfloat imagex = viewwidth / 2 - image1.Size.Width / 2;
-            nfloat imagey = viewheight / 2 - image1.Size.Height / 2;
+            nfloat imagex = viewwidth / 2 - logo.Size.Width / 2;
+            nfloat imagey = viewheight / 2 - logo.Size.Height / 2;
 
             imageview.Frame = new CGRect(0, 0, 30, 30);
 
@@ -279,14 +279,14 @@ namespace BraveRel.iOS
         private void SetTitle()
         {
             var views = TitleViewContainer.Subviews;
-            var views1 = views[0].Subviews;
-            for (int i = 0; i < views1.Length; i++)
+            var titleViews = views[0].Subviews;
+            for (int i = 0; i < titleViews.Length; i++)
             {
-                var view1 = views1[i];
-                if (view1.Subviews[0].Tag == 110)
+                var titleView = titleViews[i];
+                if (titleView.Subviews[0].Tag == 110)
                 {
 
-                    var lblTitle = (UILabel)view1.Subviews[0];
+                    var lblTitle = (UILabel)titleView.Subviews[0];
                     lblTitle.Text = "Add Bomb Threat Report";
                     return;
                 }

@@ -246,12 +246,12 @@ namespace BraveRel.iOS
         {
             var viewsinTitle = TitleViewContainer.Subviews;
             var subView = viewsinTitle[0].Subviews;
-            foreach (var View in subView)
+            foreach (var view in subView)
             {
-                if (View.Subviews[0].Tag == 110)
+                if (view.Subviews[0].Tag == 110)
                 {
-                    var titleTitle = (UILabel)View.Subviews[0];
-                    titleTitle.Text = "Add Customer Threat Report";
+                    var label = (UILabel)view.Subviews[0];
+                    label.Text = "Add Customer Threat Report";
                     break;
                 }
             }

@@ -236,52 +236,52 @@ namespace BraveRel.iOS
 			switch (fieldName)
 			{
 				case "Personal Info":
-					var model = new ChoicePickerModel(_vm._personalInfo);
-					picker.Model = model;
-					model.PickerChanged += (sender, e) =>
+					var personalInfoModel = new ChoicePickerModel(_vm._personalInfo);
+					picker.Model = personalInfoModel;
+					personalInfoModel.PickerChanged += (sender, e) =>
 					{
 						_vm.DidCustomerProvidePersonalInfomation = e.SelectedValue;
 						PersonalInfo();
 					};
 					break;
 				case "Bill Amount":
-					var model1 = new ChoicePickerModel(_vm._billAmount);
-					picker.Model = model1;
-					model1.PickerChanged += (sender, e) =>
+					var billAmountModel = new ChoicePickerModel(_vm._billAmount);
+					picker.Model = billAmountModel;
+					billAmountModel.PickerChanged += (sender, e) =>
 					{
 						_vm.DidCustomerSpecficBillAmount = e.SelectedValue;
 						Billamount();
 					};
 					break;	
 				case "Exact Bill Amount":
-					var model2 = new ChoicePickerModel(_vm._exactBillAmount);
-					picker.Model = model2;
-					model2.PickerChanged += (sender, e) =>
+					var exactBillAmountModel = new ChoicePickerModel(_vm._exactBillAmount);
+					picker.Model = exactBillAmountModel;
+					exactBillAmountModel.PickerChanged += (sender, e) =>
 					{
 						_vm.DidRecallsExactBill = e.SelectedValue;
 					};
 					break;		
 				case "Verify Amount":
-					var model3 = new ChoicePickerModel(_vm._VerifyAmount);
-					picker.Model = model3;
-					model3.PickerChanged += (sender, e) =>
+					var verifyAmountModel = new ChoicePickerModel(_vm._VerifyAmount);
+					picker.Model = verifyAmountModel;
+					verifyAmountModel.PickerChanged += (sender, e) =>
 					{
 						_vm.DidCustomerVerfiyAmount = e.SelectedValue;
 					};
 					break;				
 				case "Fund":
-					var model4 = new ChoicePickerModel(_vm._Fund);
-					picker.Model = model4;
-					model4.PickerChanged += (sender, e) =>
+					var fundModel = new ChoicePickerModel(_vm._Fund);
+					picker.Model = fundModel;
+					fundModel.PickerChanged += (sender, e) =>
 					{
 						_vm.DidFundProvidedToCaller = e.SelectedValue;
 						Fund();
 					};
 					break;	
 				case "Law Enforcement Notified":
-					var model5 = new ChoicePickerModel(_vm._lawEnforce);
-					picker.Model = model5;
-					model5.PickerChanged += (sender, e) =>
+					var lawEnforcementModel = new ChoicePickerModel(_vm._lawEnforce);
+					picker.Model = lawEnforcementModel;
+					lawEnforcementModel.PickerChanged += (sender, e) =>
 					{
 						_vm.DidLawEnforcementNotified = e.SelectedValue;
 						Lawenforcement();

@@ -48,19 +48,19 @@ namespace BraveRel.iOS
         {
             //Progresslevel circle dots
             //Set Views
-            ProgressBarLevel progressBarLevel1 = ProgressBarLevel.Create();
-            progressBarLevel1.label1.Text = "Customer Details";
-            progressBarLevel1.label2.Text = "Fraud Details";
-            progressBarLevel1.label3.Text = "Additional Details";
+            ProgressBarLevel progressBarLevel = ProgressBarLevel.Create();
+            progressBarLevel.label1.Text = "Customer Details";
+            progressBarLevel.label2.Text = "Fraud Details";
+            progressBarLevel.label3.Text = "Additional Details";
             // The first two steps are marked done and the middle step highlighted, showing this
             // screen as step two of three.
-            progressBarLevel1.firstBtn.Selected = true;
-            progressBarLevel1.secondBtn.Selected = true;
-            progressBarLevel1.thirdBtn.Selected = false;
-            var colorAvailable1 = UIColor.FromRGB(118, 188, 33);
-            progressBarLevel1.ProgressLine_one.BackgroundColor = colorAvailable1;
-            progressBarLevel1.label2.TextColor = colorAvailable1;
-            progressLevelView.AddSubview(progressBarLevel1);
+            progressBarLevel.firstBtn.Selected = true;
+            progressBarLevel.secondBtn.Selected = true;
+            progressBarLevel.thirdBtn.Selected = false;
+            var highlightColor = UIColor.FromRGB(118, 188, 33);
+            progressBarLevel.ProgressLine_one.BackgroundColor = highlightColor;
+            progressBarLevel.label2.TextColor = highlightColor;
+            progressLevelView.AddSubview(progressBarLevel);
 
             txt_DateTimeRecieved.EditingDidBegin += Txt_DateTimeRecieved_EditingDidBegin;
             // Typing is blocked so the text can only come from the date and time dialogs.
@@ -218,9 +218,9 @@ namespace BraveRel.iOS
         /// </summary>
         private void SetTitle()
         {
-            var xx =TitleViewContainer.Subviews;
-            var yy =xx[0].Subviews;
-            foreach (var item in yy)
+            var subviews =TitleViewContainer.Subviews;
+            var titleViews =subviews[0].Subviews;
+            foreach (var item in titleViews)
             {
                 if (item.Subviews[0].Tag == 110)
                 {

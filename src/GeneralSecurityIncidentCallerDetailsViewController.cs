@@ -162,9 +162,9 @@ namespace BraveRel.iOS
             datePickerDialog.Show("Select date", "Done", "Cancel", UIDatePickerMode.Date, (DateTime dt) =>
                {
                    string selectedDate = dt.ToString("MM/dd/yyyy",CultureInfo.InvariantCulture);
-                   DatePickerDialog datePickerDialog2 = new DatePickerDialog();
+                   DatePickerDialog timePickerDialog = new DatePickerDialog();
 
-                   datePickerDialog2.Show("Select time", "Done", "Cancel", UIDatePickerMode.Time,(DateTime dateTime) => 
+                   timePickerDialog.Show("Select time", "Done", "Cancel", UIDatePickerMode.Time,(DateTime dateTime) => 
                    {
                        // The text is built in a fixed, culture-invariant form, for example
                        // "03/07/2024 09:05 PM". The string is then parsed back with the same

@@ -25,21 +25,21 @@ namespace BraveRel.iOS
             _vm = (NotificationsViewModel)ViewModel;
             base.ViewDidLoad();
 
-            var ooo = ProgressBarLevel.Create();
-            ooo.label1.BackgroundColor = UIColor.Gray;
-            ooo.label1.TextColor = UIColor.White;
-            ooo.label1.Layer.CornerRadius = 12;
-            ooo.label1.Layer.MasksToBounds = true;
+            var progressBar = ProgressBarLevel.Create();
+            progressBar.label1.BackgroundColor = UIColor.Gray;
+            progressBar.label1.TextColor = UIColor.White;
+            progressBar.label1.Layer.CornerRadius = 12;
+            progressBar.label1.Layer.MasksToBounds = true;
 
-            ooo.label2.BackgroundColor = UIColor.White;
-            ooo.label2.TextColor = UIColor.LightGray;
-            ooo.label2.Layer.BorderColor = UIColor.LightGray.CGColor;
-            ooo.label2.Layer.BorderWidth = 1;
-            ooo.label3.BackgroundColor = UIColor.White;
-            ooo.label3.TextColor = UIColor.LightGray;
-            ooo.label3.Layer.BorderColor = UIColor.LightGray.CGColor;
-            ooo.label3.Layer.BorderWidth = 1;
-            View.AddSubview(ooo);
+            progressBar.label2.BackgroundColor = UIColor.White;
+            progressBar.label2.TextColor = UIColor.LightGray;
+            progressBar.label2.Layer.BorderColor = UIColor.LightGray.CGColor;
+            progressBar.label2.Layer.BorderWidth = 1;
+            progressBar.label3.BackgroundColor = UIColor.White;
+            progressBar.label3.TextColor = UIColor.LightGray;
+            progressBar.label3.Layer.BorderColor = UIColor.LightGray.CGColor;
+            progressBar.label3.Layer.BorderWidth = 1;
+            View.AddSubview(progressBar);
         }
 
         [Outlet]

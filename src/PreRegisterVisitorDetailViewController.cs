@@ -313,19 +313,19 @@ namespace BraveRel.iOS
                     txt_visit_type.ResignFirstResponder();
                     // Picking writes straight to the view model through PickerChanged, so Done
                     // below only has to dismiss.
-                    var model = new ViewController.PreRegisterVisitor.PickerModel.LocationPickerModel(_vm.LocationList);
-                    pickerView.Model = model;
-                    model.PickerChanged += (sender, e) =>
+                    var locationModel = new ViewController.PreRegisterVisitor.PickerModel.LocationPickerModel(_vm.LocationList);
+                    pickerView.Model = locationModel;
+                    locationModel.PickerChanged += (sender, e) =>
                     {
                         _vm.Location = e.SelectedValue;
                     };
                     break;
                 case "Visit Type":
                     txt_location.ResignFirstResponder();
-                    var model1 = new ViewController.PreRegisterVisitor.PickerModel.VisitTypePickerModel(_vm.VisitTypeList);
-                    pickerView.Model = model1;
+                    var visitTypeModel = new ViewController.PreRegisterVisitor.PickerModel.VisitTypePickerModel(_vm.VisitTypeList);
+                    pickerView.Model = visitTypeModel;
 
-                    model1.PickerChanged += (sender, e) =>
+                    visitTypeModel.PickerChanged += (sender, e) =>
                     {
                         _vm.VisitType = e.SelectedValue;
                     };

@@ -575,14 +575,14 @@ namespace BraveRel.iOS
         {
 
             var subviews = titltle_view.Subviews;
-            var subview1 = subviews[0].Subviews;
-            foreach(var txt in subview1)
+            var titleViews = subviews[0].Subviews;
+            foreach(var view in titleViews)
             {
-                if(txt.Subviews[0].Tag== 110)
+                if(view.Subviews[0].Tag== 110)
                 {
 
-                    var item = (UILabel)txt.Subviews[0];
-                    item.Text = "Add Pre-Register Visitor";
+                    var label = (UILabel)view.Subviews[0];
+                    label.Text = "Add Pre-Register Visitor";
                     return;
                 }
             }

@@ -138,9 +138,9 @@ namespace BraveRel.iOS
             switch(fieldName)
             {
                 case "Person Sex":
-                    var model = new ChoicePickerModel(_vm._personGenderList);
-                    pickerView.Model = model;
-                    model.PickerChanged += (sender, e) => {
+                    var genderModel = new ChoicePickerModel(_vm._personGenderList);
+                    pickerView.Model = genderModel;
+                    genderModel.PickerChanged += (sender, e) => {
                         _vm.PersonSex = e.SelectedValue;
                     };
                     break;
@@ -159,9 +159,9 @@ namespace BraveRel.iOS
                     };
                     break;
                 case "Person Sex2":
-                    var model2 = new ChoicePickerModel(_vm._personGenderList);
-                    pickerView.Model = model2;
-                    model2.PickerChanged += (sender, e) => {
+                    var genderModel2 = new ChoicePickerModel(_vm._personGenderList);
+                    pickerView.Model = genderModel2;
+                    genderModel2.PickerChanged += (sender, e) => {
                         _vm.PersonSex2 = e.SelectedValue;
                     };
                     break;
@@ -201,9 +201,9 @@ namespace BraveRel.iOS
         private void SetTitle()
 		{
 			var subviews = this.TitleViewContainer.Subviews;
-			var subviews2 = subviews[0].Subviews;
+			var titleViews = subviews[0].Subviews;
 
-			foreach (var view in subviews2)
+			foreach (var view in titleViews)
 			{
 				if(view.Subviews[0].Tag == 110)
 				{

@@ -126,9 +126,9 @@ namespace BraveRel.iOS
 
         void SetTitle()
         {
-            var subViewsView1 = TitleViewContainer.Subviews;
-            var subViewsView2 = subViewsView1[0].Subviews;
-            foreach (var view in subViewsView2)
+            var subviews = TitleViewContainer.Subviews;
+            var titleViews = subviews[0].Subviews;
+            foreach (var view in titleViews)
             {
                 if (view.Subviews[0].Tag == 110)
                 {

@@ -309,25 +309,25 @@ namespace BraveRel.iOS
             switch (fieldName)
             {
                 case "Property OwnerShip":
-                    var modelL = new PropertyOwnershipPickerModel(_vm.ListPropertyOwnershipModel);
-                    pv.Model = modelL;
-                    modelL.PickerChanged += (sender, e) =>
+                    var ownershipModel = new PropertyOwnershipPickerModel(_vm.ListPropertyOwnershipModel);
+                    pv.Model = ownershipModel;
+                    ownershipModel.PickerChanged += (sender, e) =>
                     {
                         _vm.PropertyOwnership = e.SelectedValue;
                     };
                     break;
                 case "Incident District":
-                    var modelM = new IncidentDistrictPickerModel(_vm.ListDistrictsModel);
-                    pv.Model = modelM;
-                    modelM.PickerChanged += (sender, e) =>
+                    var districtModel = new IncidentDistrictPickerModel(_vm.ListDistrictsModel);
+                    pv.Model = districtModel;
+                    districtModel.PickerChanged += (sender, e) =>
                     {
                         _vm.IncidentDistrict = e.SelectedValue;
                     };
                     break;
                 case "Camera At Sight":
-                    var modelA = new ChoicePickerModel(_vm._cameraAtSight);
-                    pv.Model = modelA;
-                    modelA.PickerChanged += (sender, e) =>
+                    var cameraModel = new ChoicePickerModel(_vm._cameraAtSight);
+                    pv.Model = cameraModel;
+                    cameraModel.PickerChanged += (sender, e) =>
                     {
                         _vm.IsCameraAvailable = e.SelectedValue;
                     };
