@@ -25,13 +25,13 @@ namespace BraveRel.iOS.CustomControls
         public CustomTextFieldDropdownView(CGRect frame) : base(frame)
         {
             InitializeLabel();
-            CalendarIconView();
+            DropdownIconView();
         }
 
         public CustomTextFieldDropdownView(IntPtr handle) : base(handle)
         {
             InitializeLabel();
-            CalendarIconView();
+            DropdownIconView();
         }
 
         void InitializeLabel()
@@ -48,7 +48,7 @@ namespace BraveRel.iOS.CustomControls
         }
 
 
-        private void CalendarIconView()
+        private void DropdownIconView()
         {
             RightViewMode = UITextFieldViewMode.Always;
             // This first frame is replaced a few lines below.

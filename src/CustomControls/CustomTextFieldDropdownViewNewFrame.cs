@@ -20,13 +20,13 @@ namespace BraveRel.iOS.CustomControls
         public CustomTextFieldDropdownViewNewFrame(CGRect frame) : base(frame)
         {
             InitializeLabel();
-            CalendarIconView();
+            DropdownIconView();
         }
 
         public CustomTextFieldDropdownViewNewFrame(IntPtr handle) : base(handle)
         {
             InitializeLabel();
-            CalendarIconView();
+            DropdownIconView();
         }
 
         private void InitializeLabel()
@@ -41,7 +41,7 @@ namespace BraveRel.iOS.CustomControls
             };
         }
 
-        void CalendarIconView()
+        void DropdownIconView()
         {
             RightViewMode = UITextFieldViewMode.Always;
             // This initial rectangle is replaced by the Frame assignment below, so only that frame

@@ -21,14 +21,14 @@ namespace BraveRel.iOS.CustomControls
         public UserSearchtextField(CGRect frame) : base(frame)
         {
             InitializeLabel();
-            CalendarIconView();
+            UserSearchIconView();
         }
 
         public UserSearchtextField(IntPtr handle) : base(handle)
 
         {
             InitializeLabel();
-            CalendarIconView();
+            UserSearchIconView();
 		
         }
 
@@ -46,16 +46,16 @@ namespace BraveRel.iOS.CustomControls
 
         }
 
-        void CalendarIconView()
+        void UserSearchIconView()
         {
             RightViewMode = UITextFieldViewMode.Always;
-            UIImageView imgUserArrowIcon = new UIImageView(new RectangleF(-8, 0, 10, 5));
+            UIImageView imgUserSearchIcon = new UIImageView(new RectangleF(-8, 0, 10, 5));
             UIImage image = UIImage.FromBundle("User_Search");
-            imgUserArrowIcon.Image = image;
-            imgUserArrowIcon.ContentMode = UIViewContentMode.Center;
+            imgUserSearchIcon.Image = image;
+            imgUserSearchIcon.ContentMode = UIViewContentMode.Center;
             // A 20-point-wide icon view, whatever the field's width.
-            imgUserArrowIcon.Frame = new CGRect(0, 0, 20, Frame.Size.Height);
-            RightView = imgUserArrowIcon;
+            imgUserSearchIcon.Frame = new CGRect(0, 0, 20, Frame.Size.Height);
+            RightView = imgUserSearchIcon;
         }
 
         public override void LayoutSubviews()
