@@ -107,14 +107,14 @@ namespace BraveRel.iOS
         /// </summary>
         private void NavBar()
         {
-            UIImage i = UIImage.FromBundle("CSLogo");
-            var imageview = new UIImageView(i);
+            UIImage logo = UIImage.FromBundle("CSLogo");
+            var imageview = new UIImageView(logo);
             var imgtitle = new UIView();
             imgtitle.AddSubview(imageview);
             var width = NavigationController.NavigationBar.Frame.Size.Width;
             var height = NavigationController.NavigationBar.Frame.Size.Height;
-            var iWidth = (width / 12) - (i.Size.Width / 2);
-            var iHeight = (height / 12) - (i.Size.Height / 2);
+            var iWidth = (width / 12) - (logo.Size.Width / 2);
+            var iHeight = (height / 12) - (logo.Size.Height / 2);
             imageview.Frame = new CGRect(0, 0, 100, 100);
             imageview.ContentMode = UIViewContentMode.ScaleAspectFit;
         }

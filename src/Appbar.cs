@@ -20,8 +20,7 @@ namespace BraveRel.iOS
         {
 
             var arr = NSBundle.MainBundle.LoadNib("Appbar", null, null);
-            var v = Runtime.GetNSObject<Appbar>(arr.ValueAt(0));
-            return v;
+            return Runtime.GetNSObject<Appbar>(arr.ValueAt(0));
         }
         public string Title { get { return ViewTitle.Text; } set { ViewTitle.Text = value; } }
 

@@ -119,9 +119,7 @@ namespace BraveRel.iOS
         public static DateTime DateFormaterBomb(DateTime date)
         {
             var convert=date.Month.ToString().PadLeft(2, '0') + "/" + date.Day.ToString().PadLeft(2, '0') + "/" + date.Year.ToString();
-            var parse=DateTime.ParseExact(convert, "MM/dd/yyyy", CultureInfo.InvariantCulture);
-
-            return parse;
+            return DateTime.ParseExact(convert, "MM/dd/yyyy", CultureInfo.InvariantCulture);
         }
         /// <summary>
         /// Ends editing on every field, which dismisses the keyboard, before the save command runs.

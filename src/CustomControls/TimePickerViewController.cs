@@ -103,9 +103,8 @@ namespace BraveRel.iOS.CustomControls
         public DateTime NSDateToDateTime(NSDate date)
         {
             DateTime reference = new DateTime(2001, 1, 1, 0, 0, 0);
-            DateTime NSDate = reference.AddSeconds(date.SecondsSinceReferenceDate);
-            DateTime localDate = NSDate.ToLocalTime();
-            return localDate;
+            DateTime utcDate = reference.AddSeconds(date.SecondsSinceReferenceDate);
+            return utcDate.ToLocalTime();
         }
 
         public void PresentFromPopover(UIView sender)
