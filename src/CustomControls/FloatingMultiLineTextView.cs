@@ -94,7 +94,7 @@ namespace BraveRel.iOS.CustomControls
         { // Should We Animate ?
             base.LayoutSubviews();
 
-            Action updateLabel = new Action(() =>
+            Action updateLabel = () =>
             {
                 if (!string.IsNullOrEmpty(Text))
                 {
@@ -106,7 +106,7 @@ namespace BraveRel.iOS.CustomControls
                     _floatingLabel.Alpha = 0;
                     _floatingLabel.Frame = new CGRect(_floatingLabel.Frame.Location.X, _floatingLabel.Font.LineHeight, _floatingLabel.Frame.Size.Width, _floatingLabel.Frame.Size.Height);
                 }
-            });
+            };
 
 
             // Pseudo-class :focused

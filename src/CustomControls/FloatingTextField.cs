@@ -105,7 +105,7 @@ namespace BraveRel.iOS.CustomControls
             base.LayoutSubviews();
             _bottomLayer.Frame = new RectangleF(0.0f, (float)Frame.Height, (float)Frame.Size.Width, 1.2f);
 
-            Action updateLabel = new Action(() =>
+            Action updateLabel = () =>
             {
                 if (!string.IsNullOrEmpty(Text))
                 {
@@ -117,7 +117,7 @@ namespace BraveRel.iOS.CustomControls
                     _floatingLabel.Alpha = 0;
                     _floatingLabel.Frame = new CGRect(_floatingLabel.Frame.Location.X, _floatingLabel.Font.LineHeight, _floatingLabel.Frame.Size.Width, _floatingLabel.Frame.Size.Height);
                 }
-            });
+            };
 
             // Pseudo-class :focused
             if (IsFirstResponder)
